@@ -304,7 +304,7 @@ namespace com.calnodex.AdvRtMonitor {
 				reader = new StreamReader( Path.Combine( Program.AppPath, Configurations.APP_CONFIG ) );
 				JsonReader jsonReader = new JsonReader( reader );
 				// Lenient parsing lets a hand-edited file with minor syntax slips still load.
-				jsonReader.AllowMalformatted = true;
+				jsonReader.AllowComments = jsonReader.AllowSingleQuotedStrings = jsonReader.SkipNonMembers = true;
 				// Deserialising builds a second Configurations through its constructor. Properties
 				// missing from the file therefore keep constructor defaults, and those defaults
 				// are copied over this instance below.

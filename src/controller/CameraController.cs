@@ -13,7 +13,6 @@ using System.Windows.Forms;
 using System.Drawing.Imaging;
 using AForge.Imaging.Filters;
 using com.calnodex.AdvRtMonitor.imaging.filters;
-using DirectShowLib.SBE;
 using AForge.Imaging;
 
 namespace com.calnodex.AdvRtMonitor.controller
@@ -52,6 +51,9 @@ namespace com.calnodex.AdvRtMonitor.controller
                       int lcid,
                       int dwReserved,
                       IntPtr lpvReserved);
+
+        // Marshal.ReleaseComObject throws for objects that are not COM objects (such as managed stand-ins).
+        static void ReleaseComObject(object o) { if (Marshal.IsComObject(o)) Marshal.ReleaseComObject(o); }
 
         public IGraphBuilder pGraphBuilder { get; set; }
         #endregion
@@ -432,19 +434,19 @@ namespace com.calnodex.AdvRtMonitor.controller
                 DsUtils.FreeAMMediaType(_MediaTyp[0]);
             }
             if (firstOutput != null)
-                Marshal.ReleaseComObject(firstOutput);
+                ReleaseComObject(firstOutput);
             firstOutput = null;
 
             if (cameraFilter != null)
-                Marshal.ReleaseComObject(cameraFilter);
+                ReleaseComObject(cameraFilter);
             cameraFilter = null;
 
             if (pGraphBuilder != null)
-                Marshal.ReleaseComObject(pGraphBuilder);
+                ReleaseComObject(pGraphBuilder);
             pGraphBuilder = null;
 
             if (pCaptureGraphBuilder2 != null)
-                Marshal.ReleaseComObject(pCaptureGraphBuilder2);
+                ReleaseComObject(pCaptureGraphBuilder2);
             pCaptureGraphBuilder2 = null;
 
             return ccs;
@@ -510,19 +512,19 @@ namespace com.calnodex.AdvRtMonitor.controller
                 DsUtils.FreeAMMediaType(_MediaTyp[0]);
             }
             if (firstOutput != null)
-                Marshal.ReleaseComObject(firstOutput);
+                ReleaseComObject(firstOutput);
             firstOutput = null;
 
             if (cameraFilter != null)
-                Marshal.ReleaseComObject(cameraFilter);
+                ReleaseComObject(cameraFilter);
             cameraFilter = null;
 
             if (pGraphBuilder != null)
-                Marshal.ReleaseComObject(pGraphBuilder);
+                ReleaseComObject(pGraphBuilder);
             pGraphBuilder = null;
 
             if (pCaptureGraphBuilder2 != null)
-                Marshal.ReleaseComObject(pCaptureGraphBuilder2);
+                ReleaseComObject(pCaptureGraphBuilder2);
             pCaptureGraphBuilder2 = null;
 
             return ccs;
@@ -543,7 +545,7 @@ namespace com.calnodex.AdvRtMonitor.controller
             IPin cap = DsFindPin.ByCategory(cameraFilter, PinCategory.AnalogVideoIn, 0);
             if (cap != null)
             {
-                com.calnodex.AdvRtMonitor.common.Configurations cfg = com.calnodex.AdvRtMonitor.common.Configurations.GetInstance();
+                com.calnodex.AdvRtMonitor.Configurations cfg = com.calnodex.AdvRtMonitor.Configurations.GetInstance();
                 AnalogVideoStandard tvModes = AnalogVideoStandard.None;
                 if (((IAMAnalogVideoDecoder)cameraFilter).get_AvailableTVFormats(out tvModes) == 0)
                 {
@@ -790,7 +792,7 @@ namespace com.calnodex.AdvRtMonitor.controller
                             }
                         }
                         pGraphBuilder.RemoveFilter((IBaseFilter)crossbar);
-                        Marshal.ReleaseComObject(crossbar);
+                        ReleaseComObject(crossbar);
                         crossbar = null;
                     }
                 }
@@ -869,7 +871,7 @@ namespace com.calnodex.AdvRtMonitor.controller
             finally
             {
                 if (streamConfig != null)
-                    Marshal.ReleaseComObject(streamConfig);
+                    ReleaseComObject(streamConfig);
                 streamConfig = null;
             }            
         }
@@ -1239,55 +1241,55 @@ namespace com.calnodex.AdvRtMonitor.controller
             
             if (pGraphBuilder != null)
             {
-                Marshal.ReleaseComObject(pGraphBuilder);
+                ReleaseComObject(pGraphBuilder);
             }
             pGraphBuilder = null;
 
             if (pSampleGrabber != null)
             {
-                Marshal.ReleaseComObject(this.pSampleGrabber);
+                ReleaseComObject(this.pSampleGrabber);
             }
             pSampleGrabber = null;
 
             if (pCameraFilter != null)
             {
-                Marshal.ReleaseComObject(this.pCameraFilter);
+                ReleaseComObject(this.pCameraFilter);
             }
             pCameraFilter = null;
 
             if (pPinOutCamera != null)
             {
-                Marshal.ReleaseComObject(this.pPinOutCamera);
+                ReleaseComObject(this.pPinOutCamera);
             }
             pPinOutCamera = null;
 
             if (pQualProp != null)
             {
-                Marshal.ReleaseComObject(this.pQualProp);
+                ReleaseComObject(this.pQualProp);
             }
             pQualProp = null;
 
             if (pCrossBar != null)
             {
-                Marshal.ReleaseComObject(this.pCrossBar);
+                ReleaseComObject(this.pCrossBar);
             }
             pCrossBar = null;
 
             if (pMediaControl != null)
             {
-                Marshal.ReleaseComObject(this.pMediaControl);
+                ReleaseComObject(this.pMediaControl);
             }
             pMediaControl = null;
 
             if (pVideoWindow != null)
             {
-                Marshal.ReleaseComObject(this.pVideoWindow);
+                ReleaseComObject(this.pVideoWindow);
             }
             pVideoWindow = null;
 
             if (pCaptureGraphBuilder2 != null)
             {
-                Marshal.ReleaseComObject(this.pCaptureGraphBuilder2);
+                ReleaseComObject(this.pCaptureGraphBuilder2);
             }
             pCaptureGraphBuilder2 = null;
         }
@@ -1356,11 +1358,11 @@ namespace com.calnodex.AdvRtMonitor.controller
 
                 // Release COM objects
                 Marshal.FreeCoTaskMem(_propertyList.pElems);
-                Marshal.ReleaseComObject(pProp);
+                ReleaseComObject(pProp);
 
                 if (filterInfo.pGraph != null)
                 {
-                    Marshal.ReleaseComObject(filterInfo.pGraph);
+                    ReleaseComObject(filterInfo.pGraph);
                 }
             }
         }
@@ -1863,7 +1865,7 @@ namespace com.calnodex.AdvRtMonitor.controller
         {
             // Only BufferCB is active, because SetCallback selects mode 1. This releases the
             // sample if the callback mode is ever changed.
-            Marshal.ReleaseComObject(pSample);
+            ReleaseComObject(pSample);
             return 0;
         }
 

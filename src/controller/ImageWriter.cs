@@ -207,14 +207,14 @@ namespace com.calnodex.AdvRtMonitor.controller
                         switch (configs.CaptureNamingType) {
                             case CaptureNamingTypes.Number:
                                 // The counter advances only inside this lock; for example counter
-                                // 42 gives "<folder>\<name>-00042".
-                                el.Filename = String.Format("{0}\\{1}-{2}", configs.CaptureTargetFolder, configs.CaptureFileName, configs.CaptureCounter++.ToString("00000")); break;
+                                // 42 gives "<name>-00042" inside the capture folder.
+                                el.Filename = String.Format(Path.Combine("{0}", "{1}-{2}"), configs.CaptureTargetFolder, configs.CaptureFileName, configs.CaptureCounter++.ToString("00000")); break;
                             case CaptureNamingTypes.Time:
                                 // Millisecond time names can still collide if two captures land in
                                 // the same millisecond.
-                                el.Filename = String.Format("{0}\\{1}-{2}", configs.CaptureTargetFolder, configs.CaptureFileName, DateTime.Now.ToString("HHmmss_fff")); break;
+                                el.Filename = String.Format(Path.Combine("{0}", "{1}-{2}"), configs.CaptureTargetFolder, configs.CaptureFileName, DateTime.Now.ToString("HHmmss_fff")); break;
                             case CaptureNamingTypes.DateTime:
-                                el.Filename = String.Format("{0}\\{1}-{2}", configs.CaptureTargetFolder, configs.CaptureFileName, DateTime.Now.ToString("yyyy-MM-dd HHmmss_fff")); break;
+                                el.Filename = String.Format(Path.Combine("{0}", "{1}-{2}"), configs.CaptureTargetFolder, configs.CaptureFileName, DateTime.Now.ToString("yyyy-MM-dd HHmmss_fff")); break;
                         }
                         switch (configs.CaptureImageType) {
                             case CaptureImageTypes.TIFF: el.Filename += ".tif"; break;
@@ -238,11 +238,11 @@ namespace com.calnodex.AdvRtMonitor.controller
                         g.TextRenderingHint = TextRenderingHint.SingleBitPerPixelGridFit;
                         g.SmoothingMode = SmoothingMode.AntiAlias;
 
-                        if (el.GuideType != GuideLineTypes.NONE) {
+                        if (el.GuideType != GuideLineConstants.None) {
                             OverlayRenderer.DrawGuideline(g, cliprect, el.Preset, el.GuideType, el.GuideColor);
                         }
 
-                        if (el.RulerType != RulerGuideTypes.NONE) {
+                        if (el.RulerType != RulerConstants.None) {
                             OverlayRenderer.DrawRuler(g, cliprect, cliprect, el.Preset, el.RulerType, el.RulerOpacity, el.RulerColor, el.ShowDepth, el.Depth);                            
                         }
 

@@ -133,7 +133,7 @@ namespace com.calnodex.AdvRtMonitor.model
             Depth = depth;
         }
         /// <summary>
-        /// Ruler, guideline, depth and the object list are taken from doc. The object list is
+        /// Properties, ruler, guideline, depth and the object list are taken from doc. The object list is
         /// shared, not copied. A null preset keeps doc's preset.
         /// </summary>
         public Document(Document doc, Preset preset)
@@ -142,6 +142,10 @@ namespace com.calnodex.AdvRtMonitor.model
             Magic = DocumentMagic;
             Version = DocumentVersion;
             Created = LastUpdated = DateTime.Now;
+            Author = doc.Author;
+            Article = doc.Article;
+            Keywords = doc.Keywords;
+            Description = doc.Description;
             RulerPosition = doc.RulerPosition;
             RulerColor = doc.RulerColor;
             RulerOpacity = doc.RulerOpacity;
@@ -173,7 +177,7 @@ namespace com.calnodex.AdvRtMonitor.model
             Version = DocumentVersion;
             JsonReader reader = new JsonReader(json);
             // Lets the reader accept input that is not strictly valid JSON.
-            reader.AllowMalformatted = true;
+            reader.AllowComments = reader.AllowSingleQuotedStrings = reader.SkipNonMembers = true;
             try
             {
                 Document doc = JsonMapper.ToObject<Document>(reader);
@@ -453,6 +457,7 @@ namespace com.calnodex.AdvRtMonitor.model
             FileStream fileStream = new FileStream(path, FileMode.Open, FileAccess.Read);
             byte[] bytes = new byte[fileStream.Length];
             fileStream.Read(bytes, 0, (int)fileStream.Length);
+            fileStream.Close();
             return wb.AddPicture(bytes, NPOI.SS.UserModel.PictureType.JPEG);
         }
         /// <summary>
@@ -485,6 +490,59 @@ namespace com.calnodex.AdvRtMonitor.model
             // written.
             Program.AppMain.DisplayStatusbar("Export Completed: " + filename);
             return true;
+        }
+        /// <summary>
+        /// Writes an Excel workbook: the measured objects in ExportCSV's columns with the preset's
+        /// unit, then the image with the objects drawn and the original image, each on its own sheet.
+        /// </summary>
+        public static bool ExportExcel(string filename, Bitmap overlay, Bitmap original, List<MObject> Objects, Preset preset)
+        {
+            HSSFWorkbook wb = new HSSFWorkbook();
+            ISheet sheet = wb.CreateSheet("Measurements");
+            IRow unit = sheet.CreateRow(0);
+            unit.CreateCell(0).SetCellValue("Unit");
+            unit.CreateCell(1).SetCellValue(Preset.GetTypeName(preset.UnitType));
+            List<string> lines = new List<string>();
+            lines.Add("Type\tLabel\tShow Item\tShow Label\tPoint1.X\tPoint1.Y\tPoint2.X\tPoint2.Y\tPoint3.X\tPoint3.Y\tDistance\tAngle\tArea");
+            foreach (MObject obj in Objects)
+            {
+                lines.Add(obj.ToString());
+            }
+            for (int r = 0; r < lines.Count; r++)
+            {
+                IRow row = sheet.CreateRow(r + 2);
+                string[] values = lines[r].Split('\t');
+                for (int c = 0; c < values.Length; c++)
+                {
+                    double number;
+                    if (r > 0 && double.TryParse(values[c], out number))
+                        row.CreateCell(c).SetCellValue(number);
+                    else if (values[c].Length > 0)
+                        row.CreateCell(c).SetCellValue(values[c]);
+                }
+            }
+            addPicture(wb, "Image", overlay);
+            addPicture(wb, "Original", original);
+
+            using (FileStream fs = new FileStream(filename, FileMode.Create, FileAccess.Write))
+            {
+                wb.Write(fs);
+            }
+            return true;
+        }
+        /// <summary>
+        /// Puts the image as a JPEG picture at the top left of a new sheet, about its own size.
+        /// </summary>
+        private static void addPicture(HSSFWorkbook wb, string name, Bitmap image)
+        {
+            string tmp = Path.GetTempFileName();
+            image.Save(tmp, ImageFormat.Jpeg);
+            int index = LoadImage(tmp, wb);
+            File.Delete(tmp);
+            ISheet sheet = wb.CreateSheet(name);
+            // Default cells are about 64 x 20 pixels.
+            sheet.CreateDrawingPatriarch().CreatePicture(
+                new HSSFClientAnchor(0, 0, 0, 0, 0, 0, image.Width / 64 + 1, image.Height / 20 + 1), index);
         }
         /// <summary>
         /// Always returns true.

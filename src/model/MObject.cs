@@ -246,7 +246,7 @@ namespace com.calnodex.AdvRtMonitor.model
                     // The radius is measured uncalibrated; calibration is applied below by scaling
                     // with CalibrationX squared.
                     double r = OverlayRenderer.GetDistance(Points[0].GetPoint(), p3, null);
-                    if (preset.UnitType != CalibrationType.None)
+                    if (preset.UnitType != UnitConstants.Pixel)
                     {
                         Area = r * r * Math.PI * preset.CalibrationX * preset.CalibrationX;
                     }
@@ -319,7 +319,7 @@ namespace com.calnodex.AdvRtMonitor.model
                             area += Points[i].X * Points[i + 1].Y - Points[i + 1].X * Points[i].Y;
                         }
                     }
-                    if (preset.UnitType == CalibrationType.None)
+                    if (preset.UnitType == UnitConstants.Pixel)
                     {
                         Area = Math.Abs(area) / 2;
                     }

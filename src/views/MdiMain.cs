@@ -9,7 +9,7 @@ using DirectShowLib;
 
 using com.calnodex.AdvRtMonitor.common;
 using com.calnodex.AdvRtMonitor.controller;
-using com.calnodex.AdvRtMonitor.lib.dockPanel;
+using WeifenLuo.WinFormsUI.Docking;
 using com.calnodex.AdvRtMonitor.model;
 using com.calnodex.AdvRtMonitor.model.measurement;
 using com.calnodex.AdvRtMonitor.Properties;

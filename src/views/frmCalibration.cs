@@ -274,7 +274,7 @@ namespace com.calnodex.AdvRtMonitor.views
 
             // In track mode a save closes the dialog. FormClosed then saves the configuration and
             // raises RefreshCalibration.
-            if (Program.AppMain.ActiveDocumentMode == DocumentMode.dmTrack)
+            if (Program.AppMain.ActiveDocumentMode == ViewConstants.CameraView)
             {
                 Close();
                 return;

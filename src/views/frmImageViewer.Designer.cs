@@ -174,7 +174,7 @@ namespace com.calnodex.AdvRtMonitor.views
             this.ClientSize = new System.Drawing.Size(590, 387);
             this.ContextMenuStrip = this.mnuPanel;
             this.Controls.Add(this.picImage);
-            this.DockAreas = ((global::com.calnodex.AdvRtMonitor.lib.dockPanel.DockAreas)((global::com.calnodex.AdvRtMonitor.lib.dockPanel.DockAreas.Float | global::com.calnodex.AdvRtMonitor.lib.dockPanel.DockAreas.Document)));
+            this.DockAreas = ((global::WeifenLuo.WinFormsUI.Docking.DockAreas)((global::WeifenLuo.WinFormsUI.Docking.DockAreas.Float | global::WeifenLuo.WinFormsUI.Docking.DockAreas.Document)));
             this.Font = new System.Drawing.Font("굴림", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(129)));
             this.ForeColor = System.Drawing.SystemColors.ControlText;
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));

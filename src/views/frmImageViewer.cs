@@ -20,7 +20,7 @@ namespace com.calnodex.AdvRtMonitor.views
     /// <summary>
     /// Image viewer area(document)
     /// </summary>
-    public partial class frmImageViewer : lib.dockPanel.DockContent, com.calnodex.AdvRtMonitor.model.IDocument
+    public partial class frmImageViewer : WeifenLuo.WinFormsUI.Docking.DockContent, com.calnodex.AdvRtMonitor.model.IDocument
     {
         private const string SAVE_BEFORE_CLOSE_MSG = "Document : {0}\nDo you want to save the document before closing this tab?";
         private const string SAVE_MSG = "Document : {0}\nDo you want to save this document?";
@@ -902,7 +902,7 @@ namespace com.calnodex.AdvRtMonitor.views
 
         private void miCloseOthers_Click(object sender, EventArgs e)
         {
-            lib.dockPanel.IDockContent[] documents = Program.AppMain.Documents;
+            WeifenLuo.WinFormsUI.Docking.IDockContent[] documents = Program.AppMain.Documents;
             // The main window's document list is taken once, so closing tabs during the loop does
             // not change what is visited.
             for (int i = documents.Length - 1; i >= 0; i--)
@@ -1337,7 +1337,7 @@ namespace com.calnodex.AdvRtMonitor.views
                                 // 0.25, about 78.54.
                                 circle3p_mObject.Distance = distance * 2;
                                 // The area is scaled only when the preset has a unit.
-                                if (preset.UnitType != UnitTypes.None)
+                                if (preset.UnitType != UnitConstants.Pixel)
                                     circle3p_mObject.Area = distance * distance * Math.PI * preset.CalibrationX * preset.CalibrationX;
                                 else
                                     circle3p_mObject.Area = distance * distance * Math.PI;
@@ -1497,7 +1497,7 @@ namespace com.calnodex.AdvRtMonitor.views
                                 }
                                 // Pixel area becomes unit area by CalibrationX squared when a unit
                                 // is set. Example: 100 square pixels at CalibrationX 0.1 gives 1.
-                                if (preset.UnitType != UnitTypes.None)
+                                if (preset.UnitType != UnitConstants.Pixel)
                                     poly_mObject.Area = Math.Abs(areaPerimeter) * preset.CalibrationX * preset.CalibrationX / 2;
                                 else
                                     poly_mObject.Area = Math.Abs(areaPerimeter) / 2;

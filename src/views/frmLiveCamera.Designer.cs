@@ -124,7 +124,7 @@ namespace com.calnodex.AdvRtMonitor.views
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(662, 447);
             this.Controls.Add(this.paneLive);
-            this.DockAreas = com.calnodex.AdvRtMonitor.lib.dockPanel.DockAreas.Document;
+            this.DockAreas = WeifenLuo.WinFormsUI.Docking.DockAreas.Document;
             this.Font = new System.Drawing.Font("굴림", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(129)));
             this.KeyPreview = true;
             this.Name = "frmLiveCamera";

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 using com.calnodex.AdvRtMonitor.common;
 using com.calnodex.AdvRtMonitor.controller;
-using com.calnodex.AdvRtMonitor.lib.dockPanel;
+using WeifenLuo.WinFormsUI.Docking;
 using com.calnodex.AdvRtMonitor.model;
 using com.calnodex.AdvRtMonitor.Properties;
 using com.calnodex.AdvRtMonitor.views.dialogs;
@@ -263,7 +263,7 @@ namespace com.calnodex.AdvRtMonitor.views
             // passed in. With no camera device, CameraController stays null and isStarted stays
             // false, which gates the rest of the form.
             startImageWriter();
-            List<string> devices = CameraController.GetSupportedCameraDevices();
+            var devices = CameraController.GetSupportedCameraDevices();
             if ((devices != null) && (devices.Count > 0))
             {
                 CameraController = new CameraController(picCam, imageWriter, filters);
@@ -933,7 +933,7 @@ namespace com.calnodex.AdvRtMonitor.views
                             // Calibrated the value of the radius needed to be calibrated.
                             double radius = (double)OverlayRenderer.GetDistance(mo.Points[0].GetPoint(), center, null);
                             mo.Distance = radius * 2;
-                            if (Preset.UnitType != UnitTypes.Pixel)
+                            if (Preset.UnitType != UnitConstants.Pixel)
                             {
                                 mo.Area = radius * radius * Math.PI * Preset.CalibrationX * Preset.CalibrationX;
                             }
@@ -1093,7 +1093,7 @@ namespace com.calnodex.AdvRtMonitor.views
                                     a = a + curObject.Points[i].X * curObject.Points[i + 1].Y - curObject.Points[i + 1].X * curObject.Points[i].Y;
                                 }
                             }
-                            if (Preset.UnitType != UnitTypes.Pixel)
+                            if (Preset.UnitType != UnitConstants.Pixel)
                             {
                                 // The shoelace sum is in image pixels squared, so it is scaled by
                                 // CalibrationX squared. Only the X calibration is used for both

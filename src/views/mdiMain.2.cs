@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using com.calnodex.AdvRtMonitor.lib.dockPanel;
+using WeifenLuo.WinFormsUI.Docking;
 using com.calnodex.AdvRtMonitor.controller;
 using com.calnodex.AdvRtMonitor.common;
 using com.calnodex.AdvRtMonitor.model;
@@ -587,7 +587,11 @@ namespace com.calnodex.AdvRtMonitor.views
             string reset_layout_file = Path.Combine(Program.AppPath, "arm_default.xml");
             if (File.Exists(reset_layout_file))
             {
-                dockPanel.Contents.RemoveAll();
+                foreach (IDockContent content in new List<IDockContent>(dockPanel.Contents))
+                {
+                    content.DockHandler.IsHidden = true;
+                    content.DockHandler.DockPanel = null;
+                }
                 // The deserializer delegate is created once and kept for later use;
                 // GetContentFromPersistString maps each persisted entry back to its dock content.
                 if (this.m_deserializeDockContent == null)

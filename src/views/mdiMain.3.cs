@@ -138,7 +138,7 @@ namespace com.calnodex.AdvRtMonitor.views
                     // remaining selected files still open.
                     if (frmImageViewer.isValidate)
                     {
-                        frmImageViewer.Show(this.dockPanel, lib.dockPanel.DockState.Document);
+                        frmImageViewer.Show(this.dockPanel, WeifenLuo.WinFormsUI.Docking.DockState.Document);
                         this.DisplayStatusbar("Image opened");
                     }
                     else
@@ -460,7 +460,12 @@ namespace com.calnodex.AdvRtMonitor.views
             }
 
             frmCaptureOption options = new frmCaptureOption();
-            options.ShowDialog();
+            if (options.ShowDialog() == DialogResult.OK)
+            {
+                tsFilename.Text = tsFilename.ToolTipText = config.CaptureFileName;
+                tsImagePath.Text = System.IO.Path.GetFileName(config.CaptureTargetFolder);
+                tsImagePath.ToolTipText = config.CaptureTargetFolder;
+            }
         }
 
         private void changeCameraDevice()
@@ -531,7 +536,11 @@ namespace com.calnodex.AdvRtMonitor.views
         private void showDepthMonitorDialog()
         {
             options.frmModbusOption options = new com.calnodex.AdvRtMonitor.views.options.frmModbusOption();
-            options.ShowDialog();
+            if (options.ShowDialog() == DialogResult.OK && liveView != null)
+            {
+                liveView.StopDepthMonitor();
+                liveView.StartDepthMonitor();
+            }
         }
 
         private void captureStillImage()
@@ -762,7 +771,7 @@ namespace com.calnodex.AdvRtMonitor.views
 
             if (frmImageViewer.isValidate)
             {
-                frmImageViewer.Show(this.dockPanel, lib.dockPanel.DockState.Document);
+                frmImageViewer.Show(this.dockPanel, WeifenLuo.WinFormsUI.Docking.DockState.Document);
                 this.DisplayStatusbar("Image opened");
             }
             else

@@ -13,21 +13,21 @@ namespace com.calnodex.AdvRtMonitor.views
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(mdiMain));
-            com.calnodex.AdvRtMonitor.lib.dockPanel.DockPanelSkin dockPanelSkin1 = new com.calnodex.AdvRtMonitor.lib.dockPanel.DockPanelSkin();
-            com.calnodex.AdvRtMonitor.lib.dockPanel.AutoHideStripSkin autoHideStripSkin1 = new com.calnodex.AdvRtMonitor.lib.dockPanel.AutoHideStripSkin();
-            com.calnodex.AdvRtMonitor.lib.dockPanel.DockPanelGradient dockPanelGradient1 = new com.calnodex.AdvRtMonitor.lib.dockPanel.DockPanelGradient();
-            com.calnodex.AdvRtMonitor.lib.dockPanel.TabGradient tabGradient1 = new com.calnodex.AdvRtMonitor.lib.dockPanel.TabGradient();
-            com.calnodex.AdvRtMonitor.lib.dockPanel.DockPaneStripSkin dockPaneStripSkin1 = new com.calnodex.AdvRtMonitor.lib.dockPanel.DockPaneStripSkin();
-            com.calnodex.AdvRtMonitor.lib.dockPanel.DockPaneStripGradient dockPaneStripGradient1 = new com.calnodex.AdvRtMonitor.lib.dockPanel.DockPaneStripGradient();
-            com.calnodex.AdvRtMonitor.lib.dockPanel.TabGradient tabGradient2 = new com.calnodex.AdvRtMonitor.lib.dockPanel.TabGradient();
-            com.calnodex.AdvRtMonitor.lib.dockPanel.DockPanelGradient dockPanelGradient2 = new com.calnodex.AdvRtMonitor.lib.dockPanel.DockPanelGradient();
-            com.calnodex.AdvRtMonitor.lib.dockPanel.TabGradient tabGradient3 = new com.calnodex.AdvRtMonitor.lib.dockPanel.TabGradient();
-            com.calnodex.AdvRtMonitor.lib.dockPanel.DockPaneStripToolWindowGradient dockPaneStripToolWindowGradient1 = new com.calnodex.AdvRtMonitor.lib.dockPanel.DockPaneStripToolWindowGradient();
-            com.calnodex.AdvRtMonitor.lib.dockPanel.TabGradient tabGradient4 = new com.calnodex.AdvRtMonitor.lib.dockPanel.TabGradient();
-            com.calnodex.AdvRtMonitor.lib.dockPanel.TabGradient tabGradient5 = new com.calnodex.AdvRtMonitor.lib.dockPanel.TabGradient();
-            com.calnodex.AdvRtMonitor.lib.dockPanel.DockPanelGradient dockPanelGradient3 = new com.calnodex.AdvRtMonitor.lib.dockPanel.DockPanelGradient();
-            com.calnodex.AdvRtMonitor.lib.dockPanel.TabGradient tabGradient6 = new com.calnodex.AdvRtMonitor.lib.dockPanel.TabGradient();
-            com.calnodex.AdvRtMonitor.lib.dockPanel.TabGradient tabGradient7 = new com.calnodex.AdvRtMonitor.lib.dockPanel.TabGradient();
+            WeifenLuo.WinFormsUI.Docking.DockPanelSkin dockPanelSkin1 = new WeifenLuo.WinFormsUI.Docking.DockPanelSkin();
+            WeifenLuo.WinFormsUI.Docking.AutoHideStripSkin autoHideStripSkin1 = new WeifenLuo.WinFormsUI.Docking.AutoHideStripSkin();
+            WeifenLuo.WinFormsUI.Docking.DockPanelGradient dockPanelGradient1 = new WeifenLuo.WinFormsUI.Docking.DockPanelGradient();
+            WeifenLuo.WinFormsUI.Docking.TabGradient tabGradient1 = new WeifenLuo.WinFormsUI.Docking.TabGradient();
+            WeifenLuo.WinFormsUI.Docking.DockPaneStripSkin dockPaneStripSkin1 = new WeifenLuo.WinFormsUI.Docking.DockPaneStripSkin();
+            WeifenLuo.WinFormsUI.Docking.DockPaneStripGradient dockPaneStripGradient1 = new WeifenLuo.WinFormsUI.Docking.DockPaneStripGradient();
+            WeifenLuo.WinFormsUI.Docking.TabGradient tabGradient2 = new WeifenLuo.WinFormsUI.Docking.TabGradient();
+            WeifenLuo.WinFormsUI.Docking.DockPanelGradient dockPanelGradient2 = new WeifenLuo.WinFormsUI.Docking.DockPanelGradient();
+            WeifenLuo.WinFormsUI.Docking.TabGradient tabGradient3 = new WeifenLuo.WinFormsUI.Docking.TabGradient();
+            WeifenLuo.WinFormsUI.Docking.DockPaneStripToolWindowGradient dockPaneStripToolWindowGradient1 = new WeifenLuo.WinFormsUI.Docking.DockPaneStripToolWindowGradient();
+            WeifenLuo.WinFormsUI.Docking.TabGradient tabGradient4 = new WeifenLuo.WinFormsUI.Docking.TabGradient();
+            WeifenLuo.WinFormsUI.Docking.TabGradient tabGradient5 = new WeifenLuo.WinFormsUI.Docking.TabGradient();
+            WeifenLuo.WinFormsUI.Docking.DockPanelGradient dockPanelGradient3 = new WeifenLuo.WinFormsUI.Docking.DockPanelGradient();
+            WeifenLuo.WinFormsUI.Docking.TabGradient tabGradient6 = new WeifenLuo.WinFormsUI.Docking.TabGradient();
+            WeifenLuo.WinFormsUI.Docking.TabGradient tabGradient7 = new WeifenLuo.WinFormsUI.Docking.TabGradient();
             this.tspTop = new System.Windows.Forms.ToolStripPanel();
             this.msMain = new System.Windows.Forms.MenuStrip();
             this.mnuFile = new System.Windows.Forms.ToolStripMenuItem();
@@ -222,7 +222,7 @@ namespace com.calnodex.AdvRtMonitor.views
             this.cdlg = new System.Windows.Forms.ColorDialog();
             this.fntdlg = new System.Windows.Forms.FontDialog();
             this.tmrMouseTracker = new System.Windows.Forms.Timer(this.components);
-            this.dockPanel = new com.calnodex.AdvRtMonitor.lib.dockPanel.DockPanel();
+            this.dockPanel = new WeifenLuo.WinFormsUI.Docking.DockPanel();
             this.tspTop.SuspendLayout();
             this.msMain.SuspendLayout();
             this.tsDevices.SuspendLayout();
@@ -240,6 +240,7 @@ namespace com.calnodex.AdvRtMonitor.views
             this.tspTop.Controls.Add(this.tsLocation);
             this.tspTop.Controls.Add(this.tsStandard);
             this.tspTop.Controls.Add(this.tsMeasure);
+            this.tspTop.ContextMenuStrip = this.cmsToolstrip;
             this.tspTop.Dock = System.Windows.Forms.DockStyle.Top;
             this.tspTop.Location = new System.Drawing.Point(0, 0);
             this.tspTop.Name = "tspTop";
@@ -2068,7 +2069,8 @@ namespace com.calnodex.AdvRtMonitor.views
             dockPaneStripToolWindowGradient1.InactiveTabGradient = tabGradient7;
             dockPaneStripSkin1.ToolWindowGradient = dockPaneStripToolWindowGradient1;
             dockPanelSkin1.DockPaneStripSkin = dockPaneStripSkin1;
-            this.dockPanel.Skin = dockPanelSkin1;
+            this.dockPanel.Theme = new WeifenLuo.WinFormsUI.Docking.PlainTheme(dockPanelSkin1);
+            this.dockPanel.DocumentStyle = WeifenLuo.WinFormsUI.Docking.DocumentStyle.DockingMdi;
             this.dockPanel.TabIndex = 2;
             this.dockPanel.ActiveDocumentChanged += new System.EventHandler(this.dockPanel_ActiveDocumentChanged);
             // 

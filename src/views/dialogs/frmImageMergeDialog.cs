@@ -44,7 +44,7 @@ namespace com.calnodex.AdvRtMonitor.views.dialogs
 				ilvTab.Visible = false;
 			else
 			{
-				foreach(com.calnodex.AdvRtMonitor.lib.dockPanel.IDockContent content in Program.AppMain.Documents)
+				foreach(WeifenLuo.WinFormsUI.Docking.IDockContent content in Program.AppMain.Documents)
 				{
 					if(content is frmImageViewer)
 					{
@@ -91,13 +91,13 @@ namespace com.calnodex.AdvRtMonitor.views.dialogs
 					// The counter advances every time the dialog loads, even if it is cancelled. A
 					// value of 41 gives Merge-00041 and leaves 42. No extension is added here,
 					// because the combo supplies it.
-					filename = string.Format("{0}\\Merge-{2}", config.CaptureTargetFolder, config.CaptureFileName, (config.CaptureCounter++).ToString("00000"));
+					filename = string.Format(Path.Combine("{0}", "Merge-{2}"), config.CaptureTargetFolder, config.CaptureFileName, (config.CaptureCounter++).ToString("00000"));
 					break;
 				case CaptureNamingTypes.Time:
-					filename = string.Format("{0}\\Merge-{2}", config.CaptureTargetFolder, config.CaptureFileName, DateTime.Now.ToString("HHmmss_fff"));
+					filename = string.Format(Path.Combine("{0}", "Merge-{2}"), config.CaptureTargetFolder, config.CaptureFileName, DateTime.Now.ToString("HHmmss_fff"));
 					break;
 				case CaptureNamingTypes.DateTime:
-					filename = string.Format("{0}\\Merge-{2}", config.CaptureTargetFolder, config.CaptureFileName, DateTime.Now.ToString("yyyy-MM-dd HHmmss_fff"));
+					filename = string.Format(Path.Combine("{0}", "Merge-{2}"), config.CaptureTargetFolder, config.CaptureFileName, DateTime.Now.ToString("yyyy-MM-dd HHmmss_fff"));
 					break;
 			}
 
@@ -287,7 +287,7 @@ namespace com.calnodex.AdvRtMonitor.views.dialogs
 
 			if(sfd.ShowDialog() == DialogResult.OK)
 			{
-				txtTargetFile.Text = string.Format("{0}\\{1}",System.IO.Path.GetDirectoryName(sfd.FileName),
+				txtTargetFile.Text = string.Format(Path.Combine("{0}", "{1}"),System.IO.Path.GetDirectoryName(sfd.FileName),
 																System.IO.Path.GetFileNameWithoutExtension(sfd.FileName));
 				// FilterIndex counts from 1 and the combo from 0. Both lists run JPG, TIF, BMP,
 				// PNG, so choosing TIFF (2) selects .TIF (1).
@@ -544,7 +544,7 @@ namespace com.calnodex.AdvRtMonitor.views.dialogs
 
 			foreach(ListViewItem item in lvSelectedImages.Items)
 			{
-				if(string.Format("{0}\\{1}", item.SubItems[2].Text, item.SubItems[1].Text).Equals(filename, StringComparison.CurrentCultureIgnoreCase))
+				if(string.Format(Path.Combine("{0}", "{1}"), item.SubItems[2].Text, item.SubItems[1].Text).Equals(filename, StringComparison.CurrentCultureIgnoreCase))
 				{
 					result = true;
 					break;

@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using com.calnodex.AdvRtMonitor.common;
-using com.calnodex.AdvRtMonitor.lib.dockPanel;
+using WeifenLuo.WinFormsUI.Docking;
 using com.calnodex.AdvRtMonitor.model;
 using com.calnodex.AdvRtMonitor.ui;
 using com.calnodex.AdvRtMonitor.views.dialogs;
@@ -1859,10 +1859,10 @@ namespace com.calnodex.AdvRtMonitor.views.toolbars
             this.Controls.Add(this.paneLive);
             this.Controls.Add(this.paneViewer);
             this.Controls.Add(this.toolStrip1);
-            this.DockAreas = ((com.calnodex.AdvRtMonitor.lib.dockPanel.DockAreas)(((((com.calnodex.AdvRtMonitor.lib.dockPanel.DockAreas.Float | com.calnodex.AdvRtMonitor.lib.dockPanel.DockAreas.DockLeft) 
-            | com.calnodex.AdvRtMonitor.lib.dockPanel.DockAreas.DockRight) 
-            | com.calnodex.AdvRtMonitor.lib.dockPanel.DockAreas.DockTop) 
-            | com.calnodex.AdvRtMonitor.lib.dockPanel.DockAreas.DockBottom)));
+            this.DockAreas = ((WeifenLuo.WinFormsUI.Docking.DockAreas)(((((WeifenLuo.WinFormsUI.Docking.DockAreas.Float | WeifenLuo.WinFormsUI.Docking.DockAreas.DockLeft) 
+            | WeifenLuo.WinFormsUI.Docking.DockAreas.DockRight) 
+            | WeifenLuo.WinFormsUI.Docking.DockAreas.DockTop) 
+            | WeifenLuo.WinFormsUI.Docking.DockAreas.DockBottom)));
             this.Font = new System.Drawing.Font("굴림", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(129)));
             this.HideOnClose = true;
             this.Name = "frmImageEffect";

@@ -173,10 +173,10 @@ namespace com.calnodex.AdvRtMonitor.views.toolbars
             this.Controls.Add(this.paneHiLow);
             this.Controls.Add(this.panePreview);
             this.Controls.Add(this.tsBar);
-            this.DockAreas = ((lib.dockPanel.DockAreas)(((((lib.dockPanel.DockAreas.Float | lib.dockPanel.DockAreas.DockLeft)
-                        | lib.dockPanel.DockAreas.DockRight)
-                        | lib.dockPanel.DockAreas.DockTop)
-                        | lib.dockPanel.DockAreas.DockBottom)));
+            this.DockAreas = ((WeifenLuo.WinFormsUI.Docking.DockAreas)(((((WeifenLuo.WinFormsUI.Docking.DockAreas.Float | WeifenLuo.WinFormsUI.Docking.DockAreas.DockLeft)
+                        | WeifenLuo.WinFormsUI.Docking.DockAreas.DockRight)
+                        | WeifenLuo.WinFormsUI.Docking.DockAreas.DockTop)
+                        | WeifenLuo.WinFormsUI.Docking.DockAreas.DockBottom)));
             this.Font = new System.Drawing.Font("굴림", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(129)));
             this.HideOnClose = true;
             this.Name = "frmInformations";

@@ -9,7 +9,7 @@ using com.calnodex.AdvRtMonitor.common;
 
 namespace com.calnodex.AdvRtMonitor.views.toolbars
 {
-    public partial class frmInformations : lib.dockPanel.DockContent
+    public partial class frmInformations : WeifenLuo.WinFormsUI.Docking.DockContent
     {
         private Configurations config;
 
@@ -44,7 +44,7 @@ namespace com.calnodex.AdvRtMonitor.views.toolbars
                 ViewStateChanged(DockState);
         }
 
-        public void AppMain_ActiveDocumentChanged(lib.dockPanel.DockContent doc)
+        public void AppMain_ActiveDocumentChanged(WeifenLuo.WinFormsUI.Docking.DockContent doc)
         {
             if (doc != null)
             {

@@ -8,7 +8,7 @@ using com.calnodex.AdvRtMonitor.common;
 
 namespace com.calnodex.AdvRtMonitor.views.toolbars
 {
-    public partial class frmThumbnails : lib.dockPanel.DockContent
+    public partial class frmThumbnails : WeifenLuo.WinFormsUI.Docking.DockContent
     {
         public event viewStateChanged ViewStateChanged;
 
@@ -48,7 +48,7 @@ namespace com.calnodex.AdvRtMonitor.views.toolbars
                 ViewStateChanged(DockState);
         }
 
-        public void AppMain_ActiveDocumentChanged(lib.dockPanel.DockContent doc)
+        public void AppMain_ActiveDocumentChanged(WeifenLuo.WinFormsUI.Docking.DockContent doc)
         {
         }
 
