@@ -1540,7 +1540,7 @@ namespace com.calnodex.AdvRtMonitor.controller
                 // Wraps the grabber's buffer without copying, so bmp is only valid during this
                 // callback; anything kept past it must be a copy, as bmpOriginalImage and the
                 // Clone calls below make.
-                bmp = new Bitmap(cameraWidth, cameraHeight, this.cameraStride, PixelFormat.Format32bppArgb, pBuffer);
+                bmp = new Bitmap(cameraWidth, cameraHeight, this.cameraStride, PixelFormat.Format32bppRgb, pBuffer);
                 if (this.bmpOriginalImage != null) this.bmpOriginalImage.Dispose();
                 // A fresh copy is built every frame and the previous one disposed, so a
                 // CameraImage reference held by a caller can become disposed on the next frame.
@@ -1825,11 +1825,8 @@ namespace com.calnodex.AdvRtMonitor.controller
                 }
                 using (Graphics org = Graphics.FromImage(bmp))
                 {
-                    // The overlay is flipped in place on each frame, which matches the bottom-up
-                    // row order of the grabber buffer. Because the flip is applied to the same
-                    // bitmap every time, its result depends on the overlay being fully redrawn
-                    // before each flip.
-                    bmpOverlayScreen.RotateFlip(RotateFlipType.Rotate180FlipX);
+                    // The overlay is drawn upside down (below), which matches the bottom-up row
+                    // order of the grabber buffer.
                     if (bmpEffect != null)
                     {
                         // Effects and overlays are written back into the grabber's own buffer, so
@@ -1840,7 +1837,7 @@ namespace com.calnodex.AdvRtMonitor.controller
                         bmpEffect.Dispose();
                     }
 
-                    org.DrawImage(bmpOverlayScreen, 0, 0, bmpOverlayScreen.Width, bmpOverlayScreen.Height);
+                    org.DrawImage(bmpOverlayScreen, new Point[] { new Point(0, bmpOverlayScreen.Height), new Point(bmpOverlayScreen.Width, bmpOverlayScreen.Height), new Point(0, 0) });
                 }
 
             }

@@ -2070,7 +2070,8 @@ namespace com.calnodex.AdvRtMonitor.views
             dockPaneStripSkin1.ToolWindowGradient = dockPaneStripToolWindowGradient1;
             dockPanelSkin1.DockPaneStripSkin = dockPaneStripSkin1;
             this.dockPanel.Theme = new WeifenLuo.WinFormsUI.Docking.PlainTheme(dockPanelSkin1);
-            this.dockPanel.DocumentStyle = WeifenLuo.WinFormsUI.Docking.DocumentStyle.DockingMdi;
+            // 2.x's DockingMdi; Mono shows no MDI document behind the panel, so there the documents dock in it.
+            this.dockPanel.DocumentStyle = System.Type.GetType("Mono.Runtime") == null ? WeifenLuo.WinFormsUI.Docking.DocumentStyle.DockingMdi : WeifenLuo.WinFormsUI.Docking.DocumentStyle.DockingWindow;
             this.dockPanel.TabIndex = 2;
             this.dockPanel.ActiveDocumentChanged += new System.EventHandler(this.dockPanel_ActiveDocumentChanged);
             // 
