@@ -1,9 +1,11 @@
 #!/usr/bin/env bash
 # Builds everything and runs the tests under Mono and Xvfb, installing them where missing.
-set -euo pipefail
+set -eo pipefail
 cd "$(dirname "$0")"
 if ! command -v mono >/dev/null || ! command -v xvfb-run >/dev/null || ! ls /usr/lib/libgdiplus.so* >/dev/null 2>&1; then
     apt-get update
     DEBIAN_FRONTEND=noninteractive apt-get install -y mono-complete xvfb xauth libgdiplus
 fi
-xvfb-run -a -s "-screen 0 1280x1024x24" dotnet test NORRORIX-ARM.slnx
+xvfb-run -a -s "-screen 0 1280x1024x24" dotnet test NORRORIX-ARM.slnx | tee /tmp/arm-test.log
+# The summary again as a plain "N passed, N failed" line.
+sed -n 's/.*Failed: *\([0-9]*\), Passed: *\([0-9]*\).*/\2 passed, \1 failed/p' /tmp/arm-test.log

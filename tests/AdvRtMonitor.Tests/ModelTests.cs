@@ -15,6 +15,11 @@ namespace AdvRtMonitor.Tests
 {
     public class ModelTests
     {
+        public ModelTests()
+        {
+            Assert.NotNull(TestPaths.Root);
+        }
+
         private static Preset micro()
         {
             return new Preset("x10", "10", UnitConstants.MicroMeter, 0.5, 0.25);
@@ -62,7 +67,6 @@ namespace AdvRtMonitor.Tests
         [Fact]
         public void ConfigurationSavedAndLoadedIsEqual()
         {
-            Assert.NotNull(TestPaths.Root);
             Configurations conf = new Configurations();
             conf.Presets.Add(micro());
             conf.CurrentPresetIndex = 1;
@@ -91,6 +95,8 @@ namespace AdvRtMonitor.Tests
         [Fact]
         public void DocumentSavedAndReadBackAsTheViewerDoes()
         {
+            // As in Program.Main, the configuration (which registers the document's TIFF tag) comes first.
+            Configurations.GetInstance();
             string file = TestPaths.File("doc.arm");
             using (Bitmap bmp = new Bitmap(64, 48))
             {
@@ -116,7 +122,6 @@ namespace AdvRtMonitor.Tests
         [Fact]
         public void ExcelExportHoldsRowsUnitAndBothPictures()
         {
-            Program.AppMain = null;
             string file = TestPaths.File("export.xls");
             using (Bitmap overlay = new Bitmap(40, 30))
             using (Bitmap original = new Bitmap(40, 30))
@@ -140,7 +145,6 @@ namespace AdvRtMonitor.Tests
         [Fact]
         public void CaptureIsWrittenInsideTheCaptureFolder()
         {
-            Assert.NotNull(TestPaths.Root);
             Configurations conf = Configurations.GetInstance();
             conf.CaptureTargetFolder = TestPaths.File("captures");
             conf.CaptureFileName = "CAP";
