@@ -43,9 +43,10 @@ namespace com.calnodex.AdvRtMonitor.common {
     public enum ViewModes { None, Measurring, Calibration, GetPixel }
 
     /// <summary>
-    /// Why an image is written; WriteNow marks the frames of a capture batch.
+    /// Why an image is written; WriteNow marks the frames of a capture batch (the timer of
+    /// Advanced Capture), which ImageWriter names, queues and drops as timed captures.
     /// </summary>
-    public enum ImageWriterConstants { Capture, TimedCapture, WriteNow, Export, Save }
+    public enum ImageWriterConstants { Capture, TimedCapture, WriteNow = TimedCapture, Export, Save }
 
     /// <summary>
     /// Outcome of an image write; the default 0 means the write succeeded.
