@@ -1,0 +1,60 @@
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using com.calnodex.AdvRtMonitor;
+using com.calnodex.AdvRtMonitor.common;
+using com.calnodex.AdvRtMonitor.controller;
+using com.calnodex.AdvRtMonitor.model;
+using Xunit;
+
+namespace AdvRtMonitor.Tests
+{
+    // Shares the Configurations singleton with other tests that set capture options.
+    [Collection("Configurations")]
+    public class CameraCaptureTests
+    {
+        public CameraCaptureTests()
+        {
+            Assert.NotNull(TestPaths.Root);
+        }
+
+        // The device toolbar lists the supported cameras, and choosing one lists its resolutions.
+        [Fact]
+        public void CameraIsListedWithItsResolutions()
+        {
+            CameraController.CameraDevice camera = CameraController.GetSupportedCameraDevices().Single();
+            Assert.Contains("ACQUCAM", camera.Name);
+
+            var sizes = CameraController.GetSupportedCameraFormat(camera.Name).Select(f => f.CameraSourceRect.Size).ToList();
+            Assert.Contains(new Size(640, 480), sizes);
+            Assert.Contains(new Size(1280, 960), sizes);
+        }
+
+        // Advanced Capture's timer asks for a batch capture, which CameraController queues as
+        // WriteNow; the writer names it from the capture options like a timed capture.
+        [Fact]
+        public void BatchCaptureIsNamedAndWrittenInTheCaptureFolder()
+        {
+            Configurations conf = Configurations.GetInstance();
+            conf.CaptureTargetFolder = TestPaths.File("timed");
+            conf.CaptureFileName = "TIMED";
+            conf.CaptureNamingType = CaptureNamingTypes.Number;
+            conf.CaptureImageType = CaptureImageTypes.BMP;
+            conf.CaptureCounter = 3;
+
+            ImageWriter writer = new ImageWriter();
+            ImageWriteCompletedEventArgs done = null;
+            writer.WriteCompleted += e => done = e;
+            writer.Start();
+            Thread.Sleep(200);
+            writer.EnqueeElement(new ImageWriterElement(ImageWriterConstants.WriteNow, null, new Bitmap(32, 24)));
+            for (int i = 0; i < 50 && done == null; i++) Thread.Sleep(100);
+            writer.Stop();
+
+            Assert.NotNull(done);
+            Assert.Equal(Path.Combine(TestPaths.File("timed"), "TIMED-00003.bmp"), done.Filename);
+            Assert.True(File.Exists(done.Filename));
+        }
+    }
+}
