@@ -594,6 +594,8 @@ namespace com.calnodex.AdvRtMonitor.views
         /// <param name="e"></param>
         private void mdiMain_Shown(object sender, EventArgs e)
         {
+            // Mono lays the tool strips out without moving their windows; moving each once puts them in place.
+            foreach (Control strip in tspTop.Controls) { strip.Left++; strip.Left--; }
             // shall we load file as a parameter?
             if (shellOpen != null)
             {

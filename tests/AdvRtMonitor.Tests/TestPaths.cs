@@ -2,6 +2,9 @@ using System;
 using System.IO;
 using com.calnodex.AdvRtMonitor;
 
+// The tests share the program's one configuration and main window, so they run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace AdvRtMonitor.Tests
 {
     /// <summary>
