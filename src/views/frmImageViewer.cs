@@ -329,7 +329,9 @@ namespace com.calnodex.AdvRtMonitor.views
                     {
                         Bitmap bmp = (Bitmap)Image.FromStream(fs);
                         bitmap = new Bitmap(bmp.Width, bmp.Height, PixelFormat.Format32bppArgb);
-                        bitmap.SetResolution(bmp.HorizontalResolution, bmp.VerticalResolution);
+                        // Mono: libgdiplus reads a BMP's resolution as 0, which SetResolution refuses.
+                        if (bmp.HorizontalResolution > 0)
+                            bitmap.SetResolution(bmp.HorizontalResolution, bmp.VerticalResolution);
                         using (Graphics g = Graphics.FromImage(bitmap))
                         {
                             g.DrawImage(bmp, new Point(0, 0));
@@ -680,7 +682,9 @@ namespace com.calnodex.AdvRtMonitor.views
                     {
                         Bitmap bmp = (Bitmap)Image.FromStream(fs);
                         bitmap = new Bitmap(bmp.Width, bmp.Height, PixelFormat.Format32bppArgb);
-                        bitmap.SetResolution(bmp.HorizontalResolution, bmp.VerticalResolution);
+                        // Mono: libgdiplus reads a BMP's resolution as 0, which SetResolution refuses.
+                        if (bmp.HorizontalResolution > 0)
+                            bitmap.SetResolution(bmp.HorizontalResolution, bmp.VerticalResolution);
                         using (Graphics g = Graphics.FromImage(bitmap))
                         {
                             g.DrawImage(bmp, new Point(0, 0));
@@ -2066,7 +2070,9 @@ namespace com.calnodex.AdvRtMonitor.views
             // The given image becomes the pristine copy. The canvas gets a clone, so painting
             // never alters it.
             bmpOrg = (Bitmap)image;
-            picImage.Image = bmpOrg.Clone() as Bitmap;
+            // Mono: libgdiplus draws a 24 bpp image (the enhancement panel's result) unscaled
+            // on screen as nothing, so the canvas is a 32 bpp copy.
+            picImage.Image = new Bitmap(bmpOrg);
             picImage.Invalidate();
             isDirty = true;
             Program.AppMain.viewImageEffect.SetImage(GetThumbnail(new Size(286, 286)));
