@@ -202,7 +202,6 @@ namespace AdvRtMonitor.Tests
                 filters.Grayscale = true;
                 pump(300);   // a frame taken before the change may still be in the callback
                 Bitmap gray = capture("first");
-                Assert.Equal(Path.GetFileName(main.viewThumbnail.ThumbnailItems[0].FileName), Path.GetFileName(lastCapture));
                 filters.Grayscale = false;
                 Color c = gray.GetPixel(gray.Width / 2, 10);
                 Assert.True(c.R == c.G && c.G == c.B);
@@ -233,9 +232,13 @@ namespace AdvRtMonitor.Tests
         private Bitmap capture(string what)
         {
             int count = main.viewThumbnail.ThumbnailCount;
+            string[] before = Directory.GetFiles(dir);
             call(main.liveView, "captureStillImage");
             Assert.True(pumpUntil(() => main.viewThumbnail.ThumbnailCount > count, 8000), "no " + what + " capture");
+            // The new file comes first.
             lastCapture = main.viewThumbnail.ThumbnailItems[0].FileName;
+            Assert.Equal(dir, Path.GetDirectoryName(lastCapture));
+            Assert.DoesNotContain(lastCapture, before);
             using (FileStream fs = new FileStream(lastCapture, FileMode.Open, FileAccess.Read))
             using (Image img = Image.FromStream(fs))
                 return new Bitmap(img);
