@@ -17,9 +17,6 @@ using com.calnodex.AdvRtMonitor.views.dialogs;
 using com.calnodex.AdvRtMonitor.views.toolbars;
 using Xunit;
 
-// The tests share Configurations' single instance and Program.AppMain, so they run one at a time.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace AdvRtMonitor.Tests
 {
     /// <summary>
