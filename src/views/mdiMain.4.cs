@@ -1979,7 +1979,8 @@ namespace com.calnodex.AdvRtMonitor.views
             // 
             this.tsDepth.AutoSize = false;
             this.tsDepth.Name = "tsDepth";
-            this.tsDepth.Size = new System.Drawing.Size(100, 17);
+            // Mono's wider default font wraps "Depth : offline" out of 100 px, so the label shows only "Depth :".
+            this.tsDepth.Size = new System.Drawing.Size(System.Type.GetType("Mono.Runtime") == null ? 100 : 130, 17);
             this.tsDepth.Text = "Depth : Off";
             this.tsDepth.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
