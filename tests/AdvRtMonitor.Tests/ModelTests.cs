@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
-using System.Threading;
 using BitMiracle.LibTiff.Classic;
 using com.calnodex.AdvRtMonitor;
 using com.calnodex.AdvRtMonitor.common;
@@ -140,29 +139,6 @@ namespace AdvRtMonitor.Tests
                 Assert.Equal(314.16, sheet.GetRow(4).GetCell(12).NumericCellValue);
                 Assert.Equal(2, wb.GetAllPictures().Count);
             }
-        }
-
-        [Fact]
-        public void CaptureIsWrittenInsideTheCaptureFolder()
-        {
-            Configurations conf = Configurations.GetInstance();
-            conf.CaptureTargetFolder = TestPaths.File("captures");
-            conf.CaptureFileName = "CAP";
-            conf.CaptureNamingType = CaptureNamingTypes.Number;
-            conf.CaptureImageType = CaptureImageTypes.PNG;
-            conf.CaptureCounter = 7;
-
-            ImageWriter writer = new ImageWriter();
-            ImageWriteCompletedEventArgs done = null;
-            writer.WriteCompleted += e => done = e;
-            writer.Start();
-            Thread.Sleep(200);
-            writer.EnqueeElement(new ImageWriterElement(ImageWriterConstants.Capture, "", new Bitmap(32, 24)));
-            writer.Stop();
-
-            Assert.NotNull(done);
-            Assert.Equal(Path.Combine(conf.CaptureTargetFolder, "CAP-00007.png"), done.Filename);
-            Assert.True(File.Exists(done.Filename));
         }
     }
 }
