@@ -632,6 +632,19 @@ namespace com.calnodex.AdvRtMonitor.views
         private void mdiMain_FormClosing(object sender, FormClosingEventArgs e)
         {
             //Closing event called when app going to be close
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                // Under Mono the documents dock in the panel instead of being MDI children, so closing this form
+                // gave them no FormClosing (no save prompt; the live view's writer thread kept the process alive):
+                // they are closed first here, as MDI did, and this form stays open when one of them refuses.
+                IDockContent[] docs = dockPanel.DocumentsToArray();
+                for (int i = docs.Length - 1; i >= 0 && !e.Cancel; i--)
+                {
+                    ((Form)docs[i]).Close();
+                    e.Cancel = !((Form)docs[i]).IsDisposed;
+                }
+                if (e.Cancel) return;
+            }
             config.SaveConfiguration();
             // Toolstrip positions go to user settings. The dock layout goes to arm.xml, which the
             // next start loads in mdiMain_Load.

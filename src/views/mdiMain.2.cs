@@ -160,6 +160,10 @@ namespace com.calnodex.AdvRtMonitor.views
 
         private void miFileExit_Click(object sender, EventArgs e)
         {
+            // Mono's Application.Exit closes and disposes the forms in the order they were made, the tool windows
+            // (made with this form's fields) first, so they left the dock panel before mdiMain_FormClosing saved the
+            // layout: there closing this form ends the program.
+            if (Type.GetType("Mono.Runtime") != null) Close(); else
             Application.Exit();
         }
 
@@ -605,6 +609,8 @@ namespace com.calnodex.AdvRtMonitor.views
             // The reset flag is stored and the application exits, so the reset layout takes effect
             // on the next start; the reset runs even when the default layout file is missing.
             config.ResetLayout = true;
+            // Mono: see miFileExit_Click.
+            if (Type.GetType("Mono.Runtime") != null) Close(); else
             Application.Exit();
         }
 

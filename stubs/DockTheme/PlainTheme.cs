@@ -43,9 +43,10 @@ namespace WeifenLuo.WinFormsUI.Docking
         public DockPanel.IPaneIndicator CreatePaneIndicator(ThemeBase theme) { return null; }
         public DockPanel.IPanelIndicator CreatePanelIndicator(DockStyle style, ThemeBase theme) { return null; }
 
-        // A filled rectangle with its text; vertical tabs (left/right auto-hide strips) turn the text a quarter clockwise.
+        // A rectangle filled with the gradient's end colour (for captions the darker one: under Mono the caption text
+        // colours are nearly the start colours) and its text; vertical tabs (left/right auto-hide strips) turn the text a quarter clockwise.
         static void DrawTab(Graphics g, Rectangle r, string text, TabGradient c, Font font, bool vertical) {
-            using (var back = new SolidBrush(c.StartColor)) g.FillRectangle(back, r);
+            using (var back = new SolidBrush(c.EndColor)) g.FillRectangle(back, r);
             g.DrawRectangle(SystemPens.ControlDark, r.X, r.Y, r.Width - 1, r.Height - 1);
             GraphicsState state = g.Save();
             if (vertical) {
