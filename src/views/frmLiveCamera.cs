@@ -258,6 +258,9 @@ namespace com.calnodex.AdvRtMonitor.views
         /// </summary>
         private void frmLiveCamera_Load(object sender, EventArgs e)
         {
+            // Mono raises Load again when the handle is made anew (Reset Layout takes the view out of the panel and
+            // back); a second writer thread there outlived the form and kept the program running.
+            if (imageWriter != null) return;
             startDepthMonitor();
             // The image writer must exist before CameraController is constructed, because it is
             // passed in. With no camera device, CameraController stays null and isStarted stays
