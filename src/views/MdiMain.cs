@@ -698,6 +698,11 @@ namespace com.calnodex.AdvRtMonitor.views
 
         private void dockPanel_ActiveDocumentChanged(object sender, EventArgs e)
         {
+            // Under Mono the documents dock in the panel instead of being MDI children and get no Activated,
+            // which brings their zoom, guide, ruler and measure sheet back: the one shown is told here.
+            if (Type.GetType("Mono.Runtime") != null && dockPanel.ActiveDocument != null)
+                typeof(Form).GetMethod("OnActivated", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(dockPanel.ActiveDocument, new object[] { EventArgs.Empty });
             toggleDocumentMode(this.ActiveDocumentMode);
 
             // Listeners are only notified with a real document, never with null.

@@ -122,6 +122,8 @@ namespace com.calnodex.AdvRtMonitor.views
             foreach (ToolStrip ts in new ToolStrip[] { tsStandard, tsDevices, tsLocation, tsMeasure })
             {
                 ts.ImageScalingSize = size;
+                // Mono's ImageScalingSize only stores the size: setting AutoSize again makes each item measure itself anew.
+                foreach (ToolStripItem item in ts.Items) item.AutoSize = item.AutoSize;
             }
         }
 

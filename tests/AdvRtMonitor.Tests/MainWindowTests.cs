@@ -1,0 +1,243 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using com.calnodex.AdvRtMonitor;
+using com.calnodex.AdvRtMonitor.common;
+using com.calnodex.AdvRtMonitor.views;
+using WeifenLuo.WinFormsUI.Docking;
+using Xunit;
+
+// The main window writes the settings folder the model tests also use.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace AdvRtMonitor.Tests
+{
+    /// <summary>
+    /// The main window as Program.Main makes it: docking layout, tool window toggles, document
+    /// switching, and the members the documents call back (issues 6 and 7).
+    /// </summary>
+    public class MainWindowTests
+    {
+        public MainWindowTests()
+        {
+            Assert.NotNull(TestPaths.Root);
+        }
+
+        private static mdiMain open()
+        {
+            Program.AppMain = new mdiMain(new string[0]);
+            Program.AppMain.Show();
+            pump();
+            return Program.AppMain;
+        }
+
+        private static void pump()
+        {
+            for (int i = 0; i < 5; i++) Application.DoEvents();
+        }
+
+        private static T field<T>(mdiMain main, string name)
+        {
+            return (T)typeof(mdiMain).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
+        }
+
+        private static void call(object target, string name, params object[] args)
+        {
+            target.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, args);
+            pump();
+        }
+
+        private static frmImageViewer openImage(mdiMain main)
+        {
+            string path = TestPaths.File("main-window.png");
+            using (Bitmap bmp = new Bitmap(320, 240))
+            {
+                bmp.Save(path, System.Drawing.Imaging.ImageFormat.Png);
+            }
+            main.OpenDocument(path);
+            pump();
+            return (frmImageViewer)main.ActiveDocument;
+        }
+
+        [Fact]
+        public void DefaultLayoutSurvivesExitAndResetLayoutBringsItBack()
+        {
+            File.Delete(TestPaths.File("arm.xml"));
+            File.Delete(TestPaths.File("arm_default.xml"));
+            mdiMain main = open();
+            try
+            {
+                Assert.Equal(DockState.DockRight, main.viewInformation.DockState);
+                Assert.Equal(DockState.DockRight, main.viewImageEffect.DockState);
+                Assert.NotSame(main.viewInformation.Pane, main.viewImageEffect.Pane);
+                Assert.Same(main.viewImageEffect.Pane, main.viewLastCapture.Pane);
+                Assert.Equal(DockState.DockBottom, main.viewThumbnail.DockState);
+                Assert.Same(main.viewThumbnail.Pane, main.viewMeasureSheet.Pane);
+                Assert.Equal(DockState.Document, main.liveView.DockState);
+
+                call(main, "miViewThumbnail_Click", null, EventArgs.Empty);
+                Assert.True(main.viewThumbnail.IsHidden);
+            }
+            finally
+            {
+                main.Close();
+            }
+
+            // The next start loads the layout saved on exit.
+            main = open();
+            try
+            {
+                Assert.True(main.viewThumbnail.IsHidden);
+                Assert.Equal(DockState.DockRight, main.viewInformation.DockState);
+                // Reset Layout loads the default layout and ends the program.
+                call(main, "miToolsResetLayout_Click", null, EventArgs.Empty);
+                Assert.True(main.IsDisposed);
+            }
+            finally
+            {
+                if (!main.IsDisposed) main.Close();
+            }
+
+            main = open();
+            try
+            {
+                Assert.False(main.viewThumbnail.IsHidden);
+                Assert.Same(main.viewThumbnail.Pane, main.viewMeasureSheet.Pane);
+            }
+            finally
+            {
+                main.Close();
+            }
+        }
+
+        [Fact]
+        public void ToolWindowsHideAndShowWithTheirChecks()
+        {
+            mdiMain main = open();
+            try
+            {
+                ToolStripMenuItem menu = field<ToolStripMenuItem>(main, "miViewInformations");
+                ToolStripButton button = field<ToolStripButton>(main, "tsViewInformations");
+                Assert.True(menu.Checked && button.Checked);
+
+                call(main, "miViewInformations_Click", null, EventArgs.Empty);
+                Assert.True(main.viewInformation.IsHidden);
+                Assert.False(menu.Checked || button.Checked);
+
+                call(main, "tsInformations_Click", null, EventArgs.Empty);
+                Assert.False(main.viewInformation.IsHidden);
+                Assert.True(menu.Checked && button.Checked);
+            }
+            finally
+            {
+                main.Close();
+            }
+        }
+
+        [Fact]
+        public void SwitchingDocumentsSwitchesToolbarsAndZoom()
+        {
+            mdiMain main = open();
+            try
+            {
+                frmImageViewer viewer = openImage(main);
+                ToolStripComboBox zoom = field<ToolStripComboBox>(main, "tsZoom");
+                ToolStripMenuItem close = field<ToolStripMenuItem>(main, "miFileCloseDocument");
+                ToolStripMenuItem capture = field<ToolStripMenuItem>(main, "miToolsCaptureImage");
+                Assert.True(close.Enabled);
+                Assert.False(capture.Enabled);
+
+                zoom.SelectedIndex = 5; // 200% goes to the image
+                pump();
+
+                main.liveView.Activate();
+                pump();
+                Assert.Same(main.liveView, main.ActiveDocument);
+                Assert.False(close.Enabled);
+                Assert.True(capture.Enabled);
+                Assert.NotEqual(5, zoom.SelectedIndex);
+
+                viewer.Activate();
+                pump();
+                Assert.Same(viewer, main.ActiveDocument);
+                Assert.True(close.Enabled);
+                Assert.Equal(5, zoom.SelectedIndex);
+                // Zooming marked the image changed; closing would ask to save it.
+                typeof(frmImageViewer).GetField("dirty", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(viewer, false);
+            }
+            finally
+            {
+                main.Close();
+            }
+        }
+
+        [Fact]
+        public void ImageToolsAreCheckedInMenuAndToolbar()
+        {
+            mdiMain main = open();
+            try
+            {
+                frmImageViewer viewer = openImage(main);
+
+                viewer.SetMeasuringObjectType(MeasuringObjectTypes.Angle);
+                Assert.True(field<ToolStripMenuItem>(main, "miMeasureAngle").Checked);
+                Assert.True(field<ToolStripButton>(main, "tsMeasureAngle").Checked);
+                Assert.False(field<ToolStripButton>(main, "tsMeasureNone").Checked);
+
+                viewer.SetGuideType(GuideLineConstants.GridLine);
+                Assert.True(field<ToolStripMenuItem>(main, "miGuideLineGrid").Checked);
+                Assert.True(field<ToolStripButton>(main, "tsGuideLineGrid").Checked);
+                Assert.False(field<ToolStripMenuItem>(main, "miGuideLineCross").Checked);
+
+                viewer.SetRulerType(RulerConstants.RightBottom);
+                Assert.True(field<ToolStripMenuItem>(main, "miRulerPositionRightBottom").Checked);
+                Assert.Equal(4, field<ToolStripComboBox>(main, "tsRulerType").SelectedIndex);
+
+                // The mouse over the image shows its coordinates.
+                PictureBox pic = (PictureBox)typeof(frmImageViewer).GetField("picImage", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(viewer);
+                call(viewer, "picImage_MouseMove", pic, new MouseEventArgs(MouseButtons.None, 0, 12, 34, 0));
+                Assert.Equal("12, 34", field<ToolStripStatusLabel>(main, "tsMousePosition").Text);
+            }
+            finally
+            {
+                main.Close();
+            }
+        }
+
+        [Fact]
+        public void FullScreenAndLargeIconsToggle()
+        {
+            mdiMain main = open();
+            try
+            {
+                Rectangle before = main.Bounds;
+                FormBorderStyle border = main.FormBorderStyle;
+
+                call(main, "miViewFullScreen_Click", null, EventArgs.Empty);
+                Assert.Equal(FormBorderStyle.None, main.FormBorderStyle);
+                Assert.Equal(Screen.FromControl(main).Bounds, main.Bounds);
+
+                call(main, "tsFullScreen_Click", null, EventArgs.Empty);
+                Assert.Equal(border, main.FormBorderStyle);
+                Assert.Equal(before, main.Bounds);
+
+                ToolStrip standard = field<ToolStrip>(main, "tsStandard");
+                ToolStripItem open = field<ToolStripItem>(main, "tsFileOpenImage");
+                int width = open.Width;
+                call(main, "miLargeToolstrip_Click", null, EventArgs.Empty);
+                Assert.Equal(new Size(32, 32), standard.ImageScalingSize);
+                Assert.True(open.Width > width);
+
+                call(main, "miLargeToolstrip_Click", null, EventArgs.Empty);
+                Assert.Equal(new Size(16, 16), standard.ImageScalingSize);
+                Assert.Equal(width, open.Width);
+            }
+            finally
+            {
+                main.Close();
+            }
+        }
+    }
+}
