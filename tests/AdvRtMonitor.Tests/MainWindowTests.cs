@@ -9,9 +9,6 @@ using com.calnodex.AdvRtMonitor.views;
 using WeifenLuo.WinFormsUI.Docking;
 using Xunit;
 
-// The main window writes the settings folder the model tests also use.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace AdvRtMonitor.Tests
 {
     /// <summary>
