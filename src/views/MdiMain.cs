@@ -686,6 +686,9 @@ namespace com.calnodex.AdvRtMonitor.views
         private void dockPanel_ActiveDocumentChanged(object sender, EventArgs e)
         {
             toggleDocumentMode(this.ActiveDocumentMode);
+            // Documents docked in the panel (Mono) get no Activated event, which refills the measure sheet: raise it.
+            if (dockPanel.DocumentStyle != DocumentStyle.DockingMdi && dockPanel.ActiveDocument is Form)
+                typeof(Form).GetMethod("OnActivated", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(dockPanel.ActiveDocument, new object[] { EventArgs.Empty });
 
             // Listeners are only notified with a real document, never with null.
             if (this.ActiveDocumentChanged != null && dockPanel.ActiveDocument != null)

@@ -79,6 +79,8 @@ namespace com.calnodex.AdvRtMonitor.views
                 // The dialog hides while the host measures. SetCalibratioin shows it again. With
                 // no subscriber, the click does nothing.
                 this.Visible = false;
+                // Mono leaves every other window disabled when a modal dialog hides itself.
+                foreach (Form f in Application.OpenForms) if (f != this) f.Enabled = true;
                 StartCalibration(null, null);
             }
         }
