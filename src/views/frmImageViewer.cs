@@ -290,8 +290,10 @@ namespace com.calnodex.AdvRtMonitor.views
                         bitmap = new Bitmap(bmp.Width, bmp.Height, PixelFormat.Format32bppArgb);
                         // Copying the DPI keeps DrawImage(Image, Point) at one source pixel per
                         // target pixel. That overload sizes the drawing from the image's physical
-                        // resolution.
-                        bitmap.SetResolution(bmp.HorizontalResolution, bmp.VerticalResolution);
+                        // resolution. libgdiplus reports 0 for a TIFF without resolution tags
+                        // (as saveDocument writes) and rejects it; it then draws at pixel size anyway.
+                        if (bmp.HorizontalResolution > 0)
+                            bitmap.SetResolution(bmp.HorizontalResolution, bmp.VerticalResolution);
                         using (Graphics g = Graphics.FromImage(bitmap))
                         {
                             g.DrawImage(bmp, new Point(0, 0));
