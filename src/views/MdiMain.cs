@@ -700,13 +700,8 @@ namespace com.calnodex.AdvRtMonitor.views
 
         private void dockPanel_ActiveDocumentChanged(object sender, EventArgs e)
         {
-            // Under Mono the documents dock in the panel instead of being MDI children and get no Activated,
-            // which brings their zoom, guide, ruler and measure sheet back: the one shown is told here.
-            if (Type.GetType("Mono.Runtime") != null && dockPanel.ActiveDocument != null)
-                typeof(Form).GetMethod("OnActivated", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .Invoke(dockPanel.ActiveDocument, new object[] { EventArgs.Empty });
             toggleDocumentMode(this.ActiveDocumentMode);
-            // Documents docked in the panel (Mono) get no Activated event, which refills the measure sheet: raise it.
+            // Documents docked in the panel (Mono) get no Activated event, which brings back their zoom, guide, ruler and measure sheet: raise it.
             if (dockPanel.DocumentStyle != DocumentStyle.DockingMdi && dockPanel.ActiveDocument is Form)
                 typeof(Form).GetMethod("OnActivated", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(dockPanel.ActiveDocument, new object[] { EventArgs.Empty });
 
