@@ -1,6 +1,4 @@
 using System.Drawing;
-using System.Drawing.Imaging;
-using System.Runtime.InteropServices;
 using AForge.Imaging.Filters;
 
 namespace com.calnodex.AdvRtMonitor.imaging.filters {
@@ -22,24 +20,11 @@ namespace com.calnodex.AdvRtMonitor.imaging.filters {
             int hi = hiPassColor.IsEmpty ? 255 : (hiPassColor.R + hiPassColor.G + hiPassColor.B) / 3;
             int low = lowPassColor.IsEmpty ? 0 : (lowPassColor.R + lowPassColor.G + lowPassColor.B) / 3;
 
-            Bitmap dst = AForge.Imaging.Image.Clone(image, image.PixelFormat);
-            int bpp = System.Drawing.Image.GetPixelFormatSize(dst.PixelFormat) / 8;
-            BitmapData data = dst.LockBits(new Rectangle(0, 0, dst.Width, dst.Height),
-                                           ImageLockMode.ReadWrite, dst.PixelFormat);
-            byte[] px = new byte[data.Stride * data.Height];
-            Marshal.Copy(data.Scan0, px, 0, px.Length);
-
-            for (int y = 0; y < data.Height; y++) {
-                for (int i = y * data.Stride, end = i + data.Width * bpp; i < end; i += bpp) {
-                    int level = (px[i] + px[i + 1] + px[i + 2]) / 3;
-                    if (level > hi || level < low)
-                        px[i] = px[i + 1] = px[i + 2] = 0;
-                }
-            }
-
-            Marshal.Copy(px, 0, data.Scan0, px.Length);
-            dst.UnlockBits(data);
-            return dst;
+            return GrayscaleFlat.Each(image, (px, i) => {
+                int level = (px[i] + px[i + 1] + px[i + 2]) / 3;
+                if (level > hi || level < low)
+                    px[i] = px[i + 1] = px[i + 2] = 0;
+            });
         }
     }
 }
