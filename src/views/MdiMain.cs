@@ -634,9 +634,9 @@ namespace com.calnodex.AdvRtMonitor.views
         private void mdiMain_FormClosing(object sender, FormClosingEventArgs e)
         {
             //Closing event called when app going to be close
-            if (Type.GetType("Mono.Runtime") != null)
+            if (dockPanel.DocumentStyle != DocumentStyle.DockingMdi)
             {
-                // Under Mono the documents dock in the panel instead of being MDI children, so closing this form
+                // Documents docked in the panel (Mono) are not MDI children, so closing this form
                 // gave them no FormClosing (no save prompt; the live view's writer thread kept the process alive):
                 // they are closed first here, as MDI did, and this form stays open when one of them refuses.
                 IDockContent[] docs = dockPanel.DocumentsToArray();

@@ -290,8 +290,8 @@ namespace com.calnodex.AdvRtMonitor.views
                         bitmap = new Bitmap(bmp.Width, bmp.Height, PixelFormat.Format32bppArgb);
                         // Copying the DPI keeps DrawImage(Image, Point) at one source pixel per
                         // target pixel. That overload sizes the drawing from the image's physical
-                        // resolution. libgdiplus reports 0 for a TIFF without resolution tags
-                        // (as saveDocument writes) and rejects it; it then draws at pixel size anyway.
+                        // resolution. Mono: libgdiplus reads 0 for a BMP or a TIFF without resolution
+                        // tags, which SetResolution refuses; the image then draws at pixel size anyway.
                         if (bmp.HorizontalResolution > 0)
                             bitmap.SetResolution(bmp.HorizontalResolution, bmp.VerticalResolution);
                         using (Graphics g = Graphics.FromImage(bitmap))
@@ -331,7 +331,7 @@ namespace com.calnodex.AdvRtMonitor.views
                     {
                         Bitmap bmp = (Bitmap)Image.FromStream(fs);
                         bitmap = new Bitmap(bmp.Width, bmp.Height, PixelFormat.Format32bppArgb);
-                        // Mono: libgdiplus reads a BMP's resolution as 0, which SetResolution refuses.
+                        // Mono: libgdiplus may read 0 dpi, which SetResolution refuses (see above).
                         if (bmp.HorizontalResolution > 0)
                             bitmap.SetResolution(bmp.HorizontalResolution, bmp.VerticalResolution);
                         using (Graphics g = Graphics.FromImage(bitmap))
@@ -684,7 +684,7 @@ namespace com.calnodex.AdvRtMonitor.views
                     {
                         Bitmap bmp = (Bitmap)Image.FromStream(fs);
                         bitmap = new Bitmap(bmp.Width, bmp.Height, PixelFormat.Format32bppArgb);
-                        // Mono: libgdiplus reads a BMP's resolution as 0, which SetResolution refuses.
+                        // Mono: libgdiplus may read 0 dpi, which SetResolution refuses (see above).
                         if (bmp.HorizontalResolution > 0)
                             bitmap.SetResolution(bmp.HorizontalResolution, bmp.VerticalResolution);
                         using (Graphics g = Graphics.FromImage(bitmap))

@@ -58,10 +58,9 @@ namespace com.calnodex.AdvRtMonitor.views
             miRulerPositionRightTop.Checked = (type == RulerConstants.RightTop);
             miRulerPositionRightBottom.Checked = (type == RulerConstants.RightBottom);
 
-            // The combo order is the one tsRulerType_SelectedIndexChanged reads.
+            // The combo lists the ruler types in their enum order (see tsRulerType_SelectedIndexChanged).
             tsRulerType.SelectedIndexChanged -= tsRulerType_SelectedIndexChanged;
-            tsRulerType.SelectedIndex = miRulerPositionNone.Checked ? 0 : miRulerPositionLeftTop.Checked ? 1
-                : miRulerPositionLeftBottom.Checked ? 2 : miRulerPositionRightTop.Checked ? 3 : 4;
+            tsRulerType.SelectedIndex = (int)type;
             tsRulerType.SelectedIndexChanged += tsRulerType_SelectedIndexChanged;
         }
 
