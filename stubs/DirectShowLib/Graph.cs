@@ -281,6 +281,7 @@ namespace DirectShowLib {
         static readonly int[] Bars = { 0xFFFFFF, 0xFFFF00, 0x00FFFF, 0x00FF00, 0xFF00FF, 0xFF0000, 0x0000FF, 0x000000 };
         readonly Node node = new Node();
         volatile bool running;
+        Thread stream;
 
         internal Camera() {
             foreach (Size s in new[] { new Size(640, 480), new Size(800, 600), new Size(1280, 960) }) {
@@ -295,9 +296,16 @@ namespace DirectShowLib {
             node.AddPin(PinDirection.Output, "Capture", PinCategory.Capture);
             node.Run = () => {
                 running = true;
-                new Thread(Stream) { IsBackground = true }.Start();
+                stream = new Thread(Stream) { IsBackground = true };
+                stream.Start();
             };
             node.Stop = () => running = false;
+            // Like a real driver, the camera stops with the process: at shutdown Mono ends a background thread that is
+            // still running with pthread_exit, whose unwinding through the thread's managed frames crashes it.
+            AppDomain.CurrentDomain.ProcessExit += delegate {
+                running = false;
+                if (stream != null) stream.Join(1000);
+            };
         }
 
         Node INode.Node { get { return node; } }
