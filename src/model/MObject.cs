@@ -202,7 +202,8 @@ namespace com.calnodex.AdvRtMonitor.model
             // Calculation
             if (ObjectType == MeasuringObjectTypes.Distance || ObjectType == MeasuringObjectTypes.Circle) {
                 // 2017.10.04 To fix calibrated value update bugs.
-                Distance = OverlayRenderer.GetDistance(Points[0].GetPoint(), Points[1].GetPoint(), preset);
+                // A circle's points are its center and a point on the rim: Distance is the diameter, as drawn.
+                Distance = OverlayRenderer.GetDistance(Points[0].GetPoint(), Points[1].GetPoint(), preset) * (ObjectType == MeasuringObjectTypes.Circle ? 2 : 1);
                 // 2019.09.18
                 // To present calculated property values as desired decimal point format
                 node.SubItems[6].Text = Distance.ToString(config.DecimalPointFormat);
@@ -210,9 +211,9 @@ namespace com.calnodex.AdvRtMonitor.model
             switch (ObjectType)
             {
                 case MeasuringObjectTypes.Circle:
-                    // Distance holds the calibrated radius here, so the area is pi times its
-                    // square.
-                    Area = Distance * Distance * Math.PI;
+                    // Distance holds the calibrated diameter here, so the area is pi times a
+                    // quarter of its square.
+                    Area = Distance * Distance * Math.PI / 4;
                     // 2019.09.18
                     // To present calculated property values as desired decimal point format
                     node.SubItems[8].Text = Area.ToString(config.DecimalPointFormat);
