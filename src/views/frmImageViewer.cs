@@ -479,8 +479,8 @@ namespace com.calnodex.AdvRtMonitor.views
                 if (document.Objects != null)
                     if (document.Objects.Count > 0)
                     {
-                        // Numbering is reseeded from the number of loaded objects.
-                        MeasuringObjectsSequence = new Sequence(document.Objects.Count);
+                        // Numbering goes on after the loaded objects.
+                        MeasuringObjectsSequence = new Sequence(document.Objects.Count + 1);
 
                         foreach (MObject obj in document.Objects)
                         {   // add objectes to measuresheet
@@ -1591,6 +1591,7 @@ namespace com.calnodex.AdvRtMonitor.views
 
         private void fCalibration_StartCalibration(object sender, EventArgs e)
         {
+            SetViewMode(ViewModes.Calibration);
             CurrentMObject.Points.Clear();
             CurrentMObject.ObjectType = MeasuringObjectTypes.Calibration;
         }
