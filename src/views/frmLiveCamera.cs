@@ -660,6 +660,7 @@ namespace com.calnodex.AdvRtMonitor.views
                     this.CameraController.StartCamera();
                     paneLive.AutoScroll = true;
                 }
+                if (config.CenterCamera) centerCamera();
             }
         }
 
@@ -1391,6 +1392,7 @@ namespace com.calnodex.AdvRtMonitor.views
                 timerFPS.Enabled = true;
                 if (CameraController.StartCamera())
                 {
+                    if (config.CenterCamera) centerCamera(true);
                     Program.AppMain.SetMonitoring(true);
                     Program.AppMain.DisplayStatusbar("Start Monitoring");
                 }
@@ -1677,6 +1679,7 @@ namespace com.calnodex.AdvRtMonitor.views
                     }
                     Program.AppMain.SetZoom(index);
                     this.CameraController.InitRuler();
+                    if (config.CenterCamera) centerCamera(true);
                 }
             }
         }
@@ -1686,6 +1689,7 @@ namespace com.calnodex.AdvRtMonitor.views
             if (CameraController != null)
             {
                 CameraController.isLiveFrozen = freezing;
+                Program.AppMain.SetLiveFreezing(freezing);
             }
         }
         /// <summary>
