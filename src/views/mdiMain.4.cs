@@ -247,6 +247,9 @@ namespace com.calnodex.AdvRtMonitor.views
             this.tspTop.Orientation = System.Windows.Forms.Orientation.Horizontal;
             this.tspTop.RowMargin = new System.Windows.Forms.Padding(3, 0, 0, 0);
             this.tspTop.Size = new System.Drawing.Size(1228, 74);
+            // Mono sizes an auto-sized panel by flowing its visible strips, not by its rows, and so cut the Camera strip
+            // off when another strip was hidden; unsized, the panel takes its rows' height from its own layout.
+            this.tspTop.AutoSize = System.Type.GetType("Mono.Runtime") == null;
             // 
             // msMain
             // 
