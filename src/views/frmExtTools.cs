@@ -40,12 +40,8 @@ namespace com.calnodex.AdvRtMonitor.views
             lvTools.SelectedIndexChanged += lvTools_SelectedIndexChanged;
             btnAdd = new Button { Text = "Add", Location = new Point(262, 12) };
             Button btnRemove = new Button { Text = "Remove", Location = new Point(262, 41) };
-            Button btnUp = new Button { Text = "Move Up", Location = new Point(262, 90) };
-            Button btnDown = new Button { Text = "Move Down", Location = new Point(262, 119) };
             btnAdd.Click += btnAdd_Click;
             btnRemove.Click += btnRemove_Click;
-            btnUp.Click += (s, e) => moveTool(-1);
-            btnDown.Click += (s, e) => moveTool(1);
 
             txtTitle = addField("Title:", 195);
             txtCommand = addField("Command:", 223);
@@ -57,7 +53,7 @@ namespace com.calnodex.AdvRtMonitor.views
             Button btnCancel = new Button { Text = "Cancel", Location = new Point(262, 340), DialogResult = DialogResult.Cancel };
             btnOK.Click += btnOK_Click;
 
-            Controls.AddRange(new Control[] { lvTools, btnAdd, btnRemove, btnUp, btnDown, chkStopMonitoring, btnOK, btnCancel });
+            Controls.AddRange(new Control[] { lvTools, btnAdd, btnRemove, chkStopMonitoring, btnOK, btnCancel });
             AcceptButton = btnOK;
             CancelButton = btnCancel;
             ClientSize = new Size(349, 375);
@@ -135,17 +131,6 @@ namespace com.calnodex.AdvRtMonitor.views
                 tools.RemoveAt(index);
                 refreshList(Math.Min(index, tools.Count - 1));
             }
-        }
-
-        private void moveTool(int offset) {
-            int index = selectedIndex;
-            if (index < 0 || index + offset < 0 || index + offset >= tools.Count) {
-                return;
-            }
-            ExternalTool tool = tools[index];
-            tools[index] = tools[index + offset];
-            tools[index + offset] = tool;
-            refreshList(index + offset);
         }
 
         private void btnOK_Click(object sender, EventArgs e) {

@@ -691,12 +691,6 @@ namespace com.calnodex.AdvRtMonitor.views
                 autoTrackingTime = DateTime.Now;
             }
             Program.AppMain.SetMousePosition(e.X, e.Y);
-
-            // As in the image viewer, the pick mode shows the colour under the mouse.
-            if (viewMode == ViewModes.GetPixel && isStarted)
-            {
-                Program.AppMain.UpdatePixelInfo(CameraController.GetPixel(CameraController.CurrentMousePosition));
-            }
         }
         private void picCam_MouseCaptureChanged(object sender, EventArgs e)
         {
@@ -1978,7 +1972,6 @@ namespace com.calnodex.AdvRtMonitor.views
             }
             picCam.Cursor = Cursors.Default;
             GetPixelCompleted = null;
-            Program.AppMain.ResetPixelInfo();
             Program.AppMain.SetViewMode(Resources.showonly);
         }
         /// <summary>
