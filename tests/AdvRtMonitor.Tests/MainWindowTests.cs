@@ -22,9 +22,12 @@ namespace AdvRtMonitor.Tests
             Assert.NotNull(TestPaths.Root);
         }
 
-        private static mdiMain open()
+        /// <summary>
+        /// The main window as Program.Main runs it, with the program's arguments.
+        /// </summary>
+        private static mdiMain open(params string[] args)
         {
-            Program.AppMain = new mdiMain(new string[0]);
+            Program.AppMain = new mdiMain(args);
             Program.AppMain.Show();
             pump();
             return Program.AppMain;
@@ -46,14 +49,19 @@ namespace AdvRtMonitor.Tests
             pump();
         }
 
-        private static frmImageViewer openImage(mdiMain main)
+        private static string imageFile()
         {
             string path = TestPaths.File("main-window.png");
             using (Bitmap bmp = new Bitmap(320, 240))
             {
                 bmp.Save(path, System.Drawing.Imaging.ImageFormat.Png);
             }
-            main.OpenDocument(path);
+            return path;
+        }
+
+        private static frmImageViewer openImage(mdiMain main)
+        {
+            main.OpenDocument(imageFile());
             pump();
             return (frmImageViewer)main.ActiveDocument;
         }
@@ -102,6 +110,23 @@ namespace AdvRtMonitor.Tests
             {
                 Assert.False(main.viewThumbnail.IsHidden);
                 Assert.Same(main.viewThumbnail.Pane, main.viewMeasureSheet.Pane);
+            }
+            finally
+            {
+                main.Close();
+            }
+        }
+
+        [Fact]
+        public void StartedWithAFileOpensItAsADocument()
+        {
+            string path = imageFile();
+            mdiMain main = open(path);
+            try
+            {
+                frmImageViewer viewer = Assert.IsType<frmImageViewer>(main.ActiveDocument);
+                Assert.Equal(path, viewer.Filename);
+                Assert.Equal(new Rectangle(0, 0, 320, 240), viewer.ImageRectangle);
             }
             finally
             {

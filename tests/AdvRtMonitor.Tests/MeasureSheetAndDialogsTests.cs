@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using com.calnodex.AdvRtMonitor;
 using com.calnodex.AdvRtMonitor.common;
@@ -60,7 +61,7 @@ namespace AdvRtMonitor.Tests
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && f.Modal);
                 if (form != null)
                 {
                     timer.Stop();
@@ -74,6 +75,28 @@ namespace AdvRtMonitor.Tests
         private static void click(Form form, string text)
         {
             form.Controls.OfType<Button>().First(b => b.Text == text).PerformClick();
+        }
+
+        /// <summary>
+        /// Types the path into the next save dialog, which Mono shows as a form of its own, and saves.
+        /// </summary>
+        private static void saveAs(string path)
+        {
+            whenShown<Form>(f =>
+            {
+                f.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                click(f, "Save");
+            });
+        }
+
+        private static T field<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
+        }
+
+        private static void call(object target, string name, params object[] args)
+        {
+            target.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, args);
         }
 
         private static ToolStripItem item(Control root, Func<ToolStripItem, bool> match)
@@ -105,7 +128,7 @@ namespace AdvRtMonitor.Tests
         }
 
         /// <summary>
-        /// A saved .arm document with one 300 x 300 px distance, opened as File > Open does.
+        /// A saved .arm document, a gray image with one 300 x 300 px distance, opened as File > Open does.
         /// </summary>
         private frmImageViewer openDocument()
         {
@@ -115,6 +138,8 @@ namespace AdvRtMonitor.Tests
             dist.Distance = Math.Sqrt(2) * 300;
             using (Bitmap bmp = new Bitmap(640, 480))
             {
+                using (Graphics g = Graphics.FromImage(bmp))
+                    g.Clear(Color.Gray);
                 Document.SaveDocument(file, bmp, new List<MObject> { dist }, conf.Presets[0], false, 0);
             }
             main.OpenDocument(file);
@@ -140,6 +165,83 @@ namespace AdvRtMonitor.Tests
             viewer.CurrentPresetIndex = 2;
             Assert.Equal("106.066", sheet().Items[0].SubItems[6].Text);
             Assert.Equal(106.066, ((MObject)sheet().Items[0].Tag).Distance, 3);
+        }
+
+        [Fact]
+        public void ClickedMeasuresGiveSheetRowsAndEscapeDropsAMeasureHalfway()
+        {
+            frmImageViewer viewer = openDocument();
+            PictureBox pic = field<PictureBox>(viewer, "picImage");
+            Action<int, int> clickAt = (x, y) =>
+                call(viewer, "picImage_MouseDown", pic, new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
+
+            call(main, "miMeasureDistance_Click", null, EventArgs.Empty);
+            clickAt(100, 100);
+            clickAt(130, 140);
+            Assert.Equal(2, sheet().Items.Count);
+            Assert.Equal("50.000", sheet().Items[0].SubItems[6].Text);
+
+            call(main, "miMeasureRectangle_Click", null, EventArgs.Empty);
+            clickAt(10, 20);
+            clickAt(40, 60);
+            Assert.Equal(3, sheet().Items.Count);
+            Assert.Equal("1200.000", sheet().Items[0].SubItems[8].Text);
+
+            // Esc after a distance's first point drops it: the next click adds no row.
+            call(main, "miMeasureDistance_Click", null, EventArgs.Empty);
+            clickAt(200, 200);
+            call(main, "mdiMain_KeyDown", main, new KeyEventArgs(Keys.Escape));
+            clickAt(300, 300);
+            Assert.Equal(3, sheet().Items.Count);
+        }
+
+        [Fact]
+        public void RulerSizeFromItsDialogAndGuideLineFromTheViewMenuAreDrawn()
+        {
+            frmImageViewer viewer = openDocument();
+            Bitmap canvas = (Bitmap)field<PictureBox>(viewer, "picImage").Image;
+            call(main, "miRulerPositionLeftTop_Click", null, EventArgs.Empty);
+            call(main, "miGuideLineNone_Click", null, EventArgs.Empty);
+            pump(300);
+            // The ruler's bar starts at x = 15, y = 18; at the preset's 100 px it ends before x = 200.
+            Assert.Equal(Color.Gray.ToArgb(), canvas.GetPixel(200, 19).ToArgb());
+            Assert.Equal(Color.Gray.ToArgb(), canvas.GetPixel(100, 239).ToArgb());
+
+            whenShown<frmRulerSizeDialog>(f =>
+            {
+                f.Controls.Find("txtSize", true)[0].Text = "200";
+                ((Button)f.Controls.Find("btnOK", true)[0]).PerformClick();
+            });
+            call(main, "miViewRulerSettings_Click", null, EventArgs.Empty);
+            call(main, "miGuideLineCross_Click", null, EventArgs.Empty);
+            pump(300);
+
+            Assert.Equal(200, viewer.Preset.RulerSize);
+            Assert.Equal(Color.Black.ToArgb(), canvas.GetPixel(200, 19).ToArgb());
+            // The cross's horizontal line runs through the middle row.
+            Assert.Equal(viewer.document.GuidelineColor.GetColor().ToArgb(), canvas.GetPixel(100, 239).ToArgb());
+        }
+
+        [Fact]
+        public void ExportWritesTheImageAndTheImageWithDataOnlyTheSecondWithTheOverlay()
+        {
+            openDocument();
+            string plain = TestPaths.File("export-" + Guid.NewGuid().ToString("N") + ".png");
+            string withData = TestPaths.File("export-data-" + Guid.NewGuid().ToString("N") + ".png");
+            saveAs(plain);
+            call(main, "miFileSaveImage_Click", null, EventArgs.Empty);
+            saveAs(withData);
+            call(main, "miFileSaveImageWithData_Click", null, EventArgs.Empty);
+
+            using (Bitmap image = new Bitmap(plain))
+            using (Bitmap data = new Bitmap(withData))
+            {
+                Assert.Equal(new Size(640, 480), image.Size);
+                Assert.Equal(new Size(640, 480), data.Size);
+                // The middle of the measured distance (99, 100) - (399, 400).
+                Assert.Equal(Color.Gray.ToArgb(), image.GetPixel(249, 250).ToArgb());
+                Assert.NotEqual(Color.Gray.ToArgb(), data.GetPixel(249, 250).ToArgb());
+            }
         }
 
         [Fact]
@@ -188,6 +290,30 @@ namespace AdvRtMonitor.Tests
             // As the viewer writes it into the .arm file and reads it back.
             Document saved = new Document(new Document(viewer.document, viewer.Preset).GetJSONString());
             Assert.Equal("Jane Doe", saved.Author);
+        }
+
+        [Fact]
+        public void GeneralOptionsOkSavesTheChangeAndCancelLeavesIt()
+        {
+            conf.ShowSplash = false;
+            conf.SaveConfiguration();
+            whenShown<frmGeneralOptions>(f =>
+            {
+                f.Controls.OfType<CheckBox>().Single(c => c.Text == "Show splash screen").Checked = true;
+                click(f, "OK");
+            });
+            call(main, "miGeneralOptions_Click", null, EventArgs.Empty);
+            whenShown<frmGeneralOptions>(f =>
+            {
+                f.Controls.OfType<CheckBox>().Single(c => c.Text == "Show splash screen").Checked = false;
+                click(f, "Cancel");
+            });
+            call(main, "miGeneralOptions_Click", null, EventArgs.Empty);
+
+            Assert.True(conf.ShowSplash);
+            Configurations saved = new Configurations();
+            saved.LoadConfiguration();
+            Assert.True(saved.ShowSplash);
         }
 
         [Fact]
