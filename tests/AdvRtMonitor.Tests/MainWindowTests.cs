@@ -232,14 +232,23 @@ namespace AdvRtMonitor.Tests
         public void FullScreenAndLargeIconsToggle()
         {
             mdiMain main = open();
+            Configurations.GetInstance().ShowMainMenu = false;
             try
             {
                 Rectangle before = main.Bounds;
                 FormBorderStyle border = main.FormBorderStyle;
+                ToolStripPanel top = field<ToolStripPanel>(main, "tspTop");
+                ToolStrip devices = field<ToolStrip>(main, "tsDevices");
 
                 call(main, "miViewFullScreen_Click", null, EventArgs.Empty);
                 Assert.Equal(FormBorderStyle.None, main.FormBorderStyle);
                 Assert.Equal(Screen.FromControl(main).Bounds, main.Bounds);
+                // Without the main menu, or without another strip, the Camera strip stays within reach.
+                Assert.False(field<MenuStrip>(main, "msMain").Visible);
+                Assert.True(devices.Bottom <= top.Height);
+                call(main, "miToolbarStandard_Click", null, EventArgs.Empty);
+                Assert.True(devices.Bottom <= top.Height);
+                call(main, "miToolbarStandard_Click", null, EventArgs.Empty);
 
                 call(main, "tsFullScreen_Click", null, EventArgs.Empty);
                 Assert.Equal(border, main.FormBorderStyle);
@@ -258,6 +267,50 @@ namespace AdvRtMonitor.Tests
             }
             finally
             {
+                Configurations.GetInstance().ShowMainMenu = true;
+                main.Close();
+            }
+        }
+
+        [Fact]
+        public void LivePictureIsCenteredWithTheOptionAndFreezingIsChecked()
+        {
+            mdiMain main = open();
+            Configurations conf = Configurations.GetInstance();
+            try
+            {
+                field<ToolStripComboBox>(main, "tsCamera").SelectedIndex = 0;
+                ToolStripComboBox resolution = field<ToolStripComboBox>(main, "tsResolution");
+                resolution.SelectedIndex = resolution.FindStringExact("ARGB32 640x480");
+                call(main, "toggleMonitoring");
+                Assert.True(main.liveView.isStarted);
+                PictureBox pic = (PictureBox)typeof(frmLiveCamera).GetField("picCam", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main.liveView);
+                Control pane = pic.Parent;
+                ToolStripComboBox zoom = field<ToolStripComboBox>(main, "tsZoom");
+                main.liveView.Activate();
+                pump();
+
+                // At 50 % the 640 x 480 picture sits in the middle of the pane with the option on ...
+                zoom.SelectedIndex = 0;
+                pump();
+                Assert.Equal(new Size(320, 240), pic.Size);
+                Assert.Equal(new Point((pane.Width - 320) / 2, (pane.Height - 240) / 2), pic.Location);
+                // ... and at the top left with it off.
+                conf.CenterCamera = false;
+                zoom.SelectedIndex = 1;
+                pump();
+                Assert.Equal(Point.Empty, pic.Location);
+
+                call(main, "miViewLiveFreezing_Click", null, EventArgs.Empty);
+                Assert.True(main.liveView.CameraController.isLiveFrozen);
+                Assert.True(field<ToolStripMenuItem>(main, "miViewLiveFreezing").Checked && field<ToolStripButton>(main, "tsFreezing").Checked);
+                call(main, "miViewLiveFreezing_Click", null, EventArgs.Empty);
+                Assert.False(field<ToolStripMenuItem>(main, "miViewLiveFreezing").Checked || field<ToolStripButton>(main, "tsFreezing").Checked);
+            }
+            finally
+            {
+                conf.CenterCamera = true;
+                if (main.liveView.isStarted) call(main, "toggleMonitoring");
                 main.Close();
             }
         }

@@ -149,6 +149,11 @@ namespace AdvRtMonitor.Tests
             return viewer;
         }
 
+        private static void clickAt(frmImageViewer viewer, int x, int y)
+        {
+            call(viewer, "picImage_MouseDown", field<PictureBox>(viewer, "picImage"), new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
+        }
+
         private ListView sheet()
         {
             return main.viewMeasureSheet.Controls.OfType<ListView>().Single();
@@ -160,38 +165,44 @@ namespace AdvRtMonitor.Tests
             frmImageViewer viewer = openDocument();
             Assert.Single(sheet().Items);
             Assert.Equal("424.264", sheet().Items[0].SubItems[6].Text);
+            // A circle from its center to a point 50 px away: its Length is the diameter.
+            call(main, "miMeasureCircle_Click", null, EventArgs.Empty);
+            clickAt(viewer, 100, 100);
+            clickAt(viewer, 130, 140);
+            Assert.Equal("100.000", sheet().Items[0].SubItems[6].Text);
 
             // Index 2: the document's own preset comes first, then the configuration's.
             viewer.CurrentPresetIndex = 2;
-            Assert.Equal("106.066", sheet().Items[0].SubItems[6].Text);
-            Assert.Equal(106.066, ((MObject)sheet().Items[0].Tag).Distance, 3);
+            Assert.Equal("106.066", sheet().Items[1].SubItems[6].Text);
+            Assert.Equal(106.066, ((MObject)sheet().Items[1].Tag).Distance, 3);
+            Assert.Equal("25.000", sheet().Items[0].SubItems[6].Text);
+            Assert.Equal("490.874", sheet().Items[0].SubItems[8].Text);
         }
 
         [Fact]
         public void ClickedMeasuresGiveSheetRowsAndEscapeDropsAMeasureHalfway()
         {
             frmImageViewer viewer = openDocument();
-            PictureBox pic = field<PictureBox>(viewer, "picImage");
-            Action<int, int> clickAt = (x, y) =>
-                call(viewer, "picImage_MouseDown", pic, new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
 
             call(main, "miMeasureDistance_Click", null, EventArgs.Empty);
-            clickAt(100, 100);
-            clickAt(130, 140);
+            clickAt(viewer, 100, 100);
+            clickAt(viewer, 130, 140);
             Assert.Equal(2, sheet().Items.Count);
+            // Numbered on after the document's D.1.
+            Assert.Equal("D.2", sheet().Items[0].Text);
             Assert.Equal("50.000", sheet().Items[0].SubItems[6].Text);
 
             call(main, "miMeasureRectangle_Click", null, EventArgs.Empty);
-            clickAt(10, 20);
-            clickAt(40, 60);
+            clickAt(viewer, 10, 20);
+            clickAt(viewer, 40, 60);
             Assert.Equal(3, sheet().Items.Count);
             Assert.Equal("1200.000", sheet().Items[0].SubItems[8].Text);
 
             // Esc after a distance's first point drops it: the next click adds no row.
             call(main, "miMeasureDistance_Click", null, EventArgs.Empty);
-            clickAt(200, 200);
+            clickAt(viewer, 200, 200);
             call(main, "mdiMain_KeyDown", main, new KeyEventArgs(Keys.Escape));
-            clickAt(300, 300);
+            clickAt(viewer, 300, 300);
             Assert.Equal(3, sheet().Items.Count);
         }
 
@@ -245,7 +256,7 @@ namespace AdvRtMonitor.Tests
         }
 
         [Fact]
-        public void CalibrationHidesItsDialogAndLeavesTheMainWindowUsable()
+        public void CalibrationMeasuresTwoClicksBehindItsHiddenDialogAndAgainOnCalibrate()
         {
             frmImageViewer viewer = openDocument();
             frmCalibration calibration = null;
@@ -262,10 +273,19 @@ namespace AdvRtMonitor.Tests
             Assert.False(calibration.Visible);
             Assert.True(main.Enabled);
             Assert.True(viewer.Enabled);
-            // The measured 400 px for 100 µm.
-            calibration.SetCalibratioin(400);
+            // Two clicks 400 px apart for 100 µm bring the dialog back.
+            clickAt(viewer, 10, 50);
+            clickAt(viewer, 410, 50);
             Assert.True(calibration.Visible);
             Assert.Equal("0.25", calibration.Controls.Find("txtCalibrationX", true)[0].Text);
+
+            // Calibrate... again in the same dialog measures anew.
+            ((Button)calibration.Controls.Find("btnCalibration", true)[0]).PerformClick();
+            Assert.False(calibration.Visible);
+            clickAt(viewer, 10, 50);
+            clickAt(viewer, 210, 50);
+            Assert.True(calibration.Visible);
+            Assert.Equal("0.5", calibration.Controls.Find("txtCalibrationX", true)[0].Text);
             calibration.Close();
         }
 
