@@ -298,14 +298,19 @@ namespace DirectShowLib {
                 running = true;
                 stream = new Thread(Stream) { IsBackground = true };
                 stream.Start();
+                AppDomain.CurrentDomain.ProcessExit += StopWithProcess;
             };
-            node.Stop = () => running = false;
-            // Like a real driver, the camera stops with the process: at shutdown Mono ends a background thread that is
-            // still running with pthread_exit, whose unwinding through the thread's managed frames crashes it.
-            AppDomain.CurrentDomain.ProcessExit += delegate {
+            node.Stop = () => {
                 running = false;
-                if (stream != null) stream.Join(1000);
+                AppDomain.CurrentDomain.ProcessExit -= StopWithProcess;
             };
+        }
+
+        // Like a real driver, the camera stops with the process: at shutdown Mono ends a background thread that is still
+        // running with pthread_exit, whose unwinding through the thread's managed frames crashes it.
+        void StopWithProcess(object sender, EventArgs e) {
+            running = false;
+            stream.Join(1000);
         }
 
         Node INode.Node { get { return node; } }
