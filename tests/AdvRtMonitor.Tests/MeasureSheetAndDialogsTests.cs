@@ -54,14 +54,14 @@ namespace AdvRtMonitor.Tests
         }
 
         /// <summary>
-        /// Drives the next modal dialog of type T once it is on screen.
+        /// Drives the next modal dialog of type T, with the given title if one is given, once it is on screen.
         /// </summary>
-        private static void whenShown<T>(Action<T> drive) where T : Form
+        private static void whenShown<T>(Action<T> drive, string title = null) where T : Form
         {
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && f.Modal);
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && f.Modal && (title == null || f.Text == title));
                 if (form != null)
                 {
                     timer.Stop();
@@ -78,15 +78,23 @@ namespace AdvRtMonitor.Tests
         }
 
         /// <summary>
-        /// Types the path into the next save dialog, which Mono shows as a form of its own, and saves.
+        /// Types the path into the next save dialog, which Mono shows as a form of its own, and saves. Mono lists the
+        /// folder on a thread of its own: saving before that is done aborted the thread and now and then hung the test host.
         /// </summary>
-        private static void saveAs(string path)
+        private static void saveAs(string title, string path)
         {
             whenShown<Form>(f =>
             {
-                f.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
-                click(f, "Save");
-            });
+                Timer listed = new Timer { Interval = 1000 };
+                listed.Tick += (s, e) =>
+                {
+                    listed.Stop();
+                    listed.Dispose();
+                    f.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                    click(f, "Save");
+                };
+                listed.Start();
+            }, title);
         }
 
         private static T field<T>(object target, string name)
@@ -239,9 +247,9 @@ namespace AdvRtMonitor.Tests
             openDocument();
             string plain = TestPaths.File("export-" + Guid.NewGuid().ToString("N") + ".png");
             string withData = TestPaths.File("export-data-" + Guid.NewGuid().ToString("N") + ".png");
-            saveAs(plain);
+            saveAs("Export Image As...", plain);
             call(main, "miFileSaveImage_Click", null, EventArgs.Empty);
-            saveAs(withData);
+            saveAs("Export Image with Data As...", withData);
             call(main, "miFileSaveImageWithData_Click", null, EventArgs.Empty);
 
             using (Bitmap image = new Bitmap(plain))
