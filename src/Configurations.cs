@@ -321,6 +321,7 @@ namespace com.calnodex.AdvRtMonitor {
 				this.ShowMainMenu = config.ShowMainMenu;
 				this.CenterCamera = config.CenterCamera;
 				this.ResetLayout = config.ResetLayout;
+				this.DefaultScale = config.DefaultScale;
 				this.CaptureDeviceName = config.CaptureDeviceName;
 				this.CaptureDeviceGuid = config.CaptureDeviceGuid;
 				this.CaptureScreenSize = config.CaptureScreenSize;

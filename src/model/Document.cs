@@ -270,13 +270,14 @@ namespace com.calnodex.AdvRtMonitor.model
         public bool Save(string filename)
         {
             bool result = false;
+            StreamWriter writer = null;
             try
             {
                 // Set before serializing so the saved file carries the save time.
                 LastUpdated = DateTime.Now;
-                // Overwrites any existing file. If serialization throws, the writer is left open
-                // and false is returned.
-                JsonWriter jw = new JsonWriter(new StreamWriter(filename));
+                // Overwrites any existing file. If serialization throws, the writer is closed
+                // below and false is returned.
+                JsonWriter jw = new JsonWriter(writer = new StreamWriter(filename));
                 jw.PrettyPrint = false;
                 JsonMapper.ToJson(this, jw);
                 // 2021.06.15
@@ -290,6 +291,10 @@ namespace com.calnodex.AdvRtMonitor.model
             catch (Exception)
             {
             }
+            finally
+            {
+                if (writer != null) writer.Close();
+            }
             return result;
         }
         // Load
@@ -298,7 +303,8 @@ namespace com.calnodex.AdvRtMonitor.model
             bool result = false;
             // The reader is opened outside the try, so a missing or unreadable file throws to the
             // caller instead of returning false.
-            JsonReader jr = new JsonReader(new StreamReader(filename));
+            StreamReader reader = new StreamReader(filename);
+            JsonReader jr = new JsonReader(reader);
 
             try
             {
@@ -330,6 +336,7 @@ namespace com.calnodex.AdvRtMonitor.model
                 }
             }
             catch (Exception) { }
+            finally { reader.Close(); }
             return result;
         }
         #endregion
@@ -359,8 +366,8 @@ namespace com.calnodex.AdvRtMonitor.model
         #region - Save & Load TIFF, JPEG -
         /// <summary>
         /// Writes the bitmap as one LZW-compressed strip of 8-bit RGB pixels and stores the
-        /// document JSON in TIFF tag 667. Readers must use the same tag number. Errors are only
-        /// written to the console.
+        /// document JSON in TIFF tag 667. Readers must use the same tag number. Errors are written
+        /// to the console and thrown on to the caller.
         /// </summary>
         public static void SaveDocument(string filename, Bitmap bmp, List<MObject> objects, Preset preset, bool useDepthMonitor, double depth)
         {
@@ -404,6 +411,7 @@ namespace com.calnodex.AdvRtMonitor.model
             catch (Exception e)
             {
                 Console.WriteLine(e.Message);
+                throw;
             }
         }
 

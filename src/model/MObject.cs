@@ -158,18 +158,19 @@ namespace com.calnodex.AdvRtMonitor.model
         }
         private void calcBoundaryByPoints()
         {
+            // The first point starts the bounds afresh, so earlier bounds and 0 play no part.
             for (int i = 0; i < Points.Count; i++)
             {
-                top = Points[i].Y < top ? Points[i].Y : top;
-                left = Points[i].Y < left ? Points[i].Y : left;
-                right = Points[i].Y > right ? Points[i].Y : right;
-                bottom = Points[i].Y > bottom ? Points[i].Y : bottom;
+                top = i == 0 || Points[i].Y < top ? Points[i].Y : top;
+                left = i == 0 || Points[i].X < left ? Points[i].X : left;
+                right = i == 0 || Points[i].X > right ? Points[i].X : right;
+                bottom = i == 0 || Points[i].Y > bottom ? Points[i].Y : bottom;
             }
         }
         public Rectangle GetBoundary(int offset)
         {
             // Offset pads every side. Example: offset 2 adds 4 to both width and height.
-            return new Rectangle(top - offset, left - offset, right - left + offset * 2, bottom - top + offset * 2);
+            return new Rectangle(left - offset, top - offset, right - left + offset * 2, bottom - top + offset * 2);
         }
         public Rectangle GetPointBoundary(int index, int offset)
         {

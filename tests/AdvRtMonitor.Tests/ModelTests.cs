@@ -74,6 +74,7 @@ namespace AdvRtMonitor.Tests
             conf.RulerPosition = RulerConstants.RightBottom;
             conf.Guideline = GuideLineConstants.GridLine;
             conf.CaptureNamingType = CaptureNamingTypes.DateTime;
+            conf.DefaultScale = 4;
             conf.ExternalTools = new List<ExternalTool> { new ExternalTool { Title = "Editor", Command = "gedit" } };
             conf.SaveConfiguration();
 
@@ -89,6 +90,15 @@ namespace AdvRtMonitor.Tests
             Assert.Equal(GuideLineConstants.GridLine, loaded.Guideline);
             Assert.Equal(CaptureNamingTypes.DateTime, loaded.CaptureNamingType);
             Assert.Equal("gedit", loaded.ExternalTools[0].Command);
+            Assert.Equal(4, loaded.DefaultScale);
+        }
+
+        [Fact]
+        public void BoundaryCoversThePointsPaddedByTheOffset()
+        {
+            MObject triangle = new MObject("T1", new List<APoint> { new APoint(new Point(10, 20)), new APoint(new Point(30, 50)), new APoint(new Point(25, 35)) },
+                MeasuringObjectTypes.Triangle);
+            Assert.Equal(new Rectangle(8, 18, 24, 34), triangle.GetBoundary(2));
         }
 
         [Fact]
@@ -116,6 +126,17 @@ namespace AdvRtMonitor.Tests
             Assert.Equal(314.16, doc.Objects[1].Area);
             Assert.True(doc.useDepthMonitor);
             Assert.Equal(12.5, doc.Depth);
+        }
+
+        [Fact]
+        public void DocumentLoadedFromItsFileCanBeSavedOverIt()
+        {
+            string file = TestPaths.File("doc.json");
+            Assert.True(new Document(objects(), micro(), false, 0).Save(file));
+            Document doc = new Document();
+            Assert.True(doc.Load(file));
+            Assert.Equal(2, doc.Objects.Count);
+            Assert.True(doc.Save(file));
         }
 
         [Fact]
