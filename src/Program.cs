@@ -136,9 +136,8 @@ namespace com.calnodex.AdvRtMonitor {
                     icon.SetValue("", "\"" + ExePath + "\", 0");
                     icon.Close();
 
-                    key = key.CreateSubKey("shell");
-                    key = key.CreateSubKey("open");
-                    key = key.CreateSubKey("command");
+                    key.Close();
+                    key = Registry.ClassesRoot.CreateSubKey(Ext + @"\shell\open\command");
                     // Windows replaces %1 with the opened file's path, which reaches mdiMain
                     // through args.
                     key.SetValue("", "\"" + ExePath + "\" \"%1\"");
@@ -158,7 +157,9 @@ namespace com.calnodex.AdvRtMonitor {
 
         private static void Application_ThreadException(
             object sender, ThreadExceptionEventArgs e) {
-            
+            // Reported as Windows Forms does without a handler: Continue goes on, Quit ends the program.
+            if (new ThreadExceptionDialog(e.Exception).ShowDialog() == DialogResult.Abort)
+                Application.Exit();
         }
         #endregion
     }
