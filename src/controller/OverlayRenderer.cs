@@ -104,10 +104,10 @@ namespace com.calnodex.AdvRtMonitor.controller
 						Point startPoint = getRadialStartPosition(imageArea, preset);
 						int gridSpace = getGuidelineSpace(preset, false);
 						
-						for(int i = startPoint.X; i < imageArea.Width; i += gridSpace) {
+						for(int i = startPoint.X; gridSpace > 0 && i < imageArea.Width; i += gridSpace) {
 							g.DrawLine(guidePen, i, 0, i, imageArea.Height - 1);
 						}
-						for(int i = startPoint.Y; i < imageArea.Height; i += gridSpace) {
+						for(int i = startPoint.Y; gridSpace > 0 && i < imageArea.Height; i += gridSpace) {
 							g.DrawLine(guidePen, 0, i, imageArea.Width - 1, i);
 						}
 					} else if (guideType == GuideLineConstants.CircularLine) {
@@ -116,9 +116,9 @@ namespace com.calnodex.AdvRtMonitor.controller
 						
 						Rectangle rect = new Rectangle(center.X - circularSpace / 2, center.Y - circularSpace / 2, circularSpace, circularSpace);
 						// Rings grow by circularSpace on each side until the rectangle's corner
-						// passes the top-left. A circularSpace of 0 never grows the rectangle, so
-						// this loop would not end; a centre at the origin draws no ring.
-						while(rect.X > 0 || rect.Y > 0) {
+						// passes the top-left. A spacing below one pixel draws no ring, and
+						// neither does a centre at the origin.
+						while(circularSpace > 0 && (rect.X > 0 || rect.Y > 0)) {
 							g.DrawEllipse(guidePen, rect);
 							rect = new Rectangle(rect.X - circularSpace, rect.Y - circularSpace, rect.Width + circularSpace * 2, rect.Height + circularSpace * 2);
 						}
@@ -228,6 +228,7 @@ namespace com.calnodex.AdvRtMonitor.controller
 						Rectangle frameRect = new Rectangle(pt.X, pt.Y, size.Width + marginSize * 2, size.Height + frameSize.Height + marginSize * 3);
 						GraphicsPath path = GetPathRoundedRectangle(frameRect, 6);
 						g.FillPath(frameBrush, path);
+						path.Dispose();
 						
 						g.DrawLine(Pens.Black, frameRect.X + marginSize, frameRect.Y + marginSize , frameRect.X + marginSize, frameRect.Y + marginSize + size.Height);
 						g.DrawLine(Pens.Black, frameRect.X + marginSize + size.Width, frameRect.Y + marginSize , frameRect.X + marginSize + size.Width, frameRect.Y + marginSize + size.Height);
@@ -273,6 +274,7 @@ namespace com.calnodex.AdvRtMonitor.controller
 
 			GraphicsPath path = GetPathRoundedRectangle(meterArea, 6);
 			g.FillPath(brush, path);
+			path.Dispose();
 			
 			Rectangle rectArea = new Rectangle(meterArea.Left + 5, meterArea.Top + 5, meterArea.Width - 10, 30);
 			Rectangle barRect = new Rectangle(rectArea.Left + 4, rectArea.Top + 5, 12, 8);
@@ -302,6 +304,7 @@ namespace com.calnodex.AdvRtMonitor.controller
 				}
 				g.DrawString("dir", font, brushSwitch, rectArea.Left + 22, rectArea.Top + 2);
 				g.DrawString("cur", font, Brushes.White, rectArea.Left + rectArea.Width - 18, rectArea.Top + 2);
+				stringFormat.Dispose();
 			}
 			
 			Point pt1, pt2;
@@ -327,6 +330,7 @@ namespace com.calnodex.AdvRtMonitor.controller
 				stringFormat.LineAlignment = StringAlignment.Far;
 				Rectangle strRollbar = new Rectangle(rectArea.Left + 40, rectArea.Top, rectArea.Width - 60, rectArea.Height - 3);
 				g.DrawString(meterValue, font, Brushes.White, strRollbar, stringFormat);					
+				stringFormat.Dispose();
 			}			
 		}
 		
@@ -730,10 +734,9 @@ namespace com.calnodex.AdvRtMonitor.controller
 			}
 			
 			if (preset != null) {
-				// CalibrationY multiplies both the numerator and the denominator, so it cancels
-				// and the angle never depends on calibration; with a preset the result equals the
-				// unscaled case.
-				r = Math.Atan(Math.Abs(p1.Y - p2.Y) * preset.CalibrationY / (Math.Abs(p1.X - p2.X) * preset.CalibrationY)) * (180 / Math.PI);
+				// The Y and X differences are scaled by their own calibration, so the angle is
+				// the one on the calibrated scale; equal calibrations give the unscaled angle.
+				r = Math.Atan(Math.Abs(p1.Y - p2.Y) * preset.CalibrationY / (Math.Abs(p1.X - p2.X) * preset.CalibrationX)) * (180 / Math.PI);
 			} else {
 				r = Math.Atan((double)Math.Abs(p1.Y - p2.Y) / (double)Math.Abs(p1.X - p2.X)) * (180 / Math.PI);
 			}
@@ -904,6 +907,7 @@ namespace com.calnodex.AdvRtMonitor.controller
 			bgBrush.Dispose();
 			font.Dispose();
 			nBrush.Dispose();
+			ckBrush.Dispose();
 			
 			g.Dispose();
 			

@@ -26,8 +26,7 @@ namespace com.calnodex.AdvRtMonitor.model {
         public int CircularStartAngle { get; set; }
 
         /// <summary>
-        /// Uncalibrated: one pixel per pixel, a 100 px ruler and guide lines 50 px apart (the
-        /// spacings must not be 0, or the grid and circle loops never end).
+        /// Uncalibrated: one pixel per pixel, a 100 px ruler and guide lines 50 px apart.
         /// </summary>
         public Preset() {
             UnitType = RulerUnit = GridLineUnit = CircularLineUnit = UnitConstants.Pixel;

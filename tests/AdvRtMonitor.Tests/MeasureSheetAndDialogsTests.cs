@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using com.calnodex.AdvRtMonitor;
 using com.calnodex.AdvRtMonitor.common;
+using com.calnodex.AdvRtMonitor.controller;
 using com.calnodex.AdvRtMonitor.model;
 using com.calnodex.AdvRtMonitor.views;
 using com.calnodex.AdvRtMonitor.views.dialogs;
@@ -239,6 +240,35 @@ namespace AdvRtMonitor.Tests
             Assert.Equal(Color.Black.ToArgb(), canvas.GetPixel(200, 19).ToArgb());
             // The cross's horizontal line runs through the middle row.
             Assert.Equal(viewer.document.GuidelineColor.GetColor().ToArgb(), canvas.GetPixel(100, 239).ToArgb());
+        }
+
+        // Grid and circular guide lines 0.2 um apart come to less than a pixel at 0.25 um a pixel:
+        // they draw no lines or rings, and drawing ends.
+        [Fact]
+        public void GuideLinesLessThanAPixelApartAreDrawnWithoutHanging()
+        {
+            Preset preset = conf.Presets[1];
+            preset.GridLineSpace = preset.CircularLineSpace = 0.2;
+            preset.GridLineUnit = preset.CircularLineUnit = UnitConstants.MicroMeter;
+            preset.CircularLines = 0;
+            foreach (GuideLineConstants guide in new[] { GuideLineConstants.GridLine, GuideLineConstants.CircularLine })
+            {
+                // Drawn on its own thread and canvas, so a drawing that never ends fails the test alone.
+                System.Threading.Tasks.Task<Bitmap> draw = System.Threading.Tasks.Task.Run(() =>
+                {
+                    Bitmap canvas = new Bitmap(64, 48);
+                    using (Graphics g = Graphics.FromImage(canvas))
+                    {
+                        OverlayRenderer.DrawGuideline(g, new Rectangle(0, 0, 64, 48), preset, guide, Color.Blue);
+                    }
+                    return canvas;
+                });
+                Assert.True(draw.Wait(5000));
+                using (Bitmap canvas = draw.Result)
+                {
+                    Assert.Equal(0, canvas.GetPixel(32, 24).ToArgb());
+                }
+            }
         }
 
         [Fact]
