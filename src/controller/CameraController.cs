@@ -87,6 +87,7 @@ namespace com.calnodex.AdvRtMonitor.controller
 
         PictureBox panel;
         Bitmap bmpOriginalImage = null;
+        readonly object imageLock = new object();
 
         Bitmap bmpFrozenScreen = null;
         Bitmap bmpOverlayScreen = null;
@@ -150,11 +151,18 @@ namespace com.calnodex.AdvRtMonitor.controller
 
         ImagingController gc;
 
+        /// <summary>
+        /// A copy of the last frame, since the streaming thread replaces and disposes the frame
+        /// itself on the next one.
+        /// </summary>
         public Bitmap CameraImage
         {
             get
             {
-                return bmpOriginalImage;
+                lock (imageLock)
+                {
+                    return bmpOriginalImage == null ? null : (Bitmap)bmpOriginalImage.Clone();
+                }
             }
         }
 
@@ -433,6 +441,7 @@ namespace com.calnodex.AdvRtMonitor.controller
                 }
                 DsUtils.FreeAMMediaType(_MediaTyp[0]);
             }
+            ReleaseComObject(enumMediaTypes);
             if (firstOutput != null)
                 ReleaseComObject(firstOutput);
             firstOutput = null;
@@ -511,6 +520,7 @@ namespace com.calnodex.AdvRtMonitor.controller
                 ccs.Add(cc);
                 DsUtils.FreeAMMediaType(_MediaTyp[0]);
             }
+            ReleaseComObject(enumMediaTypes);
             if (firstOutput != null)
                 ReleaseComObject(firstOutput);
             firstOutput = null;
@@ -551,7 +561,9 @@ namespace com.calnodex.AdvRtMonitor.controller
                 {
                     ccs = getAvailableTVFormat(tvModes);
                 }
+                ReleaseComObject(cap);
             }
+            ReleaseComObject(cameraFilter);
 
             return ccs;
         }
@@ -829,6 +841,7 @@ namespace com.calnodex.AdvRtMonitor.controller
                         VideoStreamConfigCaps videoCaps = new VideoStreamConfigCaps();
 
                         DsError.ThrowExceptionForHR(streamConfig.GetFormat(out streamFormat));
+                        DsUtils.FreeAMMediaType(streamFormat);
                         DsError.ThrowExceptionForHR(streamConfig.GetStreamCaps(i, out streamFormat, videoCaps));
 
                         if (streamFormat.majorType == MediaType.Video && streamFormat.subType == devGUID)
@@ -857,7 +870,7 @@ namespace com.calnodex.AdvRtMonitor.controller
                                 }
 
 
-                                // Breaking out here skips FreeAMMediaType for the matched format.
+                                DsUtils.FreeAMMediaType(streamFormat);
                                 break;
                             }
                         }
@@ -1085,7 +1098,7 @@ namespace com.calnodex.AdvRtMonitor.controller
                 this.pPinOutCamera = DsFindPin.ByDirection(bayer2rgb, PinDirection.Output, 0);
                 DsError.ThrowExceptionForHR(hr);
                 
-                FilterGraphTools.SaveGraphFile(this.pGraphBuilder, @"d:\test.grf");
+                FilterGraphTools.SaveGraphFile(this.pGraphBuilder, System.IO.Path.Combine(System.IO.Path.GetTempPath(), "test.grf"));
             }
             // no additional filter
             else
@@ -1140,7 +1153,7 @@ namespace com.calnodex.AdvRtMonitor.controller
             pQualProp = nullFilter as IQualProp;
             
             // 비율 유지 옵션
-            IVMRAspectRatioControl aspectRatioControl = pVideoWindow as IVMRAspectRatioControl;
+            IVMRAspectRatioControl aspectRatioControl = nullFilter as IVMRAspectRatioControl;
             if (aspectRatioControl != null)
             {
                 hr = aspectRatioControl.SetAspectRatioMode(DirectShowLib.VMRAspectRatioMode.LetterBox);
@@ -1178,6 +1191,7 @@ namespace com.calnodex.AdvRtMonitor.controller
 
         public void InitializeGraphics()
         {
+            CloseGraphics();
             bmpOverlayScreen = new Bitmap(cameraWidth, cameraHeight, PixelFormat.Format32bppArgb);
             bmpFrozenScreen = new Bitmap(cameraWidth, cameraHeight, PixelFormat.Format32bppArgb);
         }
@@ -1302,10 +1316,13 @@ namespace com.calnodex.AdvRtMonitor.controller
         /// </summary>
         public Color GetPixel(Point pt)
         {
-            if (CameraImage == null)
-                return Color.Empty;
+            lock (imageLock)
+            {
+                if (bmpOriginalImage == null)
+                    return Color.Empty;
 
-            return this.bmpOriginalImage.GetPixel(pt.X, pt.Y);
+                return this.bmpOriginalImage.GetPixel(pt.X, pt.Y);
+            }
         }
 
         public void SetCameraProperty()
@@ -1328,12 +1345,11 @@ namespace com.calnodex.AdvRtMonitor.controller
                 return;
             }
 
-            // The cast throws rather than returning null when the interface is missing, so the
-            // dialog branch is reached only through that exception path.
-            ISpecifyPropertyPages pProp = (ISpecifyPropertyPages)pCameraFilter;
+            // A filter without property pages falls back to its compression dialog, if it has one.
+            ISpecifyPropertyPages pProp = pCameraFilter as ISpecifyPropertyPages;
             if (pProp == null)
             {
-                IAMVfwCompressDialogs compressDialog = (IAMVfwCompressDialogs)this.pCameraFilter;
+                IAMVfwCompressDialogs compressDialog = this.pCameraFilter as IAMVfwCompressDialogs;
                 if (compressDialog != null)
                 {
                     DsError.ThrowExceptionForHR(compressDialog.ShowDialog(VfwCompressDialogs.Config, IntPtr.Zero));
@@ -1437,6 +1453,7 @@ namespace com.calnodex.AdvRtMonitor.controller
                         break;
                     }
                 }
+                (capture as IDisposable)?.Dispose();
             }
         }
 
@@ -1541,13 +1558,16 @@ namespace com.calnodex.AdvRtMonitor.controller
                 // callback; anything kept past it must be a copy, as bmpOriginalImage and the
                 // Clone calls below make.
                 bmp = new Bitmap(cameraWidth, cameraHeight, this.cameraStride, PixelFormat.Format32bppRgb, pBuffer);
-                if (this.bmpOriginalImage != null) this.bmpOriginalImage.Dispose();
-                // A fresh copy is built every frame and the previous one disposed, so a
-                // CameraImage reference held by a caller can become disposed on the next frame.
-                this.bmpOriginalImage = new Bitmap(cameraWidth, cameraHeight, PixelFormat.Format32bppArgb);
-                using (System.Drawing.Graphics gg = Graphics.FromImage(this.bmpOriginalImage))
+                // A fresh copy is built every frame and the previous one disposed, under the lock
+                // that GetPixel and CameraImage read it with.
+                lock (imageLock)
                 {
-                    gg.DrawImage(bmp, new Point(0, 0));
+                    if (this.bmpOriginalImage != null) this.bmpOriginalImage.Dispose();
+                    this.bmpOriginalImage = new Bitmap(cameraWidth, cameraHeight, PixelFormat.Format32bppArgb);
+                    using (System.Drawing.Graphics gg = Graphics.FromImage(this.bmpOriginalImage))
+                    {
+                        gg.DrawImage(bmp, new Point(0, 0));
+                    }
                 }
 
                 // The frozen frame is captured once, on the first frame after freezing or
@@ -1957,14 +1977,14 @@ namespace com.calnodex.AdvRtMonitor.controller
         }
 
         /// <summary>
-        /// Packed YUV subtypes go through the YUV filter and colour space chain. The config GUID
-        /// must be valid or the constructor throws.
+        /// Packed YUV subtypes go through the YUV filter and colour space chain. A null config
+        /// GUID, which Initialize tolerates, needs no filter.
         /// </summary>
         bool needIATYUVFilter()
         {
             // configuration setting
             Configurations cfg = Configurations.GetInstance();
-            Guid mss = new Guid(cfg.CaptureDeviceGuid);
+            Guid mss = cfg.CaptureDeviceGuid != null ? new Guid(cfg.CaptureDeviceGuid) : Guid.Empty;
 
             if (mss == MediaSubType.YUY2
                 || mss == MediaSubType.YV12
@@ -1982,7 +2002,7 @@ namespace com.calnodex.AdvRtMonitor.controller
         {
              // configuration setting
             Configurations cfg = Configurations.GetInstance();
-            Guid mss = new Guid(cfg.CaptureDeviceGuid);
+            Guid mss = cfg.CaptureDeviceGuid != null ? new Guid(cfg.CaptureDeviceGuid) : Guid.Empty;
 
             Guid mssBayer8 = new Guid("{20385942-0000-0010-8000-00AA00389B71}");
             if (mss == mssBayer8)

@@ -31,7 +31,7 @@ namespace com.calnodex.AdvRtMonitor.controller
         private const int QUEUE_MAX = 200;
         private Thread monitor;
         /// <summary>
-        /// Created by run(), so the list exists only after Start has launched the worker.
+        /// Created by Start before the worker runs, so elements can be queued once it returns.
         /// </summary>
         private volatile List<ImageWriterElement> queue;
         private volatile bool stop;
@@ -133,11 +133,11 @@ namespace com.calnodex.AdvRtMonitor.controller
         }
 
         /// <summary>
-        /// Each call replaces the queue when the new thread runs, so anything queued before a
-        /// restart is lost.
+        /// Each call replaces the queue, so anything queued before a restart is lost.
         /// </summary>
         public bool Start() {
             stop = false;
+            queue = new List<ImageWriterElement>();
             monitor = new Thread(run);
             monitor.Name = "ImageWriter";
             monitor.Start();
@@ -155,7 +155,6 @@ namespace com.calnodex.AdvRtMonitor.controller
         }
 
         private void run() {
-            queue = new List<ImageWriterElement>();
             ImageWriterElement job = null;
             
             // The sleeps keep the loop from spinning: 10 ms between jobs, 100 ms when idle.

@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -6,6 +7,7 @@ using com.calnodex.AdvRtMonitor;
 using com.calnodex.AdvRtMonitor.common;
 using com.calnodex.AdvRtMonitor.controller;
 using com.calnodex.AdvRtMonitor.model;
+using com.calnodex.AdvRtMonitor.views;
 using Xunit;
 
 namespace AdvRtMonitor.Tests
@@ -55,6 +57,42 @@ namespace AdvRtMonitor.Tests
             Assert.NotNull(done);
             Assert.Equal(Path.Combine(TestPaths.File("timed"), "TIMED-00003.bmp"), done.Filename);
             Assert.True(File.Exists(done.Filename));
+        }
+
+        // Monitoring starts with no capture format configured (the device's own is kept), and the
+        // picked pixel and the frame are read on the UI thread while the camera's thread streams.
+        [Fact]
+        public void MonitoringStartsWithoutAFormatAndItsFrameIsReadWhileFramesStream()
+        {
+            Configurations conf = Configurations.GetInstance();
+            string name = conf.CaptureDeviceName, guid = conf.CaptureDeviceGuid;
+            Program.AppMain = new mdiMain(new string[0]);
+            Program.AppMain.Show();
+            frmLiveCamera live = Program.AppMain.liveView;
+            try
+            {
+                conf.CaptureDeviceName = CameraController.GetSupportedCameraDevices().Single().Name;
+                conf.CaptureDeviceGuid = null;
+                live.SetMonitoring(true);
+                Assert.True(live.isStarted);
+
+                for (DateTime end = DateTime.Now.AddSeconds(2); DateTime.Now < end; System.Windows.Forms.Application.DoEvents())
+                {
+                    live.CameraController.GetPixel(new Point(10, 10));
+                }
+                Assert.NotEqual(Color.Empty, live.CameraController.GetPixel(new Point(10, 10)));
+                using (Bitmap frame = live.CameraController.CameraImage)
+                {
+                    Assert.Equal(new Size(640, 480), frame.Size);
+                }
+            }
+            finally
+            {
+                if (live.isStarted) live.SetMonitoring(false);
+                Program.AppMain.Close();
+                conf.CaptureDeviceName = name;
+                conf.CaptureDeviceGuid = guid;
+            }
         }
     }
 }
