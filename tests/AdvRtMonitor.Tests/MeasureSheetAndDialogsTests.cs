@@ -242,6 +242,35 @@ namespace AdvRtMonitor.Tests
         }
 
         [Fact]
+        public void GuidelineDialogCancelsItsEditsByTheCloseBoxAndByCancelOverAnInvalidSpace()
+        {
+            frmImageViewer viewer = openDocument();
+            int lines = viewer.Preset.CircularLines;
+            whenShown<frmGuidelineDialog>(f =>
+            {
+                ((ComboBox)f.Controls.Find("cboCircularLines", true)[0]).SelectedIndex = (lines + 1) % 13;
+                f.Close();
+            });
+            viewer.SetGuideSettings();
+            Assert.Equal(lines, viewer.Preset.CircularLines);
+
+            bool cancelFocused = false;
+            whenShown<frmGuidelineDialog>(f =>
+            {
+                TextBox space = (TextBox)f.Controls.Find("txtGridLineSpace", true)[0];
+                space.Focus();
+                space.Text = "5";
+                // A mouse click on the button takes the focus to it first.
+                Button cancel = (Button)f.Controls.Find("btnCancel", true)[0];
+                cancel.Focus();
+                cancelFocused = cancel.Focused;
+                cancel.PerformClick();
+            });
+            viewer.SetGuideSettings();
+            Assert.True(cancelFocused);
+        }
+
+        [Fact]
         public void ExportWritesTheImageAndTheImageWithDataOnlyTheSecondWithTheOverlay()
         {
             openDocument();

@@ -220,8 +220,9 @@ namespace com.calnodex.AdvRtMonitor.views.dialogs
         }
 
         /// <summary>
-        /// Cancelling keeps focus in the box until the text parses and meets the minimum. Validated
-        /// runs only after that, so its Parse sees valid text.
+        /// Cancelling keeps focus in the box until the text parses and meets the minimum; only the
+        /// Cancel button, which causes no validation, takes it. Validated runs only after that, so
+        /// its Parse sees valid text.
         /// </summary>
         private void txtGridLineSpace_Validating(object sender, CancelEventArgs e)
         {
@@ -314,6 +315,7 @@ namespace com.calnodex.AdvRtMonitor.views.dialogs
 		/// </summary>
 		private void btnCancel_Click(object sender, System.EventArgs e)
 		{
+            FormClosing -= frmGuidelineDialog_FormClosing;
             preset.GridType = backupGridType;
             preset.GridLineSpace = backupGridLineSpace;
             preset.GridLineUnit = backupGridLineUnit;
@@ -332,6 +334,15 @@ namespace com.calnodex.AdvRtMonitor.views.dialogs
             DialogResult = DialogResult.Cancel;
             Close();
 		}
+
+        /// <summary>
+        /// The window's close box closes without the Cancel button, so it cancels the edits here.
+        /// </summary>
+        private void frmGuidelineDialog_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            if (DialogResult != DialogResult.OK)
+                btnCancel_Click(sender, e);
+        }
 
         /// <summary>
         /// The spacing must be at least MIN_PIXEL pixels, or the same distance in calibrated units.
@@ -411,6 +422,7 @@ namespace com.calnodex.AdvRtMonitor.views.dialogs
             // 
             this.btnCancel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.btnCancel.BackColor = System.Drawing.SystemColors.Control;
+            this.btnCancel.CausesValidation = false;
             this.btnCancel.Cursor = System.Windows.Forms.Cursors.Default;
             this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.btnCancel.ForeColor = System.Drawing.SystemColors.ControlText;
@@ -761,6 +773,7 @@ namespace com.calnodex.AdvRtMonitor.views.dialogs
             this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.Text = "Guideline Options";
             this.TopMost = true;
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmGuidelineDialog_FormClosing);
             this.Load += new System.EventHandler(this.frmGuidelineDialog_Load);
             this.grpRadical.ResumeLayout(false);
             this.grpRadical.PerformLayout();
