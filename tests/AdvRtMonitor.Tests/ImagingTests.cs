@@ -155,7 +155,7 @@ namespace AdvRtMonitor.Tests
         [Fact]
         public void LevelOptionsDialogShowsTheHistogramsAndItsInputRangeLevelsThePreview()
         {
-            open(picture("levels.png"));
+            frmImageViewer viewer = open(picture("levels.png"));
             Color before = preview().GetPixel(2, 2);
             string shown = null, selected = null;
             EventHandler idle = null;
@@ -169,6 +169,11 @@ namespace AdvRtMonitor.Tests
                 // Selecting 0..100 on the red histogram counts the right half (red 20).
                 call(dlg, "histogram1_SelectionChanged", null, new AForge.Controls.HistogramEventArgs(0, 100));
                 selected = dlg.Controls.Find("lblCount", true)[0].Text;
+                // A level above 255 is not taken, nor copied to the other channels by sync.
+                dlg.Controls.Find("txtInputMax", true)[0].Text = "300";
+                CheckBox sync = (CheckBox)dlg.Controls.Find("chkSync", true)[0];
+                sync.Checked = !sync.Checked;
+                sync.Checked = !sync.Checked;
                 dlg.Controls.Find("txtInputMin", true)[0].Text = "100";
                 ((Button)dlg.Controls.Find("btnOK", true)[0]).PerformClick();
             };
@@ -179,6 +184,7 @@ namespace AdvRtMonitor.Tests
             Assert.Equal("255", shown);
             Assert.Equal((64 * 48 / 2 - 1).ToString(), selected);
             Assert.True(item("ieLevel").Checked);
+            Assert.Equal(255, viewer.Filters.LevelInputs[1].Max);
             // Red maps 100..255 to 0..255: 200 becomes 255 * 100 / 155.
             Color lev = preview().GetPixel(2, 2);
             Assert.InRange(lev.R, 165 - 2, 165 + 2);

@@ -190,10 +190,11 @@ namespace com.calnodex.AdvRtMonitor.views.dialogs
             // A channel counts as present unless at least 99% of its pixels sit at level 0. With
             // 1,000,000 pixels and 995,000 at zero the ratio is 0.995, so the channel is absent
             // and its level controls get disabled. A pixel count of zero gives NaN, which fails
-            // the test and also marks the channel absent.
-            existRChannel = imgStat.Red.Values[0] / (double)imgStat.PixelsCount < 0.99 ? true : false;
-            existGChannel = imgStat.Green.Values[0] / (double)imgStat.PixelsCount < 0.99 ? true : false;
-            existBChannel = imgStat.Blue.Values[0] / (double)imgStat.PixelsCount < 0.99 ? true : false;
+            // the test and also marks the channel absent. Grayscale statistics carry no colour
+            // histograms, so the gray one stands for all three channels.
+            existRChannel = (imgStat.IsGrayscale ? imgStat.Gray : imgStat.Red).Values[0] / (double)imgStat.PixelsCount < 0.99 ? true : false;
+            existGChannel = (imgStat.IsGrayscale ? imgStat.Gray : imgStat.Green).Values[0] / (double)imgStat.PixelsCount < 0.99 ? true : false;
+            existBChannel = (imgStat.IsGrayscale ? imgStat.Gray : imgStat.Blue).Values[0] / (double)imgStat.PixelsCount < 0.99 ? true : false;
 
             // channel selection combo box
             cboChannel.Items.Clear();
@@ -641,19 +642,19 @@ namespace com.calnodex.AdvRtMonitor.views.dialogs
             {
                 // Takes the range that holds 99% of the channel's pixels. An absent channel keeps
                 // its current input range.
-                irInputRed = imgStat.Red.GetRange(0.99);
+                irInputRed = (imgStat.IsGrayscale ? imgStat.Gray : imgStat.Red).GetRange(0.99);
                 autoInMinR = irInputRed.Min;
                 autoInMaxR = irInputRed.Max;
             }
             if (existGChannel)
             {
-                irInputGreen = imgStat.Green.GetRange(0.99);
+                irInputGreen = (imgStat.IsGrayscale ? imgStat.Gray : imgStat.Green).GetRange(0.99);
                 autoInMinG = irInputGreen.Min;
                 autoInMaxG = irInputGreen.Max;
             }
             if (existBChannel)
             {
-                irInputBlue = imgStat.Blue.GetRange(0.99);
+                irInputBlue = (imgStat.IsGrayscale ? imgStat.Gray : imgStat.Blue).GetRange(0.99);
                 autoInMinB = irInputBlue.Min;
                 autoInMaxB = irInputBlue.Max;
             }
@@ -696,7 +697,7 @@ namespace com.calnodex.AdvRtMonitor.views.dialogs
             // auto adjust
             if (cboChannel.SelectedIndex == 0)
             {
-                irInputRed = imgStat.Red.GetRange(0.99);
+                irInputRed = (imgStat.IsGrayscale ? imgStat.Gray : imgStat.Red).GetRange(0.99);
             }
             else if (cboChannel.SelectedIndex == 1)
             {
@@ -754,17 +755,17 @@ namespace com.calnodex.AdvRtMonitor.views.dialogs
         // Syncronize values for all channels
         private void syncValues()
         {
-            // Reads the four text boxes rather than the fields, so they must already show the
-            // selected channel's values before this runs. The selected channel's own fields are
-            // updated by the caller. Only present channels are overwritten. Nothing happens while
-            // sync is off or the selected channel is absent, because its text boxes are then
-            // disabled.
+            // Copies the selected channel's fields, which the text boxes update only with valid
+            // levels, so an empty or out-of-range box is not copied. The selected channel's own
+            // fields are updated by the caller. Only present channels are overwritten. Nothing
+            // happens while sync is off or the selected channel is absent, because its text boxes
+            // are then disabled.
             if (chkSync.Checked && (txtInputMin.Enabled == true))
             {
-                int inMin = int.Parse(txtInputMin.Text);
-                int inMax = int.Parse(txtInputMax.Text);
-                int outMin = int.Parse(txtOutputMin.Text);
-                int outMax = int.Parse(txtOutputMax.Text);
+                int inMin = InputRanges[cboChannel.SelectedIndex].Min;
+                int inMax = InputRanges[cboChannel.SelectedIndex].Max;
+                int outMin = OutputRanges[cboChannel.SelectedIndex].Min;
+                int outMax = OutputRanges[cboChannel.SelectedIndex].Max;
 
                 if (existRChannel == true && cboChannel.SelectedIndex != 0)
                 {
