@@ -200,9 +200,9 @@ namespace com.calnodex.AdvRtMonitor.views.toolbars
 
                 // Works on a 24bpp RGB clone of the full document image. The preview therefore
                 // never alters the document, and every filter in the chain gets one pixel format.
-                Bitmap dstImage = AForge.Imaging.Image.Clone(
-                    (Bitmap)((frmImageViewer)Program.AppMain.ActiveDocument).GetImage().Clone(),
-                    System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+                Bitmap dstImage;
+                using (Bitmap source = (Bitmap)((frmImageViewer)Program.AppMain.ActiveDocument).GetImage().Clone())
+                    dstImage = AForge.Imaging.Image.Clone(source, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
 
 
                 // Filters are added in a fixed order: invert, grayscale, colorize, gamma,
@@ -231,7 +231,8 @@ namespace com.calnodex.AdvRtMonitor.views.toolbars
                 // picked black points see the image with the other filters already applied.
                 // Clearing lets the same sequence carry only the levels filter next.
                 if (filters.Count > 0) {
-                    dstImage = filters.Apply(dstImage);
+                    using (Bitmap unfiltered = dstImage)
+                        dstImage = filters.Apply(unfiltered);
                     filters.Clear();
                 }
 
@@ -306,9 +307,11 @@ namespace com.calnodex.AdvRtMonitor.views.toolbars
                         levels.InBlue = new AForge.IntRange(0, 255);
 
                     filters.Add(levels);
-                    dstImage = filters.Apply(dstImage);
+                    using (Bitmap unleveled = dstImage)
+                        dstImage = filters.Apply(unleveled);
                 }
                 Program.AppMain.viewInformation.SetImage((Image)dstImage.Clone(), szImageThumb);
+                dstImage.Dispose();
             }
 
         }
@@ -407,7 +410,7 @@ namespace com.calnodex.AdvRtMonitor.views.toolbars
         }
 
         private void tsApply_Click(object sender, EventArgs e) {
-            if (Program.AppMain.ActiveDocument is frmLiveCamera)
+            if (!(Program.AppMain.ActiveDocument is frmImageViewer))
                 return;
 
             filters = new AForge.Imaging.Filters.FiltersSequence();

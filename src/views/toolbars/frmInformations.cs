@@ -84,9 +84,13 @@ namespace com.calnodex.AdvRtMonitor.views.toolbars
         {
             if (thumb != null)
             {
+                if (imgPreview != null)
+                    imgPreview.Dispose();
                 imgPreview = thumb;
                 picPreview.Width = imgPreview.Width;
                 picPreview.Height = imgPreview.Height;
+                if (picPreview.Image != null)
+                    picPreview.Image.Dispose();
                 picPreview.Image = (Image)imgPreview.Clone();
                 picPreview.Width = size.Width;
                 picPreview.Height = size.Height;
@@ -272,7 +276,11 @@ namespace com.calnodex.AdvRtMonitor.views.toolbars
                 ready = true;
             }
             catch (Exception)
-            { }
+            {
+                // A failed update must not keep the next ones from starting.
+                ((Bitmap)objBmp).Dispose();
+                ready = true;
+            }
         }
     }
 }
