@@ -322,6 +322,63 @@ namespace AdvRtMonitor.Tests
             menu.Items["tsDelete"].PerformClick();
             Assert.False(File.Exists(c));
             Assert.Equal(a, thumbs.ThumbnailItems[0].FileName);
+
+            // Rename, here of a file whose name has no extension: asked, then saved under the new name.
+            string plain = Path.Combine(dir, "plain"), renamed = Path.Combine(dir, "renamed");
+            File.Copy(a, plain);
+            thumbs.AddThumbnail(plain);
+            thumbs.ThumbnailItems[1].Selected = false;
+            thumbs.ThumbnailItems[0].Selected = true;
+            whenShown("Yes", f => click(f, "Yes"));
+            whenShown("Save", f => pumpThen(1000, () =>
+            {
+                f.Controls.OfType<ComboBox>().First(cb => cb.DropDownStyle == ComboBoxStyle.DropDown).Text = renamed;
+                click(f, "Save");
+            }));
+            menu.Items["tsRename"].PerformClick();
+            Assert.Equal(renamed, thumbs.ThumbnailItems[0].FileName);
+            Assert.True(File.Exists(renamed));
+        }
+
+        /// <summary>Drives the next modal form that has a button with the given text.</summary>
+        private static void whenShown(string button, Action<Form> drive)
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Modal && buttonOf(f, button) != null);
+                if (form != null)
+                {
+                    timer.Stop();
+                    timer.Dispose();
+                    drive(form);
+                }
+            };
+            timer.Start();
+        }
+
+        private static Button buttonOf(Control root, string text)
+        {
+            foreach (Control c in root.Controls)
+            {
+                Button b = c as Button ?? buttonOf(c, text);
+                if (b != null && b.Text.Replace("&", "") == text)
+                    return b;
+            }
+            return null;
+        }
+
+        private static void click(Form form, string text)
+        {
+            buttonOf(form, text).PerformClick();
+        }
+
+        /// <summary>Runs the action after ms, once Mono's file dialog has listed its folder.</summary>
+        private static void pumpThen(int ms, Action action)
+        {
+            Timer timer = new Timer { Interval = ms };
+            timer.Tick += (s, e) => { timer.Stop(); timer.Dispose(); action(); };
+            timer.Start();
         }
 
         [Fact]

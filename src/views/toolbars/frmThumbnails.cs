@@ -225,9 +225,12 @@ namespace com.calnodex.AdvRtMonitor.views.toolbars
                 sfd.InitialDirectory = Path.GetDirectoryName(srcName);
                 
                 // The comparison is case-insensitive. For other files the filter comes from the
-                // extension without its dot; for example, "a.png" gives "PNG Images|*.png".
+                // extension without its dot; for example, "a.png" gives "PNG Images|*.png". A name
+                // without one gets all files, so none is added.
                 if (Path.GetExtension(srcName).ToUpper() == ".ARM")
                     sfd.Filter = "NORRORIX-ARM Documents|*.arm";
+                else if (!Path.HasExtension(srcName))
+                    sfd.Filter = "All Files|*.*";
                 else
                 {
                     string ext = Path.GetExtension(srcName).Substring(1);
