@@ -409,6 +409,17 @@ namespace AdvRtMonitor.Tests
 
                 string target = dlg.Controls.Find("txtTargetFile", true)[0].Text;
                 Assert.Equal(dir, Path.GetDirectoryName(target));
+
+                // A JPG that cannot be saved, into a folder that isn't there, is told and keeps the dialog open.
+                dlg.Controls.Find("txtTargetFile", true)[0].Text = Path.Combine(dir, "missing", "merged");
+                ((ComboBox)dlg.Controls.Find("cboTargetFileExt", true)[0]).SelectedIndex = 0;
+                bool told = false;
+                whenShown("OK", f => { told = true; click(f, "OK"); });
+                call(dlg, "btnOK_Click", null, EventArgs.Empty);
+                Assert.True(told);
+                Assert.NotEqual(DialogResult.OK, dlg.DialogResult);
+
+                dlg.Controls.Find("txtTargetFile", true)[0].Text = target;
                 ((ComboBox)dlg.Controls.Find("cboTargetFileExt", true)[0]).SelectedIndex = 3;
                 call(dlg, "btnOK_Click", null, EventArgs.Empty);
                 Assert.Equal(DialogResult.OK, dlg.DialogResult);

@@ -140,12 +140,14 @@ namespace com.calnodex.AdvRtMonitor.views.dialogs
 		private void getImageInformatoins(ImageListViewItem item, SourceTypeConstants sourceType)
 		{
 			var sb = new StringBuilder();
+			if(picImage.Image != null)
+				picImage.Image.Dispose();
 			if(sourceType == SourceTypeConstants.TAB)
 			{
 				picImage.Image = item.Adaptor.GetThumbnail(item.VirtualItemKey,
 															new System.Drawing.Size(picImage.Width,picImage.Height),
 															UseEmbeddedThumbnails.Never, false, false);
-				sb.AppendLine("Image Source: Image Source: Opened Image");
+				sb.AppendLine("Image Source: Opened Image");
 				sb.AppendLine("Filename: " + System.IO.Path.GetFileName(item.Adaptor.GetSourceImage(item.VirtualItemKey)));
 				sb.AppendLine("Location: " + System.IO.Path.GetDirectoryName(item.Adaptor.GetSourceImage(item.VirtualItemKey)));
 				sb.AppendLine("Format: " + ((frmImageViewer)item.Tag).GetImage().PixelFormat);
@@ -343,6 +345,7 @@ namespace com.calnodex.AdvRtMonitor.views.dialogs
 						{
 							g.DrawImage(tempBitmap, new Point(0,0));
 						}
+						tempBitmap.Dispose();
 					}
 				}
 				catch(Exception ex)
@@ -364,6 +367,7 @@ namespace com.calnodex.AdvRtMonitor.views.dialogs
 						{
 							g.DrawImage(tempBitmap, new Point(0,0));
 						}
+						tempBitmap.Dispose();
 					}
 				}
 				catch(Exception ex)
@@ -416,6 +420,9 @@ namespace com.calnodex.AdvRtMonitor.views.dialogs
 				{
 					g.DrawImage(currentBitmap, new Point(0,0));
 				}
+				// Only a loaded file is freed; an opened image belongs to its viewer.
+				if(!(item.Tag is frmImageViewer))
+					currentBitmap.Dispose();
 
 				if(index == 1) 
 					mergedImage= new Bitmap(sourceBitmap.Width, sourceBitmap.Height, PixelFormat.Format32bppArgb);
@@ -439,7 +446,10 @@ namespace com.calnodex.AdvRtMonitor.views.dialogs
 
 			// The format is chosen only from the file name's suffix, compared in upper case.
 			if(filename.ToUpper().EndsWith("JPG") || filename.ToUpper().EndsWith("JPEG"))
-				saveJpeg(filename, mergedImage);
+			{
+				if(!saveJpeg(filename, mergedImage))
+					return false;
+			}
 			else if (filename.ToUpper().EndsWith("TIF") || filename.ToUpper().EndsWith("TIFF"))
 				mergedImage.Save(filename, ImageFormat.Tiff);
 			else if (filename.ToUpper().EndsWith("BMP"))
@@ -471,7 +481,7 @@ namespace com.calnodex.AdvRtMonitor.views.dialogs
 				e.Cancel = true;
 		}
 
-		private void saveJpeg(string filename, System.Drawing.Image image)
+		private bool saveJpeg(string filename, System.Drawing.Image image)
 		{
 			try
 			{
@@ -482,10 +492,12 @@ namespace com.calnodex.AdvRtMonitor.views.dialogs
 
 				encoderParams.Param[0] = encoderParam;
 				image.Save(filename, codeInfo, encoderParams);
+				return true;
 			}
 			catch(Exception ex)
 			{
-				System.Console.WriteLine(ex.Message);
+				MessageBox.Show(ex.Message);
+				return false;
 			}
 		}
 
