@@ -29,7 +29,8 @@ namespace com.calnodex.AdvRtMonitor.ui
             Rectangle rectSmallUp = new Rectangle(width + 3, 0, this.ClientSize.Width - width - 4, height);
             Rectangle rectSmallDown = new Rectangle(width + 3, height + 3, this.ClientSize.Width - width - 4, this.ClientSize.Height - height - 4);
 
-            using (Graphics g = e.Graphics)
+            // The paint event owns its Graphics, so it is used but not disposed here.
+            Graphics g = e.Graphics;
             {
                 g.Clear(BackColor);
 
@@ -38,7 +39,7 @@ namespace com.calnodex.AdvRtMonitor.ui
                     p.Alignment = System.Drawing.Drawing2D.PenAlignment.Inset;
                     g.DrawRectangles(p, new Rectangle[] { rectBig, rectSmallUp, rectSmallDown });
                 } // using
-            } // using
+            }
         }
 
         private void initSize()

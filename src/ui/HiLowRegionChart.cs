@@ -112,7 +112,7 @@ namespace com.calnodex.AdvRtMonitor.ui
                     // ImageHeight must be non-zero.
                     int iX = rectPlatform.Width * iStat.HiPoints[i].X / iStat.ImageWidth;
                     if( isCameraView )
-                        iY = rectPlatform.Top + rectPlatform.Height - rectPlatform.Height * iStat.HiPoints[i].Y / iStat.ImageHeight;
+                        iY = rectPlatform.Height - rectPlatform.Height * iStat.HiPoints[i].Y / iStat.ImageHeight;
                     else
                         iY = rectPlatform.Height * iStat.HiPoints[i].Y / iStat.ImageHeight;
 
@@ -124,7 +124,7 @@ namespace com.calnodex.AdvRtMonitor.ui
                     int iY = 0;
                     int iX = rectPlatform.Width  * iStat.LowPoints[i].X / iStat.ImageWidth;
                     if( isCameraView )
-                        iY = rectPlatform.Top + rectPlatform.Height - rectPlatform.Height * iStat.LowPoints[i].Y / iStat.ImageHeight;
+                        iY = rectPlatform.Height - rectPlatform.Height * iStat.LowPoints[i].Y / iStat.ImageHeight;
                     else
                         iY = rectPlatform.Height * iStat.LowPoints[i].Y / iStat.ImageHeight;
 
@@ -148,6 +148,8 @@ namespace com.calnodex.AdvRtMonitor.ui
             {
                 components.Dispose();
             }
+            if (disposing && bmpBuff != null)
+                bmpBuff.Dispose();
             base.Dispose(disposing);
         }
 
