@@ -245,14 +245,20 @@ namespace AdvRtMonitor.Tests
         public void GuidelineDialogCancelsItsEditsByTheCloseBoxAndByCancelOverAnInvalidSpace()
         {
             frmImageViewer viewer = openDocument();
-            int lines = viewer.Preset.CircularLines;
+            double before = viewer.Preset.GridLineSpace, edited = 0;
             whenShown<frmGuidelineDialog>(f =>
             {
-                ((ComboBox)f.Controls.Find("cboCircularLines", true)[0]).SelectedIndex = (lines + 1) % 13;
+                TextBox space = (TextBox)f.Controls.Find("txtGridLineSpace", true)[0];
+                space.Focus();
+                space.Text = (before + 40).ToString();
+                // Leaving the box applies the spacing at once.
+                f.Controls.Find("txtCircularAngle", true)[0].Focus();
+                edited = viewer.Preset.GridLineSpace;
                 f.Close();
             });
             viewer.SetGuideSettings();
-            Assert.Equal(lines, viewer.Preset.CircularLines);
+            Assert.Equal(before + 40, edited);
+            Assert.Equal(before, viewer.Preset.GridLineSpace);
 
             bool cancelFocused = false;
             whenShown<frmGuidelineDialog>(f =>

@@ -311,11 +311,14 @@ namespace com.calnodex.AdvRtMonitor.views.dialogs
 		
 		/// <summary>
 		/// Restores every snapshot taken in the constructor and writes the colour back to the same
-		/// owner it was read from, then redraws.
+		/// owner it was read from, then redraws. It closes first: Mono validates the boxes again on
+		/// closing, which would write their text back over the snapshots.
 		/// </summary>
 		private void btnCancel_Click(object sender, System.EventArgs e)
 		{
             FormClosing -= frmGuidelineDialog_FormClosing;
+            DialogResult = DialogResult.Cancel;
+            Close();
             preset.GridType = backupGridType;
             preset.GridLineSpace = backupGridLineSpace;
             preset.GridLineUnit = backupGridLineUnit;
@@ -331,8 +334,6 @@ namespace com.calnodex.AdvRtMonitor.views.dialogs
                 config.GuidelineColor = backupGuidelineColor;
 
             updateGuideline();
-            DialogResult = DialogResult.Cancel;
-            Close();
 		}
 
         /// <summary>
