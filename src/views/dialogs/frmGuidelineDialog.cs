@@ -337,11 +337,12 @@ namespace com.calnodex.AdvRtMonitor.views.dialogs
 		}
 
         /// <summary>
-        /// The window's close box closes without the Cancel button, so it cancels the edits here.
+        /// The window's close box closes without the Cancel button, so it cancels the edits here,
+        /// unless the closing was already cancelled (Mono does so while a box holds invalid text).
         /// </summary>
         private void frmGuidelineDialog_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (DialogResult != DialogResult.OK)
+            if (!e.Cancel && DialogResult != DialogResult.OK)
                 btnCancel_Click(sender, e);
         }
 
