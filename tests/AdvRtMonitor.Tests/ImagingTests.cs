@@ -155,7 +155,7 @@ namespace AdvRtMonitor.Tests
         [Fact]
         public void LevelOptionsDialogShowsTheHistogramsAndItsInputRangeLevelsThePreview()
         {
-            open(picture("levels.png"));
+            frmImageViewer viewer = open(picture("levels.png"));
             Color before = preview().GetPixel(2, 2);
             string shown = null, selected = null;
             EventHandler idle = null;
@@ -169,6 +169,11 @@ namespace AdvRtMonitor.Tests
                 // Selecting 0..100 on the red histogram counts the right half (red 20).
                 call(dlg, "histogram1_SelectionChanged", null, new AForge.Controls.HistogramEventArgs(0, 100));
                 selected = dlg.Controls.Find("lblCount", true)[0].Text;
+                // A level above 255 is not taken, nor copied to the other channels by sync.
+                dlg.Controls.Find("txtInputMax", true)[0].Text = "300";
+                CheckBox sync = (CheckBox)dlg.Controls.Find("chkSync", true)[0];
+                sync.Checked = !sync.Checked;
+                sync.Checked = !sync.Checked;
                 dlg.Controls.Find("txtInputMin", true)[0].Text = "100";
                 ((Button)dlg.Controls.Find("btnOK", true)[0]).PerformClick();
             };
@@ -179,6 +184,7 @@ namespace AdvRtMonitor.Tests
             Assert.Equal("255", shown);
             Assert.Equal((64 * 48 / 2 - 1).ToString(), selected);
             Assert.True(item("ieLevel").Checked);
+            Assert.Equal(255, viewer.Filters.LevelInputs[1].Max);
             // Red maps 100..255 to 0..255: 200 becomes 255 * 100 / 155.
             Color lev = preview().GetPixel(2, 2);
             Assert.InRange(lev.R, 165 - 2, 165 + 2);
@@ -316,6 +322,63 @@ namespace AdvRtMonitor.Tests
             menu.Items["tsDelete"].PerformClick();
             Assert.False(File.Exists(c));
             Assert.Equal(a, thumbs.ThumbnailItems[0].FileName);
+
+            // Rename, here of a file whose name has no extension: asked, then saved under the new name.
+            string plain = Path.Combine(dir, "plain"), renamed = Path.Combine(dir, "renamed");
+            File.Copy(a, plain);
+            thumbs.AddThumbnail(plain);
+            thumbs.ThumbnailItems[1].Selected = false;
+            thumbs.ThumbnailItems[0].Selected = true;
+            whenShown("Yes", f => click(f, "Yes"));
+            whenShown("Save", f => pumpThen(1000, () =>
+            {
+                f.Controls.OfType<ComboBox>().First(cb => cb.DropDownStyle == ComboBoxStyle.DropDown).Text = renamed;
+                click(f, "Save");
+            }));
+            menu.Items["tsRename"].PerformClick();
+            Assert.Equal(renamed, thumbs.ThumbnailItems[0].FileName);
+            Assert.True(File.Exists(renamed));
+        }
+
+        /// <summary>Drives the next modal form that has a button with the given text.</summary>
+        private static void whenShown(string button, Action<Form> drive)
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Modal && buttonOf(f, button) != null);
+                if (form != null)
+                {
+                    timer.Stop();
+                    timer.Dispose();
+                    drive(form);
+                }
+            };
+            timer.Start();
+        }
+
+        private static Button buttonOf(Control root, string text)
+        {
+            foreach (Control c in root.Controls)
+            {
+                Button b = c as Button ?? buttonOf(c, text);
+                if (b != null && b.Text.Replace("&", "") == text)
+                    return b;
+            }
+            return null;
+        }
+
+        private static void click(Form form, string text)
+        {
+            buttonOf(form, text).PerformClick();
+        }
+
+        /// <summary>Runs the action after ms, once Mono's file dialog has listed its folder.</summary>
+        private static void pumpThen(int ms, Action action)
+        {
+            Timer timer = new Timer { Interval = ms };
+            timer.Tick += (s, e) => { timer.Stop(); timer.Dispose(); action(); };
+            timer.Start();
         }
 
         [Fact]
@@ -346,6 +409,17 @@ namespace AdvRtMonitor.Tests
 
                 string target = dlg.Controls.Find("txtTargetFile", true)[0].Text;
                 Assert.Equal(dir, Path.GetDirectoryName(target));
+
+                // A JPG that cannot be saved, into a folder that isn't there, is told and keeps the dialog open.
+                dlg.Controls.Find("txtTargetFile", true)[0].Text = Path.Combine(dir, "missing", "merged");
+                ((ComboBox)dlg.Controls.Find("cboTargetFileExt", true)[0]).SelectedIndex = 0;
+                bool told = false;
+                whenShown("OK", f => { told = true; click(f, "OK"); });
+                call(dlg, "btnOK_Click", null, EventArgs.Empty);
+                Assert.True(told);
+                Assert.NotEqual(DialogResult.OK, dlg.DialogResult);
+
+                dlg.Controls.Find("txtTargetFile", true)[0].Text = target;
                 ((ComboBox)dlg.Controls.Find("cboTargetFileExt", true)[0]).SelectedIndex = 3;
                 call(dlg, "btnOK_Click", null, EventArgs.Empty);
                 Assert.Equal(DialogResult.OK, dlg.DialogResult);

@@ -272,6 +272,41 @@ namespace AdvRtMonitor.Tests
         }
 
         [Fact]
+        public void GuidelineDialogCancelsItsEditsByTheCloseBoxAndByCancelOverAnInvalidSpace()
+        {
+            frmImageViewer viewer = openDocument();
+            double before = viewer.Preset.GridLineSpace, edited = 0;
+            whenShown<frmGuidelineDialog>(f =>
+            {
+                TextBox space = (TextBox)f.Controls.Find("txtGridLineSpace", true)[0];
+                space.Focus();
+                space.Text = (before + 40).ToString();
+                // Leaving the box applies the spacing at once.
+                f.Controls.Find("txtCircularAngle", true)[0].Focus();
+                edited = viewer.Preset.GridLineSpace;
+                f.Close();
+            });
+            viewer.SetGuideSettings();
+            Assert.Equal(before + 40, edited);
+            Assert.Equal(before, viewer.Preset.GridLineSpace);
+
+            bool cancelFocused = false;
+            whenShown<frmGuidelineDialog>(f =>
+            {
+                TextBox space = (TextBox)f.Controls.Find("txtGridLineSpace", true)[0];
+                space.Focus();
+                space.Text = "5";
+                // A mouse click on the button takes the focus to it first.
+                Button cancel = (Button)f.Controls.Find("btnCancel", true)[0];
+                cancel.Focus();
+                cancelFocused = cancel.Focused;
+                cancel.PerformClick();
+            });
+            viewer.SetGuideSettings();
+            Assert.True(cancelFocused);
+        }
+
+        [Fact]
         public void ExportWritesTheImageAndTheImageWithDataOnlyTheSecondWithTheOverlay()
         {
             openDocument();

@@ -220,8 +220,9 @@ namespace com.calnodex.AdvRtMonitor.views.dialogs
         }
 
         /// <summary>
-        /// Cancelling keeps focus in the box until the text parses and meets the minimum. Validated
-        /// runs only after that, so its Parse sees valid text.
+        /// Cancelling keeps focus in the box until the text parses and meets the minimum; only the
+        /// Cancel button, which causes no validation, takes it. Validated runs only after that, so
+        /// its Parse sees valid text.
         /// </summary>
         private void txtGridLineSpace_Validating(object sender, CancelEventArgs e)
         {
@@ -310,10 +311,14 @@ namespace com.calnodex.AdvRtMonitor.views.dialogs
 		
 		/// <summary>
 		/// Restores every snapshot taken in the constructor and writes the colour back to the same
-		/// owner it was read from, then redraws.
+		/// owner it was read from, then redraws. It closes first: Mono validates the boxes again on
+		/// closing, which would write their text back over the snapshots.
 		/// </summary>
 		private void btnCancel_Click(object sender, System.EventArgs e)
 		{
+            FormClosing -= frmGuidelineDialog_FormClosing;
+            DialogResult = DialogResult.Cancel;
+            Close();
             preset.GridType = backupGridType;
             preset.GridLineSpace = backupGridLineSpace;
             preset.GridLineUnit = backupGridLineUnit;
@@ -329,9 +334,17 @@ namespace com.calnodex.AdvRtMonitor.views.dialogs
                 config.GuidelineColor = backupGuidelineColor;
 
             updateGuideline();
-            DialogResult = DialogResult.Cancel;
-            Close();
 		}
+
+        /// <summary>
+        /// The window's close box closes without the Cancel button, so it cancels the edits here,
+        /// unless the closing was already cancelled (Mono does so while a box holds invalid text).
+        /// </summary>
+        private void frmGuidelineDialog_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            if (!e.Cancel && DialogResult != DialogResult.OK)
+                btnCancel_Click(sender, e);
+        }
 
         /// <summary>
         /// The spacing must be at least MIN_PIXEL pixels, or the same distance in calibrated units.
@@ -411,6 +424,7 @@ namespace com.calnodex.AdvRtMonitor.views.dialogs
             // 
             this.btnCancel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.btnCancel.BackColor = System.Drawing.SystemColors.Control;
+            this.btnCancel.CausesValidation = false;
             this.btnCancel.Cursor = System.Windows.Forms.Cursors.Default;
             this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.btnCancel.ForeColor = System.Drawing.SystemColors.ControlText;
@@ -761,6 +775,7 @@ namespace com.calnodex.AdvRtMonitor.views.dialogs
             this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.Text = "Guideline Options";
             this.TopMost = true;
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmGuidelineDialog_FormClosing);
             this.Load += new System.EventHandler(this.frmGuidelineDialog_Load);
             this.grpRadical.ResumeLayout(false);
             this.grpRadical.PerformLayout();
