@@ -490,8 +490,9 @@ namespace com.calnodex.AdvRtMonitor.views
                     captureDocument(sfd.FileName);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -726,8 +727,9 @@ namespace com.calnodex.AdvRtMonitor.views
             #endregion
 
             #region 모든 객체의 점 그리기.
-            // Clicks outside the picture box's extent are ignored before any point is recorded.
-            if (e.X < picCam.Left || e.X > picCam.Width || e.Y < picCam.Top || e.Y > picCam.Height) return;
+            // Clicks outside the picture box's extent are ignored before any point is recorded. e is
+            // relative to picCam, wherever the pane centers it.
+            if (e.X < 0 || e.X > picCam.Width || e.Y < 0 || e.Y > picCam.Height) return;
 
             // The clicked point is turned into image pixels, so stored points do not depend on the
             // zoom.
@@ -889,6 +891,16 @@ namespace com.calnodex.AdvRtMonitor.views
                         curObject.Points.Add(new APoint(p));
                         if (curObject.Points.Count == 3)
                         {
+                            // Three points on one line, or a point clicked twice, give no circle:
+                            // the points are dropped and the tool stays for a new try.
+                            if ((curObject.Points[1].X - curObject.Points[0].X) * (curObject.Points[2].Y - curObject.Points[0].Y)
+                                == (curObject.Points[1].Y - curObject.Points[0].Y) * (curObject.Points[2].X - curObject.Points[0].X))
+                            {
+                                curObject.Points.Clear();
+                                onMeasuring = false;
+                                picCam.Capture = false;
+                                break;
+                            }
                             MObject mo = CameraController.AddCircle3PObject(curObject.Points);
                             mo.LineColor = config.MObjectLineColor;
                             mo.TextColor = config.MObjectTextColor;
@@ -908,8 +920,8 @@ namespace com.calnodex.AdvRtMonitor.views
                             // bisector is then vertical and distance.X would be 0, so the general
                             // formula cannot be used. The center X is the midpoint X, and Y comes
                             // from the second chord. Example with (0,0), (4,0), (4,4): X=2,
-                            // Y=(4+0+4*0/4)/2=2. This form divides by P2.Y-P0.Y, so a third point
-                            // on the same row throws.
+                            // Y=(4+0+4*0/4)/2=2. This form divides by P2.Y-P0.Y, which is not 0
+                            // because points on one line were dropped above.
                             if (mo.Points[0].Y == mo.Points[1].Y)
                             {
                                 center = new Point((mo.Points[1].X + mo.Points[0].X) / 2,
@@ -927,8 +939,8 @@ namespace com.calnodex.AdvRtMonitor.views
                                 // the first bisector's slope. Example with (0,0), (0,4), (4,4):
                                 // distance=(-4,0), distance1=(0,4), midpoints (0,2) and (2,4),
                                 // numerator -32, denominator -16, so x8=2, Y=2 and the center is
-                                // (2,2). If the three points are collinear the denominator is 0,
-                                // and integer division throws DivideByZeroException.
+                                // (2,2). The denominator is 0 only for collinear points, which were
+                                // dropped above.
                                 int x8 = (twoPointMid.Y * distance.X * distance1.X + twoPointMid1.X * distance.X * distance1.Y - twoPointMid.X * distance.Y * distance1.X -
                                           twoPointMid1.Y * distance.X * distance1.X) / (distance.X * distance1.Y - distance.Y * distance1.X);
                                 center = new Point(x8, (x8 - twoPointMid.X) * distance.Y / distance.X + twoPointMid.Y);
@@ -936,7 +948,7 @@ namespace com.calnodex.AdvRtMonitor.views
 
                             // Calibrated the value of the radius needed to be calibrated.
                             double radius = (double)OverlayRenderer.GetDistance(mo.Points[0].GetPoint(), center, null);
-                            mo.Distance = radius * 2;
+                            mo.Distance = radius * 2 * (Preset.UnitType != UnitConstants.Pixel ? Preset.CalibrationX : 1);
                             if (Preset.UnitType != UnitConstants.Pixel)
                             {
                                 mo.Area = radius * radius * Math.PI * Preset.CalibrationX * Preset.CalibrationX;
@@ -1297,6 +1309,8 @@ namespace com.calnodex.AdvRtMonitor.views
                             itm.SubItems.Add(string.Format("{0}, {1}", mo.Points[1].X, mo.Points[1].Y));
                             itm.SubItems.Add("");
                             itm.SubItems.Add(mo.Distance.ToString(config.DecimalPointFormat));
+                            itm.SubItems.Add("");
+                            itm.SubItems.Add(mo.Area.ToString(config.DecimalPointFormat));
                             Program.AppMain.viewMeasureSheet.AddItem(0, itm);
                             break;
                         case MeasuringObjectTypes.Circle3P:
@@ -1309,7 +1323,7 @@ namespace com.calnodex.AdvRtMonitor.views
                             itm3.SubItems.Add(string.Format("{0}, {1}", mo.Points[0].X, mo.Points[0].Y));
                             itm3.SubItems.Add(string.Format("{0}, {1}", mo.Points[1].X, mo.Points[1].Y));
                             itm3.SubItems.Add(string.Format("{0}, {1}", mo.Points[2].X, mo.Points[2].Y));
-                            itm3.SubItems.Add("");
+                            itm3.SubItems.Add(mo.Distance.ToString(config.DecimalPointFormat));
                             itm3.SubItems.Add("");
                             itm3.SubItems.Add(mo.Area.ToString(config.DecimalPointFormat));
                             Program.AppMain.viewMeasureSheet.AddItem(0, itm3);
@@ -1354,7 +1368,7 @@ namespace com.calnodex.AdvRtMonitor.views
                             itmPg.SubItems.Add(string.Format("{0}, {1}", mo.Points[0].X, mo.Points[0].Y));
                             itmPg.SubItems.Add(string.Format("{0}, {1}", mo.Points[1].X, mo.Points[1].Y));
                             itmPg.SubItems.Add(string.Format("{0}, {1}", mo.Points[2].X, mo.Points[2].Y));
-                            itmPg.SubItems.Add("");
+                            itmPg.SubItems.Add(mo.Distance.ToString(config.DecimalPointFormat));
                             itmPg.SubItems.Add("");
                             itmPg.SubItems.Add(mo.Area.ToString(config.DecimalPointFormat));
                             Program.AppMain.viewMeasureSheet.AddItem(0, itmPg);
@@ -1381,10 +1395,10 @@ namespace com.calnodex.AdvRtMonitor.views
         {
             if (start)
             {
-                // The FPS timer starts even when StartCamera fails. The tick handler checks
-                // isStarted.
+                // The FPS timer starts even when StartCamera fails or there is no camera. The tick
+                // handler checks isStarted.
                 timerFPS.Enabled = true;
-                if (CameraController.StartCamera())
+                if (CameraController != null && CameraController.StartCamera())
                 {
                     if (config.CenterCamera) centerCamera(true);
                     Program.AppMain.SetMonitoring(true);
@@ -1398,9 +1412,10 @@ namespace com.calnodex.AdvRtMonitor.views
             }
             else
             {
-                // If timed capture is running, it is toggled off through captureStillImageEx
-                // before the camera stops, so the timer does not fire against a stopped camera.
-                if (tmrAdvCapture.Enabled) captureStillImageEx();
+                // If timed or continuous capture is running, it is toggled off through
+                // captureStillImageEx before the camera stops, so the timer does not fire against a
+                // stopped camera and continuous capture is stopped.
+                if (startedCaptureEx) captureStillImageEx();
                 timerFPS.Enabled = false;
                 CameraController.StopCamera();
                 Program.AppMain.SetMonitoring(false);
@@ -1515,6 +1530,8 @@ namespace com.calnodex.AdvRtMonitor.views
                             OverlayRenderer.DrawAll(g, rect, rect, Preset, CameraController.MeasuringObjects, CameraController.CurrentMObject, CameraController.CurrentMousePosition, isDepthMonitorStarted, Configurations.GetInstance().Depth, false);
                         }
                         Document.ExportExcel(sfd.FileName, image, origin, CameraController.MeasuringObjects, Preset);
+                        image.Dispose();
+                        origin.Dispose();
 
                     }
                     else
@@ -1859,9 +1876,10 @@ namespace com.calnodex.AdvRtMonitor.views
                         }
                         if (current.X > ViewRectangle.Right)
                         {
-                            if (this.picCam.Width > (this.paneLive.HorizontalScroll.Value + ViewRectangle.Width))
+                            if (this.picCam.Width > (this.paneLive.HorizontalScroll.Value + (int)(ViewRectangle.Width * this.CameraController.scaleX)))
                             {
-                                this.paneLive.HorizontalScroll.Value += adjustMove;
+                                // Clamped at the last scroll position, as the step may pass it.
+                                this.paneLive.HorizontalScroll.Value = Math.Min(this.paneLive.HorizontalScroll.Value + adjustMove, this.paneLive.HorizontalScroll.Maximum - this.paneLive.HorizontalScroll.LargeChange + 1);
                             }
                         }
                     }
@@ -1880,9 +1898,9 @@ namespace com.calnodex.AdvRtMonitor.views
                         }
                         if (current.Y > ViewRectangle.Bottom)
                         {
-                            if (this.picCam.Height > (this.paneLive.VerticalScroll.Value + ViewRectangle.Height))
+                            if (this.picCam.Height > (this.paneLive.VerticalScroll.Value + (int)(ViewRectangle.Height * this.CameraController.scaleY)))
                             {
-                                this.paneLive.VerticalScroll.Value += adjustMove;
+                                this.paneLive.VerticalScroll.Value = Math.Min(this.paneLive.VerticalScroll.Value + adjustMove, this.paneLive.VerticalScroll.Maximum - this.paneLive.VerticalScroll.LargeChange + 1);
                             }
                         }
                     }
@@ -1972,6 +1990,7 @@ namespace com.calnodex.AdvRtMonitor.views
             }
             picCam.Cursor = Cursors.Default;
             GetPixelCompleted = null;
+            viewMode = ViewModes.None;
             Program.AppMain.SetViewMode(Resources.showonly);
         }
         /// <summary>

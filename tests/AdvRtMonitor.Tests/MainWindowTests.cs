@@ -1,10 +1,13 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using com.calnodex.AdvRtMonitor;
 using com.calnodex.AdvRtMonitor.common;
+using com.calnodex.AdvRtMonitor.model;
 using com.calnodex.AdvRtMonitor.views;
 using WeifenLuo.WinFormsUI.Docking;
 using Xunit;
@@ -57,6 +60,27 @@ namespace AdvRtMonitor.Tests
                 bmp.Save(path, System.Drawing.Imaging.ImageFormat.Png);
             }
             return path;
+        }
+
+        /// <summary>
+        /// Selects the camera and the resolution and starts monitoring, as the Camera strip does.
+        /// </summary>
+        private static PictureBox startLive(mdiMain main, string resolutionName)
+        {
+            field<ToolStripComboBox>(main, "tsCamera").SelectedIndex = 0;
+            ToolStripComboBox resolution = field<ToolStripComboBox>(main, "tsResolution");
+            resolution.SelectedIndex = resolution.FindStringExact(resolutionName);
+            call(main, "toggleMonitoring");
+            Assert.True(main.liveView.isStarted);
+            main.liveView.Activate();
+            pump();
+            return (PictureBox)typeof(frmLiveCamera).GetField("picCam", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main.liveView);
+        }
+
+        private static void clickAt(mdiMain main, PictureBox pic, int x, int y)
+        {
+            typeof(frmLiveCamera).GetMethod("picCam_MouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(main.liveView, new object[] { pic, new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
         }
 
         private static frmImageViewer openImage(mdiMain main)
@@ -310,6 +334,144 @@ namespace AdvRtMonitor.Tests
             finally
             {
                 conf.CenterCamera = true;
+                if (main.liveView.isStarted) call(main, "toggleMonitoring");
+                main.Close();
+            }
+        }
+
+        [Fact]
+        public void DamagedLayoutAndUnknownTvModeAreReportedAndTheStartGoesOn()
+        {
+            File.WriteAllText(TestPaths.File("arm.xml"), "<?xml version=\"1.0\"?><DockPanel");
+            File.WriteAllText(TestPaths.File("arm_default.xml"), "");
+            Configurations conf = Configurations.GetInstance();
+            conf.CaptureTvMode = "NoSuchMode";
+            conf.CaptureFileName = "LAYOUT";
+            // Message boxes are closed as they come, with their titles kept.
+            List<string> titles = new List<string>();
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                Form box = Application.OpenForms.OfType<Form>().FirstOrDefault(f => f.Modal && f.Visible);
+                if (box == null) return;
+                titles.Add(box.Text);
+                box.Close();
+            };
+            timer.Start();
+            mdiMain main = open();
+            try
+            {
+                Assert.Equal(new[] { "Layout" }, titles);
+                Assert.Equal(DockState.Document, main.liveView.DockState);
+                // The start went on to the location bar.
+                Assert.Equal("LAYOUT", field<ToolStripItem>(main, "tsFilename").Text);
+            }
+            finally
+            {
+                timer.Dispose();
+                conf.CaptureTvMode = "None";
+                main.Close();
+                File.Delete(TestPaths.File("arm.xml"));
+                File.Delete(TestPaths.File("arm_default.xml"));
+            }
+        }
+
+        [Fact]
+        public void ReportIsSavedWithTheCapturedImages()
+        {
+            Configurations conf = Configurations.GetInstance();
+            string folder = conf.CaptureTargetFolder;
+            conf.CaptureTargetFolder = TestPaths.File("captures");
+            mdiMain main = open();
+            try
+            {
+                call(main, "miHelpReport_Click", null, EventArgs.Empty);
+                Assert.True(File.Exists(Path.Combine(conf.CaptureTargetFolder, "report.png")));
+            }
+            finally
+            {
+                conf.CaptureTargetFolder = folder;
+                main.Close();
+            }
+        }
+
+        [Fact]
+        public void LiveMeasuresKeepTheirColumnsWhenTheViewComesBackAndCollinearCirclePointsAreDropped()
+        {
+            Configurations conf = Configurations.GetInstance();
+            conf.Presets = new List<Preset> { new Preset("PIXEL_MODE", "1", UnitConstants.Pixel, 1, 1),
+                new Preset("x10", "10", UnitConstants.MicroMeter, 0.25, 0.25) };
+            conf.CurrentPresetIndex = 1;
+            conf.DecimalPointFormat = "0.000";
+            mdiMain main = open();
+            try
+            {
+                PictureBox pic = startLive(main, "ARGB32 640x480");
+                ListView sheet = main.viewMeasureSheet.Controls.OfType<ListView>().Single();
+
+                // Three points on one row give no circle, and the tool stays for the next three.
+                call(main, "miMeasureCircle3P_Click", null, EventArgs.Empty);
+                clickAt(main, pic, 100, 100);
+                clickAt(main, pic, 200, 100);
+                clickAt(main, pic, 300, 100);
+                Assert.Empty(sheet.Items);
+                clickAt(main, pic, 100, 100);
+                clickAt(main, pic, 300, 100);
+                clickAt(main, pic, 300, 300);
+                // Center (200, 200): a diameter of 282.843 px is 70.711 µm at 0.25 µm/P.
+                Assert.Equal("70.711", sheet.Items[0].SubItems[6].Text);
+
+                call(main, "miMeasureCircle_Click", null, EventArgs.Empty);
+                clickAt(main, pic, 400, 300);
+                clickAt(main, pic, 430, 340);
+                call(main, "miMeasurePolygon_Click", null, EventArgs.Empty);
+                clickAt(main, pic, 10, 10);
+                clickAt(main, pic, 110, 10);
+                clickAt(main, pic, 110, 110);
+                clickAt(main, pic, 10, 10);
+                Func<List<string>> rows = () => sheet.Items.Cast<ListViewItem>()
+                    .Select(i => string.Join("|", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(x => x.Text))).ToList();
+                List<string> added = rows();
+                Assert.Equal(3, added.Count);
+
+                // Another document and back: the sheet is built again from the live view's measures.
+                openImage(main);
+                main.liveView.Activate();
+                pump();
+                Assert.Equal(added, rows());
+            }
+            finally
+            {
+                conf.CurrentPresetIndex = 0;
+                if (main.liveView.isStarted) call(main, "toggleMonitoring");
+                main.Close();
+            }
+        }
+
+        [Fact]
+        public void LiveViewScrollsRightToItsEndWhileMeasuring()
+        {
+            mdiMain main = open();
+            try
+            {
+                PictureBox pic = startLive(main, "ARGB32 800x600");
+                field<ToolStripComboBox>(main, "tsZoom").SelectedIndex = 8;
+                pump();
+                ScrollableControl pane = (ScrollableControl)pic.Parent;
+                pane.AutoScrollPosition = new Point(pic.Width, 0);
+                pump();
+                // The first point of a distance starts measuring; the pointer then goes past the right edge.
+                call(main, "miMeasureDistance_Click", null, EventArgs.Empty);
+                clickAt(main, pic, pane.HorizontalScroll.Value + 10, 10);
+                for (int i = 0; i < 4; i++)
+                {
+                    System.Threading.Thread.Sleep(120);
+                    main.liveView.UpdateMousePosition(pane.PointToScreen(new Point(pane.ClientSize.Width + 50, 50)));
+                }
+                Assert.Equal(pane.HorizontalScroll.Maximum - pane.HorizontalScroll.LargeChange + 1, pane.HorizontalScroll.Value);
+            }
+            finally
+            {
                 if (main.liveView.isStarted) call(main, "toggleMonitoring");
                 main.Close();
             }
