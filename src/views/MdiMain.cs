@@ -493,8 +493,16 @@ namespace com.calnodex.AdvRtMonitor.views
                 if (File.Exists(configPath))
                 {
                     // Each saved tool window is matched by GetContentFromPersistString. Unknown
-                    // entries resolve to null.
-                    dockPanel.LoadFromXml(configPath, m_deserializeDockContent);
+                    // entries resolve to null. A damaged file leaves the tool windows hidden and
+                    // the start goes on; Tools > Reset Layout brings them back.
+                    try
+                    {
+                        dockPanel.LoadFromXml(configPath, m_deserializeDockContent);
+                    }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show(ex.Message, "Layout");
+                    }
                 }
 
                 // Create camera view
@@ -556,10 +564,9 @@ namespace com.calnodex.AdvRtMonitor.views
 
                     if (!String.IsNullOrEmpty(strTvMode))
                     {
-                        // Enum.Parse throws on a name that is not an AnalogVideoStandard member.
-                        // The outer catch then skips the TV mode and location bar setup.
-                        AnalogVideoStandard avs = (AnalogVideoStandard)Enum.Parse(typeof(AnalogVideoStandard), strTvMode);
-                        if (avs != AnalogVideoStandard.None)
+                        // A name that is not an AnalogVideoStandard member selects no TV mode.
+                        AnalogVideoStandard avs;
+                        if (Enum.TryParse(strTvMode, out avs) && avs != AnalogVideoStandard.None)
                         {
                             // setup tvmode
                             foreach (AnalogVideoStandard avb in tsTvMode.Items)
@@ -581,8 +588,9 @@ namespace com.calnodex.AdvRtMonitor.views
                 tsImagePath.ToolTipText = config.CaptureTargetFolder;
                 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
 

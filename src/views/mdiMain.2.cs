@@ -622,6 +622,7 @@ namespace com.calnodex.AdvRtMonitor.views
         {
             frmAbout dialog = new frmAbout();
             dialog.ShowDialog();
+            dialog.Dispose();
         }
 
         private void miHelpReport_Click(object sender, EventArgs e)
@@ -642,7 +643,11 @@ namespace com.calnodex.AdvRtMonitor.views
                     // left of or above the primary screen still lands at bitmap position (0,0).
                     g.CopyFromScreen(bounds.Location, Point.Empty, bmp.Size);
                 }
-                bmp.Save(@"D:\test.png", System.Drawing.Imaging.ImageFormat.Png);
+                // Saved with the captured images, where the location bar points.
+                Directory.CreateDirectory(config.CaptureTargetFolder);
+                string report = Path.Combine(config.CaptureTargetFolder, "report.png");
+                bmp.Save(report, System.Drawing.Imaging.ImageFormat.Png);
+                DisplayStatusbar("Report saved. " + report);
             }
         }
 
@@ -675,7 +680,7 @@ namespace com.calnodex.AdvRtMonitor.views
             // pGraphBuilder is used to write it.
             if (liveView != null && liveView.CameraController != null && liveView.CameraController.isStarted)
             {
-                FilterGraphTools.SaveGraphFile(liveView.CameraController.pGraphBuilder, @"d:\test.grf");
+                FilterGraphTools.SaveGraphFile(liveView.CameraController.pGraphBuilder, Path.Combine(config.CaptureTargetFolder, "test.grf"));
             }
             else
             {
@@ -1155,6 +1160,7 @@ namespace com.calnodex.AdvRtMonitor.views
                 // stored value in both its text and its tooltip.
                 tsFilename.Text = tsFilename.ToolTipText = config.CaptureFileName;
             }
+            dialog.Dispose();
         }
 
         private void tsImagePath_Click(object sender, EventArgs e)
@@ -1168,6 +1174,7 @@ namespace com.calnodex.AdvRtMonitor.views
                 tsImagePath.Text = Path.GetFileName(config.CaptureTargetFolder);
                 tsImagePath.ToolTipText = config.CaptureTargetFolder;
             }
+            dialog.Dispose();
         }
 
         #endregion

@@ -64,8 +64,8 @@ namespace com.calnodex.AdvRtMonitor.views
         {
             // This only has an effect when config.useTIS is set. It creates a new
             // ICImagingControl, binds it to the first listed device, and fires a single one-push
-            // white balance if that device offers the property. Devices[0] assumes at least one
-            // device is present.
+            // white balance if that device offers the property, then releases the control.
+            // Devices[0] assumes at least one device is present.
             if (config.useTIS)
             {
                 TIS.Imaging.ICImagingControl capture = new TIS.Imaging.ICImagingControl();
@@ -73,6 +73,7 @@ namespace com.calnodex.AdvRtMonitor.views
                 TIS.Imaging.VCDHelpers.VCDSimpleProperty vCDSimpleProperty = new TIS.Imaging.VCDHelpers.VCDSimpleProperty(capture.VCDPropertyItems);
                 if (vCDSimpleProperty.Available(TIS.Imaging.VCDIDs.VCDID_WhiteBalance))
                     vCDSimpleProperty.OnePush(TIS.Imaging.VCDIDs.VCDID_WhiteBalance);
+                capture.Dispose();
             }
         }
 
@@ -372,8 +373,8 @@ namespace com.calnodex.AdvRtMonitor.views
         }
 
         /// <summary>
-        /// An empty or null format list leaves the combo cleared and disabled. It is not re-enabled
-        /// here when formats are found later, unlike the TV mode combo below.
+        /// An empty or null format list leaves the combo cleared and disabled. Like the TV mode
+        /// combo below, it is enabled again when formats are found.
         /// </summary>
         private void refreshCameraResolution(string name)
         {
@@ -386,6 +387,7 @@ namespace com.calnodex.AdvRtMonitor.views
                 this.tsResolution.Enabled = false;
                 return;
             }
+            this.tsResolution.Enabled = true;
 
             foreach (CameraController.CameraFormat item in resolutions)
             {
@@ -592,6 +594,7 @@ namespace com.calnodex.AdvRtMonitor.views
                 process.StartInfo.Arguments = tool.Arguments;
                 process.StartInfo.FileName = tool.Command;
                 process.Start();
+                process.Dispose();
             }
             catch (Exception ex) when (ex is ObjectDisposedException || ex is InvalidOperationException || ex is Win32Exception)
             {

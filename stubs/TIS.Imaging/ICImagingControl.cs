@@ -29,7 +29,7 @@ namespace TIS.Imaging {
         public static readonly Guid VCDID_WhiteBalance = new Guid("579135b3-1526-4708-83c9-8df7bc76e26a");
     }
 
-    public class ICImagingControl {
+    public class ICImagingControl : System.ComponentModel.Component {
         string device;
 
         public TIS.Imaging.Device[] Devices {
