@@ -403,6 +403,8 @@ namespace com.calnodex.AdvRtMonitor.views
             radioCalibrationX.Enabled = true;
             radioCalibrationY.Enabled = true;
             mode = CommandMode.cmNew;
+            // An earlier pixel unit may have left the Calibrate button disabled.
+            btnCalibration.Enabled = useCalibration;
         }
 
         private void EditPresetInformation()
@@ -421,7 +423,8 @@ namespace com.calnodex.AdvRtMonitor.views
             radioCalibrationBoth.Enabled = true;
             radioCalibrationX.Enabled = true;
             radioCalibrationY.Enabled = true;
-
+            // As the unit handler sets it for the preset's unit.
+            btnCalibration.Enabled = useCalibration && cboUnit.SelectedIndex != 0;
 
         }
 

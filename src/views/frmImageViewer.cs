@@ -298,6 +298,7 @@ namespace com.calnodex.AdvRtMonitor.views
                         {
                             g.DrawImage(bmp, new Point(0, 0));
                         }
+                        bmp.Dispose();
                     }
                     using (Tiff tif = Tiff.Open(filename, "r"))
                     {   // norrorix-rt document -> get measuring objects from document's tiff image
@@ -338,6 +339,7 @@ namespace com.calnodex.AdvRtMonitor.views
                         {
                             g.DrawImage(bmp, new Point(0, 0));
                         }
+                        bmp.Dispose();
                     }
                 }
                 catch (Exception ex)
@@ -541,6 +543,8 @@ namespace com.calnodex.AdvRtMonitor.views
                                     lvi_circle.SubItems.Add(String.Format("{0}, {1}", obj.Points[1].X, obj.Points[1].Y));
                                     lvi_circle.SubItems.Add(String.Empty);
                                     lvi_circle.SubItems.Add(obj.Distance.ToString(config.DecimalPointFormat));
+                                    lvi_circle.SubItems.Add(String.Empty);
+                                    lvi_circle.SubItems.Add(obj.Area.ToString(config.DecimalPointFormat));
                                     Program.AppMain.viewMeasureSheet.AddItem(0, lvi_circle);
                                     break;
                                 case MeasuringObjectTypes.Circle3P:
@@ -553,7 +557,7 @@ namespace com.calnodex.AdvRtMonitor.views
                                     lvi_circle3p.SubItems.Add(String.Format("{0}, {1}", obj.Points[0].X, obj.Points[0].Y));
                                     lvi_circle3p.SubItems.Add(String.Format("{0}, {1}", obj.Points[1].X, obj.Points[1].Y));
                                     lvi_circle3p.SubItems.Add(String.Format("{0}, {1}", obj.Points[2].X, obj.Points[2].Y));
-                                    lvi_circle3p.SubItems.Add(String.Empty);
+                                    lvi_circle3p.SubItems.Add(obj.Distance.ToString(config.DecimalPointFormat));
                                     lvi_circle3p.SubItems.Add(String.Empty);
                                     lvi_circle3p.SubItems.Add(obj.Area.ToString(config.DecimalPointFormat));
                                     Program.AppMain.viewMeasureSheet.AddItem(0, lvi_circle3p);
@@ -599,7 +603,7 @@ namespace com.calnodex.AdvRtMonitor.views
                                     lvi_poly.SubItems.Add(String.Format("{0}, {1}", obj.Points[0].X, obj.Points[0].Y));
                                     lvi_poly.SubItems.Add(String.Format("{0}, {1}", obj.Points[1].X, obj.Points[1].Y));
                                     lvi_poly.SubItems.Add(String.Format("{0}, {1}", obj.Points[2].X, obj.Points[2].Y));
-                                    lvi_poly.SubItems.Add(String.Empty);
+                                    lvi_poly.SubItems.Add(obj.Distance.ToString(config.DecimalPointFormat));
                                     lvi_poly.SubItems.Add(String.Empty);
                                     lvi_poly.SubItems.Add(obj.Area.ToString(config.DecimalPointFormat));
                                     Program.AppMain.viewMeasureSheet.AddItem(0, lvi_poly);
@@ -635,8 +639,9 @@ namespace com.calnodex.AdvRtMonitor.views
                     pDoc.PrinterSettings = pdlg.PrinterSettings;
                     pDoc.Print();
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    MessageBox.Show(ex.Message);
                 }
             }
         }
@@ -691,6 +696,7 @@ namespace com.calnodex.AdvRtMonitor.views
                         {
                             g.DrawImage(bmp, new Point(0, 0));
                         }
+                        bmp.Dispose();
                     }
                 }
                 catch (Exception ex)
@@ -837,7 +843,9 @@ namespace com.calnodex.AdvRtMonitor.views
             }
             catch (Exception ex)
             {
-                Console.WriteLine(ex.Message);
+                // The caller stops too, so the image stays marked changed and no success is shown.
+                MessageBox.Show(ex.Message, SAVE_TITLE, MessageBoxButtons.OK);
+                throw;
             }
         }
         /// <summary>
@@ -850,6 +858,10 @@ namespace com.calnodex.AdvRtMonitor.views
                 return;
 
             string oldFilename = filenameOrg;
+            // Keeping the current name, in any case, renames nothing: the delete below would
+            // remove the file itself.
+            if (string.Equals(oldFilename, newFilename, StringComparison.OrdinalIgnoreCase))
+                return;
             // Nothing is moved when the current file no longer exists, but the status bar still
             // reports the rename.
             if (File.Exists(filenameOrg))
@@ -865,6 +877,7 @@ namespace com.calnodex.AdvRtMonitor.views
                 catch (Exception e)
                 {
                     MessageBox.Show(e.Message, RENAME_TITLE, MessageBoxButtons.OK);
+                    return;
                 }
                 // The thumbnail view is updated while filenameOrg still holds the old path, and
                 // only then is the new name stored.
@@ -1274,6 +1287,16 @@ namespace com.calnodex.AdvRtMonitor.views
                             CurrentMObject.Points.Add(new APoint(pMeasure));
                             if (CurrentMObject.Points.Count == 3)
                             {
+                                // Three points on one line, or a point clicked twice, give no
+                                // circle: the points are dropped and the tool stays for a new try.
+                                if ((CurrentMObject.Points[1].X - CurrentMObject.Points[0].X) * (CurrentMObject.Points[2].Y - CurrentMObject.Points[0].Y)
+                                    == (CurrentMObject.Points[1].Y - CurrentMObject.Points[0].Y) * (CurrentMObject.Points[2].X - CurrentMObject.Points[0].X))
+                                {
+                                    CurrentMObject.Points.Clear();
+                                    onMeasuring = false;
+                                    picImage.Capture = false;
+                                    break;
+                                }
                                 MObject circle3p_mObject = CameraController.AddCircle3PObject(document.Objects, MeasuringObjectsSequence, CurrentMObject.Points);
                                 circle3p_mObject.LineColor = config.MObjectLineColor;
                                 circle3p_mObject.TextColor = config.MObjectTextColor;
@@ -1337,11 +1360,11 @@ namespace com.calnodex.AdvRtMonitor.views
                                 // step. The area below applies the calibration factor itself.
                                 double distance = OverlayRenderer.GetDistance(circle3p_mObject.Points[0].GetPoint(), circle3p_center, null);
 
-                                // Distance holds the diameter. When a unit is set, Area is
-                                // multiplied by CalibrationX squared; CalibrationX serves for both
-                                // axes. Example: radius 10, CalibrationX 0.5 gives 100 * pi *
-                                // 0.25, about 78.54.
-                                circle3p_mObject.Distance = distance * 2;
+                                // Distance holds the diameter. When a unit is set, it is multiplied
+                                // by CalibrationX and Area by CalibrationX squared; CalibrationX
+                                // serves for both axes. Example: radius 10, CalibrationX 0.5 gives
+                                // a diameter of 10 and an area of 100 * pi * 0.25, about 78.54.
+                                circle3p_mObject.Distance = distance * 2 * (preset.UnitType != UnitConstants.Pixel ? preset.CalibrationX : 1);
                                 // The area is scaled only when the preset has a unit.
                                 if (preset.UnitType != UnitConstants.Pixel)
                                     circle3p_mObject.Area = distance * distance * Math.PI * preset.CalibrationX * preset.CalibrationX;
@@ -1974,9 +1997,9 @@ namespace com.calnodex.AdvRtMonitor.views
                         }
                         if (p2.X > ViewRectangle.Right)
                         {
-                            if (picImage.Width > HorizontalScroll.Value + ViewRectangle.Width)
+                            if (picImage.Width > HorizontalScroll.Value + (int)(ViewRectangle.Width * scaleX))
                             {
-                                HorizontalScroll.Value += offsetX;
+                                HorizontalScroll.Value = Math.Min(HorizontalScroll.Value + offsetX, HorizontalScroll.Maximum - HorizontalScroll.LargeChange + 1);
                             }
                         }
                     }
@@ -1991,9 +2014,9 @@ namespace com.calnodex.AdvRtMonitor.views
                         }
                         if (p2.Y > ViewRectangle.Bottom)
                         {
-                            if (picImage.Height > VerticalScroll.Value + ViewRectangle.Height)
+                            if (picImage.Height > VerticalScroll.Value + (int)(ViewRectangle.Height * scaleY))
                             {
-                                VerticalScroll.Value += offsetY;
+                                VerticalScroll.Value = Math.Min(VerticalScroll.Value + offsetY, VerticalScroll.Maximum - VerticalScroll.LargeChange + 1);
                             }
                         }
                     }
@@ -2112,6 +2135,7 @@ namespace com.calnodex.AdvRtMonitor.views
                 GetPixelCompleted(evt);
             picImage.Cursor = Cursors.Default;
             GetPixelCompleted = null;
+            viewMode = ViewModes.None;
             SetMeasuringObjectType(MeasuringObjectTypes.None);
 
             Program.AppMain.SetViewMode(Resources.showonly);

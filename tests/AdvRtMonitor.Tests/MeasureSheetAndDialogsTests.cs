@@ -206,6 +206,13 @@ namespace AdvRtMonitor.Tests
             Assert.Equal(3, sheet().Items.Count);
             Assert.Equal("1200.000", sheet().Items[0].SubItems[8].Text);
 
+            // Three points on one line give no circle.
+            call(main, "miMeasureCircle3P_Click", null, EventArgs.Empty);
+            clickAt(viewer, 10, 10);
+            clickAt(viewer, 20, 10);
+            clickAt(viewer, 30, 10);
+            Assert.Equal(3, sheet().Items.Count);
+
             // Esc after a distance's first point drops it: the next click adds no row.
             call(main, "miMeasureDistance_Click", null, EventArgs.Empty);
             clickAt(viewer, 200, 200);
@@ -294,7 +301,51 @@ namespace AdvRtMonitor.Tests
             clickAt(viewer, 210, 50);
             Assert.True(calibration.Visible);
             Assert.Equal("0.5", calibration.Controls.Find("txtCalibrationX", true)[0].Text);
+
+            // The pixel unit turns Calibrate off; after Cancel a new µm preset turns it on again.
+            Button calibrate = (Button)calibration.Controls.Find("btnCalibration", true)[0];
+            ((ComboBox)calibration.Controls.Find("cboUnit", true)[0]).SelectedIndex = (int)UnitConstants.Pixel;
+            Assert.False(calibrate.Enabled);
+            ((Button)calibration.Controls.Find("btnCancelPreset", true)[0]).PerformClick();
+            ((Button)calibration.Controls.Find("btnNewPreset", true)[0]).PerformClick();
+            Assert.True(calibrate.Enabled);
             calibration.Close();
+        }
+
+        [Fact]
+        public void FailedSaveKeepsTheImageChangedAndRenamingToItsOwnNameKeepsTheFile()
+        {
+            frmImageViewer viewer = openDocument();
+            PropertyInfo dirty = typeof(frmImageViewer).GetProperty("isDirty", BindingFlags.NonPublic | BindingFlags.Instance);
+            dirty.SetValue(viewer, true);
+            string message = null;
+            whenShown<Form>(f =>
+            {
+                message = f.Text;
+                f.Close();
+            }, "Save Document");
+            Assert.ThrowsAny<Exception>(() => call(viewer, "saveDocument", TestPaths.File("missing-folder/image.jpg")));
+            Assert.Equal("Save Document", message);
+            Assert.True((bool)dirty.GetValue(viewer));
+
+            string file = viewer.Filename;
+            call(viewer, "renameDocument", file);
+            Assert.True(File.Exists(file));
+            Assert.Equal(file, viewer.Filename);
+            dirty.SetValue(viewer, false);
+        }
+
+        [Fact]
+        public void PixelPickEndsWithTheClick()
+        {
+            frmImageViewer viewer = openDocument();
+            Color picked = Color.Empty;
+            viewer.GetPixelCompleted += e => picked = e.PixelColor;
+            viewer.GetPixel();
+            call(viewer, "picImage_MouseMove", field<PictureBox>(viewer, "picImage"), new MouseEventArgs(MouseButtons.None, 0, 500, 100, 0));
+            clickAt(viewer, 500, 100);
+            Assert.Equal(Color.Gray.ToArgb(), picked.ToArgb());
+            Assert.Equal(ViewModes.None, field<ViewModes>(viewer, "viewMode"));
         }
 
         [Fact]
