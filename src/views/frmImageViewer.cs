@@ -858,8 +858,8 @@ namespace com.calnodex.AdvRtMonitor.views
                 return;
 
             string oldFilename = filenameOrg;
-            // Keeping the current name, in any case, renames nothing: the delete below would
-            // remove the file itself.
+            // The current name, also in other letter case, renames nothing: the delete below
+            // would remove the file itself.
             if (string.Equals(oldFilename, newFilename, StringComparison.OrdinalIgnoreCase))
                 return;
             // Nothing is moved when the current file no longer exists, but the status bar still
