@@ -1453,7 +1453,7 @@ namespace com.calnodex.AdvRtMonitor.controller
                         break;
                     }
                 }
-                (capture as IDisposable)?.Dispose();
+                capture.Dispose();
             }
         }
 

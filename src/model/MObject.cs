@@ -246,8 +246,10 @@ namespace com.calnodex.AdvRtMonitor.model
                     }
 
                     // The radius is measured uncalibrated; calibration is applied below by scaling
-                    // with CalibrationX squared.
+                    // the diameter with CalibrationX and the area with CalibrationX squared.
                     double r = OverlayRenderer.GetDistance(Points[0].GetPoint(), p3, null);
+                    Distance = r * 2 * (preset.UnitType != UnitConstants.Pixel ? preset.CalibrationX : 1);
+                    node.SubItems[6].Text = Distance.ToString(config.DecimalPointFormat);
                     if (preset.UnitType != UnitConstants.Pixel)
                     {
                         Area = r * r * Math.PI * preset.CalibrationX * preset.CalibrationX;

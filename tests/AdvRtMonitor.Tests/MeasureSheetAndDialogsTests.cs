@@ -179,13 +179,20 @@ namespace AdvRtMonitor.Tests
             clickAt(viewer, 100, 100);
             clickAt(viewer, 130, 140);
             Assert.Equal("100.000", sheet().Items[0].SubItems[6].Text);
+            // A three-point circle around (200, 200): its Length is the diameter too.
+            call(main, "miMeasureCircle3P_Click", null, EventArgs.Empty);
+            clickAt(viewer, 100, 100);
+            clickAt(viewer, 300, 100);
+            clickAt(viewer, 300, 300);
+            Assert.Equal("282.843", sheet().Items[0].SubItems[6].Text);
 
             // Index 2: the document's own preset comes first, then the configuration's.
             viewer.CurrentPresetIndex = 2;
-            Assert.Equal("106.066", sheet().Items[1].SubItems[6].Text);
-            Assert.Equal(106.066, ((MObject)sheet().Items[1].Tag).Distance, 3);
-            Assert.Equal("25.000", sheet().Items[0].SubItems[6].Text);
-            Assert.Equal("490.874", sheet().Items[0].SubItems[8].Text);
+            Assert.Equal("106.066", sheet().Items[2].SubItems[6].Text);
+            Assert.Equal(106.066, ((MObject)sheet().Items[2].Tag).Distance, 3);
+            Assert.Equal("25.000", sheet().Items[1].SubItems[6].Text);
+            Assert.Equal("490.874", sheet().Items[1].SubItems[8].Text);
+            Assert.Equal("70.711", sheet().Items[0].SubItems[6].Text);
         }
 
         [Fact]
@@ -206,6 +213,13 @@ namespace AdvRtMonitor.Tests
             clickAt(viewer, 40, 60);
             Assert.Equal(3, sheet().Items.Count);
             Assert.Equal("1200.000", sheet().Items[0].SubItems[8].Text);
+
+            // Three points on one line give no circle.
+            call(main, "miMeasureCircle3P_Click", null, EventArgs.Empty);
+            clickAt(viewer, 10, 10);
+            clickAt(viewer, 20, 10);
+            clickAt(viewer, 30, 10);
+            Assert.Equal(3, sheet().Items.Count);
 
             // Esc after a distance's first point drops it: the next click adds no row.
             call(main, "miMeasureDistance_Click", null, EventArgs.Empty);
@@ -359,7 +373,51 @@ namespace AdvRtMonitor.Tests
             clickAt(viewer, 210, 50);
             Assert.True(calibration.Visible);
             Assert.Equal("0.5", calibration.Controls.Find("txtCalibrationX", true)[0].Text);
+
+            // The pixel unit turns Calibrate off; after Cancel a new µm preset turns it on again.
+            Button calibrate = (Button)calibration.Controls.Find("btnCalibration", true)[0];
+            ((ComboBox)calibration.Controls.Find("cboUnit", true)[0]).SelectedIndex = (int)UnitConstants.Pixel;
+            Assert.False(calibrate.Enabled);
+            ((Button)calibration.Controls.Find("btnCancelPreset", true)[0]).PerformClick();
+            ((Button)calibration.Controls.Find("btnNewPreset", true)[0]).PerformClick();
+            Assert.True(calibrate.Enabled);
             calibration.Close();
+        }
+
+        [Fact]
+        public void FailedSaveKeepsTheImageChangedAndRenamingToItsOwnNameKeepsTheFile()
+        {
+            frmImageViewer viewer = openDocument();
+            PropertyInfo dirty = typeof(frmImageViewer).GetProperty("isDirty", BindingFlags.NonPublic | BindingFlags.Instance);
+            dirty.SetValue(viewer, true);
+            string message = null;
+            whenShown<Form>(f =>
+            {
+                message = f.Text;
+                f.Close();
+            }, "Save Document");
+            call(viewer, "saveDocument", TestPaths.File("missing-folder/image.jpg"));
+            Assert.Equal("Save Document", message);
+            Assert.True((bool)dirty.GetValue(viewer));
+
+            string file = viewer.Filename;
+            call(viewer, "renameDocument", file);
+            Assert.True(File.Exists(file));
+            Assert.Equal(file, viewer.Filename);
+            dirty.SetValue(viewer, false);
+        }
+
+        [Fact]
+        public void PixelPickEndsWithTheClick()
+        {
+            frmImageViewer viewer = openDocument();
+            Color picked = Color.Empty;
+            viewer.GetPixelCompleted += e => picked = e.PixelColor;
+            viewer.GetPixel();
+            call(viewer, "picImage_MouseMove", field<PictureBox>(viewer, "picImage"), new MouseEventArgs(MouseButtons.None, 0, 500, 100, 0));
+            clickAt(viewer, 500, 100);
+            Assert.Equal(Color.Gray.ToArgb(), picked.ToArgb());
+            Assert.Equal(ViewModes.None, field<ViewModes>(viewer, "viewMode"));
         }
 
         [Fact]
