@@ -4,7 +4,6 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using com.calnodex.AdvRtMonitor;
 using com.calnodex.AdvRtMonitor.common;
@@ -344,11 +343,11 @@ namespace AdvRtMonitor.Tests
         public void UnhandledUiExceptionIsReported()
         {
             Form shown = null;
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
+            Timer timer = new Timer { Interval = 200 };
             timer.Tick += (s, e) => { foreach (Form f in Application.OpenForms) if (f is ThreadExceptionDialog) { shown = f; timer.Stop(); f.Close(); break; } };
             timer.Start();
             typeof(Program).GetMethod("Application_ThreadException", BindingFlags.NonPublic | BindingFlags.Static)
-                .Invoke(null, new object[] { null, new ThreadExceptionEventArgs(new InvalidOperationException("broken")) });
+                .Invoke(null, new object[] { null, new System.Threading.ThreadExceptionEventArgs(new InvalidOperationException("broken")) });
             timer.Stop();
             Assert.NotNull(shown);
         }
