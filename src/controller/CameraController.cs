@@ -1191,7 +1191,6 @@ namespace com.calnodex.AdvRtMonitor.controller
 
         public void InitializeGraphics()
         {
-            CloseGraphics();
             bmpOverlayScreen = new Bitmap(cameraWidth, cameraHeight, PixelFormat.Format32bppArgb);
             bmpFrozenScreen = new Bitmap(cameraWidth, cameraHeight, PixelFormat.Format32bppArgb);
         }
