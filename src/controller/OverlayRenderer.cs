@@ -681,6 +681,15 @@ namespace com.calnodex.AdvRtMonitor.controller
 		    return Path;
 		}
 
+		/// <summary>
+		/// True when the three points lie on one line, or two of them are the same point, so no
+		/// circle passes through them.
+		/// </summary>
+		public static bool IsOnOneLine(Point p1, Point p2, Point p3)
+		{
+			return (p2.X - p1.X) * (p3.Y - p1.Y) == (p2.Y - p1.Y) * (p3.X - p1.X);
+		}
+
 		public static double GetAngle(Point p1, Point p2, Point p3)
 		{
 			// Smaller of the two arcs between the rays p1->p2 and p1->p3, so the result is in

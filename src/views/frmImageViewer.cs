@@ -1291,8 +1291,7 @@ namespace com.calnodex.AdvRtMonitor.views
                             {
                                 // Three points on one line, or a point clicked twice, give no
                                 // circle: the points are dropped and the tool stays for a new try.
-                                if ((CurrentMObject.Points[1].X - CurrentMObject.Points[0].X) * (CurrentMObject.Points[2].Y - CurrentMObject.Points[0].Y)
-                                    == (CurrentMObject.Points[1].Y - CurrentMObject.Points[0].Y) * (CurrentMObject.Points[2].X - CurrentMObject.Points[0].X))
+                                if (OverlayRenderer.IsOnOneLine(CurrentMObject.Points[0].GetPoint(), CurrentMObject.Points[1].GetPoint(), CurrentMObject.Points[2].GetPoint()))
                                 {
                                     CurrentMObject.Points.Clear();
                                     onMeasuring = false;

@@ -893,8 +893,7 @@ namespace com.calnodex.AdvRtMonitor.views
                         {
                             // Three points on one line, or a point clicked twice, give no circle:
                             // the points are dropped and the tool stays for a new try.
-                            if ((curObject.Points[1].X - curObject.Points[0].X) * (curObject.Points[2].Y - curObject.Points[0].Y)
-                                == (curObject.Points[1].Y - curObject.Points[0].Y) * (curObject.Points[2].X - curObject.Points[0].X))
+                            if (OverlayRenderer.IsOnOneLine(curObject.Points[0].GetPoint(), curObject.Points[1].GetPoint(), curObject.Points[2].GetPoint()))
                             {
                                 curObject.Points.Clear();
                                 onMeasuring = false;
@@ -1514,9 +1513,9 @@ namespace com.calnodex.AdvRtMonitor.views
                 {
                     if (sfd.FileName.ToUpper().EndsWith("XLS"))
                     {
-                        // The camera frame is cloned so the flip and the overlay do not touch the
-                        // live image. Rotate180FlipX amounts to a vertical flip.
-                        Bitmap origin = (Bitmap)CameraController.CameraImage.Clone();
+                        // CameraImage is a copy of the frame, so the flip and the overlay do not
+                        // touch the live image. Rotate180FlipX amounts to a vertical flip.
+                        Bitmap origin = CameraController.CameraImage;
                         origin.RotateFlip(RotateFlipType.Rotate180FlipX);
 
                         Rectangle rect = new Rectangle(0, 0, origin.Width, origin.Height);
