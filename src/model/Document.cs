@@ -377,8 +377,8 @@ namespace com.calnodex.AdvRtMonitor.model
                 //bmp 는 이벤트 핸들 함수에서 제공을 해 주기 때문에 String.dispose() 하지 않는다.
                 using (Tiff tif = Tiff.Open(filename, "w"))
                 {
-                    // When Tiff.Open fails it returns null and nothing is written, with no error
-                    // reported.
+                    // When Tiff.Open fails, for example on a locked file or a missing folder, it
+                    // returns null; nothing is written and the failure is thrown.
                     if (tif != null)
                     {
                         tif.SetField(TiffTag.IMAGEWIDTH, bmp.Width);
@@ -406,6 +406,10 @@ namespace com.calnodex.AdvRtMonitor.model
                         Tiff.SwabArrayOfTriples(raster, 0, raster.Length / 3);
                         tif.WriteEncodedStrip(0, raster, raster.Length);
                     }
+                    else
+                    {
+                        throw new IOException("Cannot write " + filename);
+                    }
                 }
             }
             catch (Exception e)
@@ -416,8 +420,8 @@ namespace com.calnodex.AdvRtMonitor.model
         }
 
         /// <summary>
-        /// Saves at JPEG quality 100. If no JPEG encoder is found, info is null and Save throws,
-        /// which is caught and logged.
+        /// Saves at JPEG quality 100. Errors, such as a missing JPEG encoder (info is null), are
+        /// written to the console and thrown on to the caller.
         /// </summary>
         public static void SaveJpeg(string filename, Bitmap image)
         {
@@ -436,6 +440,7 @@ namespace com.calnodex.AdvRtMonitor.model
             catch (Exception e)
             {
                 Console.WriteLine(e.Message);
+                throw;
             }
         }
         // Gets the GUID for the encoder info (jpg, png, etc.).

@@ -439,6 +439,16 @@ namespace com.calnodex.AdvRtMonitor.views
                 return;
             }
 
+            // A failed save or export is shown at once; a failed capture goes to the status bar,
+            // so that timed captures don't stack message boxes.
+            if (e.Result == ImageWriterResult.SYSTEM_ERROR)
+            {
+                if (e.WriteMode == ImageWriterConstants.Save || e.WriteMode == ImageWriterConstants.Export)
+                    MessageBox.Show(e.Message);
+                else
+                    Program.AppMain.DisplayStatusbar("Image Capture Failed. " + e.Message);
+            }
+
             if (e.Image != null)
             {
                 Program.AppMain.viewThumbnail.AddThumbnail(e.Filename);

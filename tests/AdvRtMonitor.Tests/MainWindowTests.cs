@@ -83,6 +83,23 @@ namespace AdvRtMonitor.Tests
                 .Invoke(main.liveView, new object[] { pic, new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
         }
 
+        /// <summary>
+        /// Closes message boxes as they come, keeping their titles, until the timer is disposed.
+        /// </summary>
+        private static Timer closingMessageBoxes(List<string> titles)
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                Form box = Application.OpenForms.OfType<Form>().FirstOrDefault(f => f.Modal && f.Visible);
+                if (box == null) return;
+                titles.Add(box.Text);
+                box.Close();
+            };
+            timer.Start();
+            return timer;
+        }
+
         private static frmImageViewer openImage(mdiMain main)
         {
             main.OpenDocument(imageFile());
@@ -360,17 +377,8 @@ namespace AdvRtMonitor.Tests
             Configurations conf = Configurations.GetInstance();
             conf.CaptureTvMode = "NoSuchMode";
             conf.CaptureFileName = "LAYOUT";
-            // Message boxes are closed as they come, with their titles kept.
             List<string> titles = new List<string>();
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                Form box = Application.OpenForms.OfType<Form>().FirstOrDefault(f => f.Modal && f.Visible);
-                if (box == null) return;
-                titles.Add(box.Text);
-                box.Close();
-            };
-            timer.Start();
+            Timer timer = closingMessageBoxes(titles);
             mdiMain main = open();
             try
             {
@@ -456,6 +464,34 @@ namespace AdvRtMonitor.Tests
             finally
             {
                 conf.CurrentPresetIndex = 0;
+                if (main.liveView.isStarted) call(main, "toggleMonitoring");
+                main.Close();
+            }
+        }
+
+        // Save Document in the live view writes the next frame on the writer's thread; a failed
+        // write is shown in a message box.
+        [Fact]
+        public void LiveDocumentIsSavedAndAFailedSaveIsReported()
+        {
+            mdiMain main = open();
+            List<string> messages = new List<string>();
+            Timer timer = closingMessageBoxes(messages);
+            try
+            {
+                startLive(main, "ARGB32 640x480");
+                string saved = TestPaths.File("live.arm");
+                call(main.liveView, "captureDocument", saved);
+                for (int i = 0; i < 50 && !File.Exists(saved); i++) { System.Threading.Thread.Sleep(100); pump(); }
+                Assert.True(File.Exists(saved));
+
+                call(main.liveView, "captureDocument", TestPaths.File("missing-folder/live.arm"));
+                for (int i = 0; i < 50 && messages.Count == 0; i++) { System.Threading.Thread.Sleep(100); pump(); }
+                Assert.Single(messages);
+            }
+            finally
+            {
+                timer.Dispose();
                 if (main.liveView.isStarted) call(main, "toggleMonitoring");
                 main.Close();
             }
