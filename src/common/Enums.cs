@@ -5,14 +5,14 @@ namespace com.calnodex.AdvRtMonitor.common {
 
     /// <summary>
     /// Ruler position; the order follows the tsRulerType combo (None, LeftTop, LeftBottom,
-    /// RightTop, RightBottom). NoRuler is another name for None.
+    /// RightTop, RightBottom).
     /// </summary>
-    public enum RulerConstants { None, LeftTop, LeftBottom, RightTop, RightBottom, NoRuler = None }
+    public enum RulerConstants { None, LeftTop, LeftBottom, RightTop, RightBottom }
 
     /// <summary>
-    /// Guide line drawn over the image. BlankPaper is another name for None (nothing drawn).
+    /// Guide line drawn over the image; None draws nothing.
     /// </summary>
-    public enum GuideLineConstants { None, CrossLine, GridLine, CircularLine, BlankPaper = None }
+    public enum GuideLineConstants { None, CrossLine, GridLine, CircularLine }
 
     /// <summary>
     /// Where the grid starts: the top-left corner or lined up with the centre.
@@ -33,9 +33,9 @@ namespace com.calnodex.AdvRtMonitor.common {
     }
 
     /// <summary>
-    /// Kind of the active document. ArView is another name for ImageView.
+    /// Kind of the active document.
     /// </summary>
-    public enum ViewConstants { ImageView, CameraView, ArView = ImageView }
+    public enum ViewConstants { ImageView, CameraView }
 
     /// <summary>
     /// What a mouse click on a view does.
@@ -43,10 +43,10 @@ namespace com.calnodex.AdvRtMonitor.common {
     public enum ViewModes { None, Measurring, Calibration, GetPixel }
 
     /// <summary>
-    /// Why an image is written; WriteNow marks the frames of a capture batch (the timer of
+    /// Why an image is written; TimedCapture marks the frames of a capture batch (the timer of
     /// Advanced Capture), which ImageWriter names, queues and drops as timed captures.
     /// </summary>
-    public enum ImageWriterConstants { Capture, TimedCapture, WriteNow = TimedCapture, Export, Save }
+    public enum ImageWriterConstants { Capture, TimedCapture, Export, Save }
 
     /// <summary>
     /// Outcome of an image write; the default 0 means the write succeeded.

@@ -1715,7 +1715,7 @@ namespace com.calnodex.AdvRtMonitor.controller
 
                         // Batch captures are queued; single captures are pushed so they are
                         // handled separately.
-                        ImageWriterConstants endTask = this.captureBatch == true ? ImageWriterConstants.WriteNow : ImageWriterConstants.Capture;
+                        ImageWriterConstants endTask = this.captureBatch == true ? ImageWriterConstants.TimedCapture : ImageWriterConstants.Capture;
                         if (config.includeObjects)
                         {
                             if (capPreset == null) capPreset = new com.calnodex.AdvRtMonitor.model.Preset(preset);

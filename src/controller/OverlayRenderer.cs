@@ -94,7 +94,7 @@ namespace com.calnodex.AdvRtMonitor.controller
 
 		public static void DrawGuideline(Graphics g, Rectangle imageArea, Preset preset, GuideLineConstants guideType, Color guideColor)
 		{
-			if (guideType != GuideLineConstants.BlankPaper) {
+			if (guideType != GuideLineConstants.None) {
 				using (Pen guidePen = new Pen(guideColor,1.0f)) {
 
 					if (guideType == GuideLineConstants.CrossLine) {
@@ -182,7 +182,7 @@ namespace com.calnodex.AdvRtMonitor.controller
 		{
 			Configurations conf = Configurations.GetInstance();
 
-			if (rulerType != RulerConstants.NoRuler) {
+			if (rulerType != RulerConstants.None) {
 				
 				Size size  = getRulerSize(preset);
 				Size frameSize = new Size(100,14);

@@ -162,7 +162,7 @@ namespace com.calnodex.AdvRtMonitor.views
 
         private void saveDocumentAs()
         {
-            if (this.ActiveDocumentMode == ViewConstants.ArView)
+            if (this.ActiveDocumentMode == ViewConstants.ImageView)
             {
                 ((frmImageViewer)this.dockPanel.ActiveDocument).SaveDocumentAs();
             }
@@ -170,7 +170,7 @@ namespace com.calnodex.AdvRtMonitor.views
 
         private void closeDocument()
         {
-            if (this.ActiveDocumentMode == ViewConstants.ArView)
+            if (this.ActiveDocumentMode == ViewConstants.ImageView)
             {
                 ((frmImageViewer)this.dockPanel.ActiveDocument).CloseDocument();
             }
@@ -200,7 +200,7 @@ namespace com.calnodex.AdvRtMonitor.views
 
         private void setPageSetting()
         {
-            if (this.ActiveDocumentMode == ViewConstants.ArView)
+            if (this.ActiveDocumentMode == ViewConstants.ImageView)
             {
                 ((frmImageViewer)this.dockPanel.ActiveDocument).PageSetting();
             }
@@ -208,7 +208,7 @@ namespace com.calnodex.AdvRtMonitor.views
 
         private void printDocument()
         {
-            if (this.ActiveDocumentMode == ViewConstants.ArView)
+            if (this.ActiveDocumentMode == ViewConstants.ImageView)
             {
                 ((frmImageViewer)this.dockPanel.ActiveDocument).Print();
             }
@@ -269,7 +269,7 @@ namespace com.calnodex.AdvRtMonitor.views
                 // In image view a document that has its own preset gets an extra entry at position
                 // 0, which moves every config preset down by one. For example, config preset 2
                 // then appears at combo index 3.
-                if (ActiveDocumentMode == ViewConstants.ArView)
+                if (ActiveDocumentMode == ViewConstants.ImageView)
                 {
                     if (document.Preset != null)
                     {
@@ -288,7 +288,7 @@ namespace com.calnodex.AdvRtMonitor.views
                 // does not come back.
                 try
                 {
-                    if (ActiveDocumentMode == ViewConstants.ArView)
+                    if (ActiveDocumentMode == ViewConstants.ImageView)
                     {
                         tsUnitset.SelectedIndex = document.CurrentPresetIndex;
                     }
@@ -303,7 +303,7 @@ namespace com.calnodex.AdvRtMonitor.views
                     {
                         tsUnitset.SelectedIndex = 0;
 
-                        if (ActiveDocumentMode == ViewConstants.ArView)
+                        if (ActiveDocumentMode == ViewConstants.ImageView)
                         {
                             document.CurrentPresetIndex = tsUnitset.SelectedIndex;
                         }

@@ -33,8 +33,8 @@ namespace AdvRtMonitor.Tests
             Assert.Contains(new Size(1280, 960), sizes);
         }
 
-        // Advanced Capture's timer asks for a batch capture, which CameraController queues as
-        // WriteNow; the writer names it from the capture options like a timed capture.
+        // Advanced Capture's timer asks for a batch capture, which CameraController queues as a
+        // timed capture; the writer names it from the capture options.
         [Fact]
         public void BatchCaptureIsNamedAndWrittenInTheCaptureFolder()
         {
@@ -50,7 +50,7 @@ namespace AdvRtMonitor.Tests
             writer.WriteCompleted += e => done = e;
             writer.Start();
             Thread.Sleep(200);
-            writer.EnqueeElement(new ImageWriterElement(ImageWriterConstants.WriteNow, null, new Bitmap(32, 24)));
+            writer.EnqueeElement(new ImageWriterElement(ImageWriterConstants.TimedCapture, null, new Bitmap(32, 24)));
             for (int i = 0; i < 50 && done == null; i++) Thread.Sleep(100);
             writer.Stop();
 
