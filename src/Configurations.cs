@@ -7,7 +7,6 @@ using BitMiracle.LibTiff.Classic;
 using com.calnodex.AdvRtMonitor.model;
 using com.calnodex.AdvRtMonitor.common;
 using LitJson;
-using com.calnodex.AdvRtMonitor.exceptions;
 namespace com.calnodex.AdvRtMonitor {
 	/// <summary>
 	/// アプリケーション全体の設定

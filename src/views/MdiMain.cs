@@ -11,7 +11,6 @@ using com.calnodex.AdvRtMonitor.common;
 using com.calnodex.AdvRtMonitor.controller;
 using WeifenLuo.WinFormsUI.Docking;
 using com.calnodex.AdvRtMonitor.model;
-using com.calnodex.AdvRtMonitor.model.measurement;
 using com.calnodex.AdvRtMonitor.Properties;
 using com.calnodex.AdvRtMonitor.views.toolbars;
 

@@ -5,20 +5,13 @@ using WeifenLuo.WinFormsUI.Docking;
 using com.calnodex.AdvRtMonitor.controller;
 using com.calnodex.AdvRtMonitor.common;
 using com.calnodex.AdvRtMonitor.model;
-using com.calnodex.AdvRtMonitor.model.devices;
-using com.calnodex.AdvRtMonitor.model.devices.camera;
 using com.calnodex.AdvRtMonitor.views.dialogs;
-using com.calnodex.AdvRtMonitor.views.activex;
-using com.calnodex.AdvRtMonitor.views.docs;
 using System.IO;
-using com.calnodex.AdvRtMonitor.exceptions;
-using com.calnodex.AdvRtMonitor.scripts;
 using DirectShowLib;
 using com.calnodex.AdvRtMonitor.Properties;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Text;
-using com.calnodex.AdvRtMonitor.views.widgets;
 
 
 namespace com.calnodex.AdvRtMonitor.views

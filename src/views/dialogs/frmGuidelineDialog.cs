@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using com.calnodex.AdvRtMonitor.model;
 using com.calnodex.AdvRtMonitor.common;
-using com.calnodex.AdvRtMonitor.utils;
 
 
 namespace com.calnodex.AdvRtMonitor.views.dialogs
