@@ -1696,7 +1696,7 @@ namespace com.calnodex.AdvRtMonitor.controller
                                 capImage);
                         }
 
-                        this.imageWriter.EnqueeElement(iwe);
+                        this.imageWriter.EnqueueElement(iwe);
                     }
 
                     // A single capture is skipped while timed capture runs, and captureNow stays
@@ -1747,7 +1747,7 @@ namespace com.calnodex.AdvRtMonitor.controller
                         }
                         else
                         {
-                            this.imageWriter.EnqueeElement(iwe);
+                            this.imageWriter.EnqueueElement(iwe);
                         }                        
                     }
 

@@ -44,7 +44,7 @@ namespace com.calnodex.AdvRtMonitor.controller
         /// Appends at the tail; when the queue is over the limit the element is discarded without
         /// notice.
         /// </summary>
-        public void EnqueeElement(ImageWriterElement el) {
+        public void EnqueueElement(ImageWriterElement el) {
             try {
                 lock (queue) {
                     if (queue.Count > QUEUE_MAX)
@@ -52,7 +52,7 @@ namespace com.calnodex.AdvRtMonitor.controller
                     queue.Add(el); //add to the last part of queue
                 }
             } catch (Exception ex) {
-                Console.Write(String.Format("EnqueeElement Exception : {0}", ex.Message));
+                Console.Write(String.Format("EnqueueElement Exception : {0}", ex.Message));
             }
         }
 

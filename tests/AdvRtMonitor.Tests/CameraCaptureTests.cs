@@ -50,7 +50,7 @@ namespace AdvRtMonitor.Tests
             writer.WriteCompleted += e => done = e;
             writer.Start();
             Thread.Sleep(200);
-            writer.EnqueeElement(new ImageWriterElement(ImageWriterConstants.TimedCapture, null, new Bitmap(32, 24)));
+            writer.EnqueueElement(new ImageWriterElement(ImageWriterConstants.TimedCapture, null, new Bitmap(32, 24)));
             for (int i = 0; i < 50 && done == null; i++) Thread.Sleep(100);
             writer.Stop();
 
