@@ -98,7 +98,7 @@ namespace com.calnodex.AdvRtMonitor.controller
         bool captureFullFrame;
         bool saveDocument, exportImage, exportWithData; 
         
-        bool saveFrozenSrceen, useFrozenSrceen;
+        bool saveFrozenScreen, useFrozenScreen;
         bool livefrozen;
         bool onmeasuring;
         /// <summary>
@@ -113,11 +113,11 @@ namespace com.calnodex.AdvRtMonitor.controller
             {
                 onmeasuring = value;
                 if (!onmeasuring && !livefrozen)
-                    useFrozenSrceen = false;
+                    useFrozenScreen = false;
                 if (onmeasuring && config.PauseOnMeasuring)
                 {
-                    useFrozenSrceen = true;
-                    if (!livefrozen) saveFrozenSrceen = true;
+                    useFrozenScreen = true;
+                    if (!livefrozen) saveFrozenScreen = true;
                 }
             }
         }
@@ -132,12 +132,12 @@ namespace com.calnodex.AdvRtMonitor.controller
             {
                 livefrozen = value;
                 if (!livefrozen && !onMeasuring)
-                    useFrozenSrceen = false;
+                    useFrozenScreen = false;
 
                 if (livefrozen)
                 {
-                    useFrozenSrceen = true;
-                    saveFrozenSrceen = true;
+                    useFrozenScreen = true;
+                    saveFrozenScreen = true;
                 }
             }
         }
@@ -1572,20 +1572,20 @@ namespace com.calnodex.AdvRtMonitor.controller
                 // The frozen frame is captured once, on the first frame after freezing or
                 // measuring was requested, then the flag clears so later frames do not overwrite
                 // it.
-                if (saveFrozenSrceen)
+                if (saveFrozenScreen)
                 {
                     using (Graphics g3 = Graphics.FromImage(bmpFrozenScreen))
                     {
                         g3.Clear(Color.Black);
                         g3.DrawImage(bmp, 0, 0, bmp.Width, bmp.Height);
                     }
-                    saveFrozenSrceen = false;
+                    saveFrozenScreen = false;
                 }
 
                 // While frozen, the live pixels in the grabber buffer are overwritten with the
                 // stored frame, so the renderer downstream shows the still image instead of live
                 // video.
-                if (useFrozenSrceen)
+                if (useFrozenScreen)
                 {
                     using (Graphics g4 = Graphics.FromImage(bmp))
                     {
