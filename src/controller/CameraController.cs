@@ -403,17 +403,17 @@ namespace com.calnodex.AdvRtMonitor.controller
 
             IEnumMediaTypes enumMediaTypes = null;
             DsError.ThrowExceptionForHR(firstOutput.EnumMediaTypes(out enumMediaTypes));
-            AMMediaType[] _MediaTyp = new AMMediaType[1];
+            AMMediaType[] mediaTypes = new AMMediaType[1];
             // to parse IP_CAM_SRC supported media type
-            while (enumMediaTypes.Next(_MediaTyp.Length, _MediaTyp, IntPtr.Zero) == 0)
+            while (enumMediaTypes.Next(mediaTypes.Length, mediaTypes, IntPtr.Zero) == 0)
             {
-                if (_MediaTyp[0].majorType == MediaType.Video)
+                if (mediaTypes[0].majorType == MediaType.Video)
                 {
                     DirectShowLib.VideoInfoHeader vih = new DirectShowLib.VideoInfoHeader();
 
                     // Reads the format block as VIDEOINFOHEADER without checking formatType, so
                     // the layout of other format types is misread.
-                    Marshal.PtrToStructure(_MediaTyp[0].formatPtr, vih);
+                    Marshal.PtrToStructure(mediaTypes[0].formatPtr, vih);
 
                     CameraFormat cc = new CameraFormat();
                     try
@@ -423,7 +423,7 @@ namespace com.calnodex.AdvRtMonitor.controller
                     catch (Exception)
                     {
                     }
-                    cc.MediaSubType = _MediaTyp[0].subType;
+                    cc.MediaSubType = mediaTypes[0].subType;
                     // An empty source rectangle means the whole frame, so the absolute bitmap size
                     // is used instead.
                     if (vih.SrcRect.Equals(new Rectangle(0,0,0,0)))
@@ -439,7 +439,7 @@ namespace com.calnodex.AdvRtMonitor.controller
                     cc.AvgTimePerFrame = vih.AvgTimePerFrame;
                     ccs.Add(cc);
                 }
-                DsUtils.FreeAMMediaType(_MediaTyp[0]);
+                DsUtils.FreeAMMediaType(mediaTypes[0]);
             }
             ReleaseComObject(enumMediaTypes);
             if (firstOutput != null)
@@ -490,13 +490,13 @@ namespace com.calnodex.AdvRtMonitor.controller
 
             IEnumMediaTypes enumMediaTypes = null;
             DsError.ThrowExceptionForHR(firstOutput.EnumMediaTypes(out enumMediaTypes));
-            AMMediaType[] _MediaTyp = new AMMediaType[1];
+            AMMediaType[] mediaTypes = new AMMediaType[1];
             // to parse IP_CAM_SRC supported media type
-            while (enumMediaTypes.Next(_MediaTyp.Length, _MediaTyp, IntPtr.Zero) == 0)
+            while (enumMediaTypes.Next(mediaTypes.Length, mediaTypes, IntPtr.Zero) == 0)
             {
                 DirectShowLib.VideoInfoHeader vih = new DirectShowLib.VideoInfoHeader();
 
-                Marshal.PtrToStructure(_MediaTyp[0].formatPtr, vih);
+                Marshal.PtrToStructure(mediaTypes[0].formatPtr, vih);
 
                 CameraFormat cc = new CameraFormat();
                 try
@@ -506,7 +506,7 @@ namespace com.calnodex.AdvRtMonitor.controller
                 catch (Exception)
                 {
                 }
-                cc.MediaSubType = _MediaTyp[0].subType;
+                cc.MediaSubType = mediaTypes[0].subType;
                 if (vih.SrcRect.Equals(new Rectangle(0, 0, 0, 0)))
                     cc.CameraSourceRect = new Rectangle(0, 0, Math.Abs(vih.BmiHeader.Width), Math.Abs(vih.BmiHeader.Height));
                 else
@@ -518,7 +518,7 @@ namespace com.calnodex.AdvRtMonitor.controller
                     cc.CameraTargetRect = vih.TargetRect;
                 Console.WriteLine(cc);
                 ccs.Add(cc);
-                DsUtils.FreeAMMediaType(_MediaTyp[0]);
+                DsUtils.FreeAMMediaType(mediaTypes[0]);
             }
             ReleaseComObject(enumMediaTypes);
             if (firstOutput != null)
@@ -552,8 +552,8 @@ namespace com.calnodex.AdvRtMonitor.controller
             if (cameraFilter == null)
                 return ccs;
 
-            IPin cap = DsFindPin.ByCategory(cameraFilter, PinCategory.AnalogVideoIn, 0);
-            if (cap != null)
+            IPin pinAnalog = DsFindPin.ByCategory(cameraFilter, PinCategory.AnalogVideoIn, 0);
+            if (pinAnalog != null)
             {
                 com.calnodex.AdvRtMonitor.Configurations cfg = com.calnodex.AdvRtMonitor.Configurations.GetInstance();
                 AnalogVideoStandard tvModes = AnalogVideoStandard.None;
@@ -561,7 +561,7 @@ namespace com.calnodex.AdvRtMonitor.controller
                 {
                     ccs = getAvailableTVFormat(tvModes);
                 }
-                ReleaseComObject(cap);
+                ReleaseComObject(pinAnalog);
             }
             ReleaseComObject(cameraFilter);
 
@@ -780,7 +780,7 @@ namespace com.calnodex.AdvRtMonitor.controller
             FilterInfo info;
             filter.QueryFilterInfo(out info);
 
-            IPin input0 = DsFindPin.ByCategory(filter, PinCategory.VideoPort, 0);
+            IPin pinVideoOut = DsFindPin.ByCategory(filter, PinCategory.VideoPort, 0);
             IPin pinAnalog = DsFindPin.ByCategory(filter, PinCategory.AnalogVideoIn, 0);
             if (pinAnalog != null)
             {
@@ -791,12 +791,12 @@ namespace com.calnodex.AdvRtMonitor.controller
                     device.Mon.BindToObject(null, null, ref iid, out crossbar);
                     if (crossbar != null)
                     {
-                        input0 = DsFindPin.ByName((IBaseFilter)crossbar, "0: Video Decoder Out");
-                        if (input0 != null)
+                        pinVideoOut = DsFindPin.ByName((IBaseFilter)crossbar, "0: Video Decoder Out");
+                        if (pinVideoOut != null)
                         {
                             if (pGraphBuilder.AddFilter((IBaseFilter)crossbar, "CrossBar") >= 0)
                             {
-                                if (pGraphBuilder.Connect(input0, pinAnalog) >= 0)
+                                if (pGraphBuilder.Connect(pinVideoOut, pinAnalog) >= 0)
                                 {                                        
                                     pCrossBar = (IBaseFilter)crossbar;
                                     return true;
@@ -1120,11 +1120,11 @@ namespace com.calnodex.AdvRtMonitor.controller
             hr = pGraphBuilder.Connect(this.pPinOutCamera, grabberInput);
             DsError.ThrowExceptionForHR(hr);
 
-            IBaseFilter nullFilter = (IBaseFilter)(new VideoRendererDefault());
-            hr = this.pGraphBuilder.AddFilter(nullFilter, "Default Video Renderer");
+            IBaseFilter videoRenderer = (IBaseFilter)(new VideoRendererDefault());
+            hr = this.pGraphBuilder.AddFilter(videoRenderer, "Default Video Renderer");
             DsError.ThrowExceptionForHR(hr);
             // VMR Inputpin
-            IPin nullinput = DsFindPin.ByDirection(nullFilter, PinDirection.Input, 0);
+            IPin rendererInput = DsFindPin.ByDirection(videoRenderer, PinDirection.Input, 0);
 
             // YUV는 칼라스페이스 연결 
             if (needIATYUVFilter())
@@ -1141,7 +1141,7 @@ namespace com.calnodex.AdvRtMonitor.controller
             }
 
             // 출력핀과 VMR핀 연결
-            hr = pGraphBuilder.Connect(grabberOutput, nullinput);
+            hr = pGraphBuilder.Connect(grabberOutput, rendererInput);
             DsError.ThrowExceptionForHR(hr);
 
             // This must run after the grabber is connected, since the connected media type sets
@@ -1150,10 +1150,10 @@ namespace com.calnodex.AdvRtMonitor.controller
 
             // 비디오 윈도우 생성
             pVideoWindow = pGraphBuilder as IVideoWindow;
-            pQualProp = nullFilter as IQualProp;
+            pQualProp = videoRenderer as IQualProp;
             
             // 비율 유지 옵션
-            IVMRAspectRatioControl aspectRatioControl = nullFilter as IVMRAspectRatioControl;
+            IVMRAspectRatioControl aspectRatioControl = videoRenderer as IVMRAspectRatioControl;
             if (aspectRatioControl != null)
             {
                 hr = aspectRatioControl.SetAspectRatioMode(DirectShowLib.VMRAspectRatioMode.LetterBox);
@@ -1396,14 +1396,14 @@ namespace com.calnodex.AdvRtMonitor.controller
                 {
                     VideoControlFlags flags;
 
-                    IPin idx = DsFindPin.ByCategory(this.pCameraFilter, PinCategory.Capture, 0);
-                    DsError.ThrowExceptionForHR(videoControl.GetCaps(idx, out flags));
+                    IPin capturePin = DsFindPin.ByCategory(this.pCameraFilter, PinCategory.Capture, 0);
+                    DsError.ThrowExceptionForHR(videoControl.GetCaps(capturePin, out flags));
 
                     if ((flags & VideoControlFlags.FlipVertical) > 0)    // Exists?
                     {
-                        DsError.ThrowExceptionForHR(videoControl.GetMode(idx, out flags));
+                        DsError.ThrowExceptionForHR(videoControl.GetMode(capturePin, out flags));
 
-                        videoControl.SetMode(idx, 0);
+                        videoControl.SetMode(capturePin, 0);
                     }
                 }
             }
@@ -1715,13 +1715,13 @@ namespace com.calnodex.AdvRtMonitor.controller
 
                         // Batch captures are queued; single captures are pushed so they are
                         // handled separately.
-                        ImageWriterConstants endTask = this.captureBatch == true ? ImageWriterConstants.TimedCapture : ImageWriterConstants.Capture;
+                        ImageWriterConstants writerMode = this.captureBatch == true ? ImageWriterConstants.TimedCapture : ImageWriterConstants.Capture;
                         if (config.includeObjects)
                         {
                             if (capPreset == null) capPreset = new com.calnodex.AdvRtMonitor.model.Preset(preset);
 
                             iwe = new ImageWriterElement(
-                            endTask,
+                            writerMode,
                             null,
                             capImage, capPreset, capMeasuringObjects, CurrentMObject, CurrentMousePosition,
                             config.Guideline,
@@ -1734,14 +1734,14 @@ namespace com.calnodex.AdvRtMonitor.controller
                         else
                         {
                             iwe = new ImageWriterElement(
-                                endTask,
+                                writerMode,
                                 null,
                                 capImage);
                         }
                         // Cleared before handing off so the request fires only once, even if
                         // pushing or enqueueing throws.
                         captureNow = false;
-                        if (endTask == ImageWriterConstants.Capture)
+                        if (writerMode == ImageWriterConstants.Capture)
                         {
                             this.imageWriter.PushElement(iwe);
                         }
