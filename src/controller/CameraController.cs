@@ -95,7 +95,7 @@ namespace com.calnodex.AdvRtMonitor.controller
 
 
         bool captureNow, captureBatch;
-        bool captureFullFrame;
+        bool captureEveryFrame;
         bool saveDocument, exportImage, exportWithData; 
         
         bool saveFrozenScreen, useFrozenScreen;
@@ -149,7 +149,7 @@ namespace com.calnodex.AdvRtMonitor.controller
         public float Brightness { get; set; }
         public float Contrast { get; set; }
 
-        ImagingController gc;
+        ImagingController imagingController;
 
         /// <summary>
         /// A copy of the last frame, since the streaming thread replaces and disposes the frame
@@ -1184,7 +1184,7 @@ namespace com.calnodex.AdvRtMonitor.controller
             // The overlay and frozen bitmaps must be sized after SaveSizeInfo. BufferCB draws into
             // them at the camera size.
             InitializeGraphics();
-            gc = new ImagingController();
+            imagingController = new ImagingController();
 
             return true;
         }
@@ -1486,11 +1486,11 @@ namespace com.calnodex.AdvRtMonitor.controller
         /// This only sets flags; the work happens on the next frame in BufferCB. A second call
         /// before that frame overwrites the first.
         /// </summary>
-        public void CaptureNow(bool batch, bool fullframe)
+        public void CaptureNow(bool batch, bool everyFrame)
         {
             captureNow = true;
             captureBatch = batch;
-            captureFullFrame = fullframe;
+            captureEveryFrame = everyFrame;
         }
 
         /// <summary>
@@ -1498,7 +1498,7 @@ namespace com.calnodex.AdvRtMonitor.controller
         /// </summary>
         public void StopCapture()
         {
-            this.captureFullFrame = false;
+            this.captureEveryFrame = false;
             imageWriter.RemoveDelayedElements();
         }
 
@@ -1654,9 +1654,9 @@ namespace com.calnodex.AdvRtMonitor.controller
                     ImageWriterElement iwe = null;
                     com.calnodex.AdvRtMonitor.model.Preset capPreset = null;
 
-                    // Timed capture enqueues a copy on every frame for as long as captureFullFrame
+                    // Timed capture enqueues a copy on every frame for as long as captureEveryFrame
                     // stays set; it is cleared only by StopCapture.
-                    if (this.captureFullFrame)
+                    if (this.captureEveryFrame)
                     {
                         if (capImage == null)
                         {
@@ -1701,7 +1701,7 @@ namespace com.calnodex.AdvRtMonitor.controller
 
                     // A single capture is skipped while timed capture runs, and captureNow stays
                     // set until timed capture ends.
-                    if (!captureFullFrame && captureNow)
+                    if (!captureEveryFrame && captureNow)
                     {
                         if (capImage == null)
                         {
