@@ -329,7 +329,7 @@ namespace com.calnodex.AdvRtMonitor.controller
                         }
                     }
                 }
-                catch (FormatException ex)
+                catch (FormatException)
                 {
                 }
             }
@@ -707,7 +707,7 @@ namespace com.calnodex.AdvRtMonitor.controller
                         break;
                     }
                 }
-                catch (FormatException ex)
+                catch (FormatException)
                 {
                 }
             }
@@ -754,7 +754,7 @@ namespace com.calnodex.AdvRtMonitor.controller
                         break;
                     }
                 }
-                catch (FormatException ex)
+                catch (FormatException)
                 {
                 }
             }
@@ -878,7 +878,7 @@ namespace com.calnodex.AdvRtMonitor.controller
                     }
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
             }
             finally
@@ -1407,7 +1407,7 @@ namespace com.calnodex.AdvRtMonitor.controller
                     }
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 ;
             }
@@ -1860,7 +1860,7 @@ namespace com.calnodex.AdvRtMonitor.controller
                 }
 
             }
-            catch (Exception ex)
+            catch (Exception)
             {
             }
             finally
@@ -2025,7 +2025,7 @@ namespace com.calnodex.AdvRtMonitor.controller
                 
                 return false;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 return false;
             }
