@@ -1213,8 +1213,7 @@ namespace com.calnodex.AdvRtMonitor.controller
         /// </summary>
         public bool StartCamera()
         {
-            bool ok = Initialize();
-            if (!ok)
+            if (!Initialize())
             {
                 return false;
             }
