@@ -52,7 +52,7 @@ namespace com.calnodex.AdvRtMonitor.controller
                       int dwReserved,
                       IntPtr lpvReserved);
 
-        // Marshal.ReleaseComObject throws for objects that are not COM objects (such as managed stand-ins).
+        // Marshal.ReleaseComObject throws for objects that are not COM objects, so those are skipped.
         static void ReleaseComObject(object o) { if (Marshal.IsComObject(o)) Marshal.ReleaseComObject(o); }
 
         public IGraphBuilder pGraphBuilder { get; set; }
