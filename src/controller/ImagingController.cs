@@ -29,10 +29,10 @@ namespace com.calnodex.AdvRtMonitor.controller
             // Example: width 10 gives 30 bytes per row while Stride is 32, so 2 padding bytes per
             // row are skipped.
             retVal = new byte[bmpData.Width * bmpData.Height*3];
-            int rowIdx = bmpData.Width * 3;
+            int rowLength = bmpData.Width * 3;
             int bytesIdx = 0;
             for (int row = 0; row < bmpData.Height; row++) {
-                System.Array.Copy(bytes, bytesIdx, retVal, row * rowIdx, rowIdx);                
+                System.Array.Copy(bytes, bytesIdx, retVal, row * rowLength, rowLength);                
                 bytesIdx += bmpData.Stride;                
             }
            
