@@ -294,7 +294,7 @@ namespace com.calnodex.AdvRtMonitor.controller
             return rd;
         }
 
-        #endregion Measuriung 객체 추가 루틴
+        #endregion Measuring 객체 추가 루틴
 
 
 

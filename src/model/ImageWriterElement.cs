@@ -4,7 +4,7 @@ using com.calnodex.AdvRtMonitor.common;
 
 namespace com.calnodex.AdvRtMonitor.model
 {
-    // Screnn Capture라는 상위 개념의 Document를 정의하고 이것을 Document 와 이미지로 구분짓는다.
+    // Screen Capture라는 상위 개념의 Document를 정의하고 이것을 Document 와 이미지로 구분짓는다.
     public class ImageWriterElement
     {
         /// <summary>
