@@ -100,7 +100,7 @@ namespace com.calnodex.AdvRtMonitor.views
         /// 9 : Fit to Width
         /// 10 : Fit to Height
         /// </summary>
-        private int scaleIndex = 3;
+        private int scaleIndex = Configurations.DEFAULT_ZOOM;
 
         /// <summary>
         /// 감시 화면에서 Capture One 기능 실행중인지
@@ -631,7 +631,7 @@ namespace com.calnodex.AdvRtMonitor.views
             if (isStarted)
             {
                 float newScale = 1;
-                if (scaleIndex == 9)
+                if (scaleIndex == Configurations.ZOOM_FIX_WIDTH)
                 {
                     // Fit to width: the scale is chosen so the image width fills the pane. If the
                     // scaled height would overflow, a vertical scrollbar appears, so 20 px is
@@ -654,7 +654,7 @@ namespace com.calnodex.AdvRtMonitor.views
                     this.CameraController.StartCamera();
                     paneLive.AutoScroll = true;
                 }
-                else if (scaleIndex == 10)
+                else if (scaleIndex == Configurations.ZOOM_FIX_HEIGHT)
                 {
                     // Fit to height mirrors fit to width: 20 px is taken off the height when the
                     // scaled width would need a horizontal scrollbar.
@@ -1681,7 +1681,7 @@ namespace com.calnodex.AdvRtMonitor.views
                     // A fixed scale needs a camera restart to apply it. For 9 and 10 the resize
                     // handler works out the scale from scaleIndex, which is why scaleIndex is
                     // assigned before this point.
-                    if (index < 9)
+                    if (index < Configurations.ZOOM_FIX_WIDTH)
                     {
                         CameraController.scaleX = sx;
                         CameraController.scaleY = sy;
@@ -1689,11 +1689,11 @@ namespace com.calnodex.AdvRtMonitor.views
                         CameraController.StopCamera();
                         CameraController.StartCamera();
                     }
-                    else if (index == 9)
+                    else if (index == Configurations.ZOOM_FIX_WIDTH)
                     {
                         this.paneLive_Resize(null, null);
                     }
-                    else if (index == 10)
+                    else if (index == Configurations.ZOOM_FIX_HEIGHT)
                     {
                         this.paneLive_Resize(null, null);
                     }
