@@ -926,7 +926,7 @@ namespace com.calnodex.AdvRtMonitor.views
                                                            (mo.Points[2].Y + mo.Points[1].Y) / 2);
                             Point center = new Point(0, 0);
                             // When P0 and P1 share a row, the first chord is horizontal. Its
-                            // bisector is then vertical and distance.X would be 0, so the general
+                            // bisector is then vertical and bisector.X would be 0, so the general
                             // formula cannot be used. The center X is the midpoint X, and Y comes
                             // from the second chord. Example with (0,0), (4,0), (4,4): X=2,
                             // Y=(4+0+4*0/4)/2=2. This form divides by P2.Y-P0.Y, which is not 0
@@ -939,24 +939,24 @@ namespace com.calnodex.AdvRtMonitor.views
                             }
                             else
                             {
-                                Point distance = new Point(-(mo.Points[1].Y - mo.Points[0].Y), mo.Points[1].X - mo.Points[0].X);
-                                Point distance1 = new Point(-(mo.Points[2].Y - mo.Points[1].Y), mo.Points[2].X - mo.Points[1].X);
+                                Point bisector = new Point(-(mo.Points[1].Y - mo.Points[0].Y), mo.Points[1].X - mo.Points[0].X);
+                                Point bisector1 = new Point(-(mo.Points[2].Y - mo.Points[1].Y), mo.Points[2].X - mo.Points[1].X);
                                 // The center is where the two perpendicular bisectors meet.
-                                // distance and distance1 are the chords P0→P1 and P1→P2 turned by
-                                // 90°, and each bisector passes through its chord's midpoint. x8
+                                // bisector and bisector1 are the chords P0→P1 and P1→P2 turned by
+                                // 90°, and each bisector passes through its chord's midpoint. centerX
                                 // solves the two line equations, and the Y that follows comes from
                                 // the first bisector's slope. Example with (0,0), (0,4), (4,4):
-                                // distance=(-4,0), distance1=(0,4), midpoints (0,2) and (2,4),
-                                // numerator -32, denominator -16, so x8=2, Y=2 and the center is
+                                // bisector=(-4,0), bisector1=(0,4), midpoints (0,2) and (2,4),
+                                // numerator -32, denominator -16, so centerX=2, Y=2 and the center is
                                 // (2,2). The denominator is 0 only for collinear points, which were
                                 // dropped above.
-                                int x8 = (twoPointMid.Y * distance.X * distance1.X + twoPointMid1.X * distance.X * distance1.Y - twoPointMid.X * distance.Y * distance1.X -
-                                          twoPointMid1.Y * distance.X * distance1.X) / (distance.X * distance1.Y - distance.Y * distance1.X);
-                                center = new Point(x8, (x8 - twoPointMid.X) * distance.Y / distance.X + twoPointMid.Y);
+                                int centerX = (twoPointMid.Y * bisector.X * bisector1.X + twoPointMid1.X * bisector.X * bisector1.Y - twoPointMid.X * bisector.Y * bisector1.X -
+                                          twoPointMid1.Y * bisector.X * bisector1.X) / (bisector.X * bisector1.Y - bisector.Y * bisector1.X);
+                                center = new Point(centerX, (centerX - twoPointMid.X) * bisector.Y / bisector.X + twoPointMid.Y);
                             }
 
                             // Calibrated the value of the radius needed to be calibrated.
-                            double radius = (double)OverlayRenderer.GetDistance(mo.Points[0].GetPoint(), center, null);
+                            double radius = OverlayRenderer.GetDistance(mo.Points[0].GetPoint(), center, null);
                             mo.Distance = radius * 2 * (Preset.UnitType != UnitConstants.Pixel ? Preset.CalibrationX : 1);
                             if (Preset.UnitType != UnitConstants.Pixel)
                             {
@@ -1086,21 +1086,21 @@ namespace com.calnodex.AdvRtMonitor.views
                             mo.TextColor = config.MObjectTextColor;
                             mo.TextFont = config.MObjectTextFont;
                             mo.TextSize = config.MObjectTextSize;
-                            double cPoint = 0;
+                            double perimeter = 0;
                             // Perimeter in calibrated units. The final edge runs from the last
                             // point back to Points[0].
                             for (int i = 0; i < curObject.Points.Count; i++)
                             {
                                 if (i + 1 == curObject.Points.Count)
                                 {
-                                    cPoint = cPoint + OverlayRenderer.GetDistance(curObject.Points[i].GetPoint(), curObject.Points[0].GetPoint(), Preset);
+                                    perimeter = perimeter + OverlayRenderer.GetDistance(curObject.Points[i].GetPoint(), curObject.Points[0].GetPoint(), Preset);
                                 }
                                 else
                                 {
-                                    cPoint = cPoint + OverlayRenderer.GetDistance(curObject.Points[i].GetPoint(), curObject.Points[i + 1].GetPoint(), Preset);
+                                    perimeter = perimeter + OverlayRenderer.GetDistance(curObject.Points[i].GetPoint(), curObject.Points[i + 1].GetPoint(), Preset);
                                 }
                             }
-                            mo.Distance = cPoint;
+                            mo.Distance = perimeter;
                             // Shoelace formula: half the absolute sum of the cross products of
                             // consecutive vertices, with the last vertex wrapping to the first.
                             // Example square (0,0),(2,0),(2,2),(0,2): sum = 0+4+4+0 = 8, area = 4.
