@@ -115,7 +115,7 @@ namespace com.calnodex.AdvRtMonitor.views
             // timerFPS
             // 
             this.timerFPS.Interval = 500;
-            this.timerFPS.Tick += new System.EventHandler(this.timer1_Tick);
+            this.timerFPS.Tick += new System.EventHandler(this.timerFPS_Tick);
             // 
             // frmLiveCamera
             // 

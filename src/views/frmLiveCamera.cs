@@ -2072,7 +2072,7 @@ namespace com.calnodex.AdvRtMonitor.views
             SaveDocument();
         }
 
-        private void timer1_Tick(object sender, EventArgs e)
+        private void timerFPS_Tick(object sender, EventArgs e)
         {
             // Runs every 500 ms (timerFPS) to refresh the frame rate shown.
             if (CameraController != null && CameraController.isStarted)
