@@ -101,7 +101,7 @@ namespace com.calnodex.AdvRtMonitor.controller
 						g.DrawLine(guidePen, 0, imageArea.Height / 2 - 1, imageArea.Width - 1, imageArea.Height / 2 - 1);
 						g.DrawLine(guidePen, imageArea.Width / 2 - 1, 0, imageArea.Width / 2 - 1, imageArea.Height - 1);
 					} else if (guideType == GuideLineConstants.GridLine) {
-						Point startPoint = getRadialStartPosition(imageArea, preset);
+						Point startPoint = getGridStartPosition(imageArea, preset);
 						int gridSpace = getGuidelineSpace(preset, false);
 						
 						for(int i = startPoint.X; gridSpace > 0 && i < imageArea.Width; i += gridSpace) {
@@ -862,7 +862,7 @@ namespace com.calnodex.AdvRtMonitor.controller
 			return new PointF((float)(screen.Width * preset.CalibrationX / 2), (float)(screen.Height * preset.CalibrationY / 2));
 		}
 
-		private static Point getRadialStartPosition(Rectangle screen, Preset preset) 
+		private static Point getGridStartPosition(Rectangle screen, Preset preset) 
 		{
 			Point startPoint = new Point(0, 0);
 			
