@@ -185,17 +185,17 @@ namespace com.calnodex.AdvRtMonitor.controller
 			if (rulerType != RulerConstants.None) {
 				
 				Size size  = getRulerSize(preset);
-				Size frameSize = new Size(100,14);
+				Size textSize = new Size(100,14);
 				Point pt = new Point(imageArea.Left + 10, imageArea.Top + 10);
 				int marginSize = 5;
 				int textMargin = 2;
 
 				int meterHeight = 40;
 				
-				using (Font font = new Font("Tahoma", frameSize.Height, FontStyle.Regular, GraphicsUnit.Pixel)) {
-					string sFrame = string.Format("{0} {1}",preset.RulerSize.ToString(@"#,##0.###"),Preset.GetTypeName(preset.RulerUnit));
-					SizeF strSize = g.MeasureString(sFrame, font);
-					frameSize.Width = (int) strSize.Width;
+				using (Font font = new Font("Tahoma", textSize.Height, FontStyle.Regular, GraphicsUnit.Pixel)) {
+					string rulerText = string.Format("{0} {1}",preset.RulerSize.ToString(@"#,##0.###"),Preset.GetTypeName(preset.RulerUnit));
+					SizeF strSize = g.MeasureString(rulerText, font);
+					textSize.Width = (int) strSize.Width;
 					
 					switch (rulerType) {
 						case RulerConstants.LeftTop:
@@ -205,9 +205,9 @@ namespace com.calnodex.AdvRtMonitor.controller
 								// Bottom placements lift the frame by the meter height when the
 								// depth meter is shown, so the meter drawn below the frame stays
 								// on screen.
-								pt = new Point(imageArea.Left + 10, imageArea.Top + imageArea.Height - 10 - size.Height - frameSize.Height - marginSize * 3 - meterHeight);
+								pt = new Point(imageArea.Left + 10, imageArea.Top + imageArea.Height - 10 - size.Height - textSize.Height - marginSize * 3 - meterHeight);
 							} else {
-								pt = new Point(imageArea.Left + 10, imageArea.Top + imageArea.Height - 10 - size.Height - frameSize.Height - marginSize * 3);
+								pt = new Point(imageArea.Left + 10, imageArea.Top + imageArea.Height - 10 - size.Height - textSize.Height - marginSize * 3);
 							}
 							break;
 						case RulerConstants.RightTop:
@@ -215,9 +215,9 @@ namespace com.calnodex.AdvRtMonitor.controller
 							break;
 						case RulerConstants.RightBottom:
 							if (showDepth) {
-								pt = new Point(imageArea.Left + imageArea.Width - size.Width - marginSize * 2 - 10, imageArea.Top + imageArea.Height - 10 - size.Height - frameSize.Height - marginSize * 3 - meterHeight);
+								pt = new Point(imageArea.Left + imageArea.Width - size.Width - marginSize * 2 - 10, imageArea.Top + imageArea.Height - 10 - size.Height - textSize.Height - marginSize * 3 - meterHeight);
 							} else {
-								pt = new Point(imageArea.Left + imageArea.Width - size.Width - marginSize * 2 - 10, imageArea.Top + imageArea.Height - 10 - size.Height - frameSize.Height - marginSize * 3);
+								pt = new Point(imageArea.Left + imageArea.Width - size.Width - marginSize * 2 - 10, imageArea.Top + imageArea.Height - 10 - size.Height - textSize.Height - marginSize * 3);
 							}
 							break;
 					}
@@ -225,7 +225,7 @@ namespace com.calnodex.AdvRtMonitor.controller
 					// Opacity is a percentage (0 to 100) mapped to alpha 0 to 255; for example, 50
 					// gives 127.
 					using (Brush frameBrush = new SolidBrush(Color.FromArgb((int)(255 * opacity * 0.01),color))) {
-						Rectangle frameRect = new Rectangle(pt.X, pt.Y, size.Width + marginSize * 2, size.Height + frameSize.Height + marginSize * 3);
+						Rectangle frameRect = new Rectangle(pt.X, pt.Y, size.Width + marginSize * 2, size.Height + textSize.Height + marginSize * 3);
 						GraphicsPath path = GetPathRoundedRectangle(frameRect, 6);
 						g.FillPath(frameBrush, path);
 						path.Dispose();
@@ -233,10 +233,10 @@ namespace com.calnodex.AdvRtMonitor.controller
 						g.DrawLine(Pens.Black, frameRect.X + marginSize, frameRect.Y + marginSize , frameRect.X + marginSize, frameRect.Y + marginSize + size.Height);
 						g.DrawLine(Pens.Black, frameRect.X + marginSize + size.Width, frameRect.Y + marginSize , frameRect.X + marginSize + size.Width, frameRect.Y + marginSize + size.Height);
 						
-						Rectangle lw = new Rectangle(frameRect.X + marginSize, frameRect.Y + marginSize + 3, size.Width, size.Height - 6);
-						g.FillRectangle(Brushes.Black, lw);
+						Rectangle rulerBar = new Rectangle(frameRect.X + marginSize, frameRect.Y + marginSize + 3, size.Width, size.Height - 6);
+						g.FillRectangle(Brushes.Black, rulerBar);
 						
-						g.DrawString(sFrame, font, Brushes.White, frameRect.X + (size.Width / 2) - (frameSize.Width  / 2), frameRect.Y + size.Height + marginSize + textMargin);
+						g.DrawString(rulerText, font, Brushes.White, frameRect.X + (size.Width / 2) - (textSize.Width  / 2), frameRect.Y + size.Height + marginSize + textMargin);
 						
 						if (showDepth) {
 							// The meter is placed 2 px under the ruler frame, so it only appears
@@ -260,7 +260,7 @@ namespace com.calnodex.AdvRtMonitor.controller
 			string meterValue = string.Format("{0}", depth.ToString("#,##0.0"));
 			
 			Brush brush = Brushes.Blue;
-            Color brushRect = Color.FromArgb(128, 0, 0, 0);
+            Color bgColor = Color.FromArgb(128, 0, 0, 0);
 			Brush brushSwitch = Brushes.White;
 			Brush brushBar = Brushes.LightGreen;
 			
@@ -283,7 +283,7 @@ namespace com.calnodex.AdvRtMonitor.controller
 	        // click handling follows the meter's last position.
 	        onoffArea = new Rectangle(rectArea.Left, rectArea.Top, 20, rectArea.Height);
 	        
-			using (Brush bgBrush = new SolidBrush(brushRect)) {
+			using (Brush bgBrush = new SolidBrush(bgColor)) {
 				g.FillRectangle(bgBrush, rectArea);
 				g.DrawLine(Pens.OrangeRed, new Point(rectArea.Left + 20, rectArea.Top + 2), new Point(rectArea.Left + 20, rectArea.Top + rectArea.Height - 2));
 				g.DrawLine(Pens.OrangeRed, new Point(rectArea.Left + 40, rectArea.Top + 2), new Point(rectArea.Left + 40, rectArea.Top + rectArea.Height - 2));
@@ -328,8 +328,8 @@ namespace com.calnodex.AdvRtMonitor.controller
 				StringFormat stringFormat = new StringFormat();
 				stringFormat.Alignment = StringAlignment.Far;
 				stringFormat.LineAlignment = StringAlignment.Far;
-				Rectangle strRollbar = new Rectangle(rectArea.Left + 40, rectArea.Top, rectArea.Width - 60, rectArea.Height - 3);
-				g.DrawString(meterValue, font, Brushes.White, strRollbar, stringFormat);					
+				Rectangle valueArea = new Rectangle(rectArea.Left + 40, rectArea.Top, rectArea.Width - 60, rectArea.Height - 3);
+				g.DrawString(meterValue, font, Brushes.White, valueArea, stringFormat);					
 				stringFormat.Dispose();
 			}			
 		}
