@@ -788,46 +788,46 @@ namespace com.calnodex.AdvRtMonitor.controller
 		{
 			Size size = new Size(200,10);
 			if (preset != null) {
-				double calibX = preset.CalibrationX;
+				double rulerWidth = preset.CalibrationX;
 				switch(preset.RulerUnit) { // 설정으로 선택하는 단위
 					case UnitConstants.Pixel:
 						// The pixel width of the ruler bar. In Pixel units the ruler size is
 						// already pixels; otherwise the size is converted into the preset's unit
 						// type and divided by the units per pixel. For example, 1 mm with a 0.01
-						// mm/px calibration gives 100 px. An unmatched unit type leaves calibX as
+						// mm/px calibration gives 100 px. An unmatched unit type leaves rulerWidth as
 						// CalibrationX itself.
-						calibX = preset.RulerSize;
+						rulerWidth = preset.RulerSize;
 						break;
 					case UnitConstants.MiliMeter:
 						if (preset.UnitType == UnitConstants.MiliMeter) {
-							calibX = preset.RulerSize / preset.CalibrationX;
+							rulerWidth = preset.RulerSize / preset.CalibrationX;
 						} else if (preset.UnitType == UnitConstants.MicroMeter) {
-							calibX = (preset.RulerSize * 1000) / preset.CalibrationX;
+							rulerWidth = (preset.RulerSize * 1000) / preset.CalibrationX;
 						} else if (preset.UnitType == UnitConstants.NanoMeter) {
-							calibX = (preset.RulerSize * 1000000) / preset.CalibrationX;
+							rulerWidth = (preset.RulerSize * 1000000) / preset.CalibrationX;
 						}
 						break;
 					case UnitConstants.MicroMeter:
 						if (preset.UnitType == UnitConstants.MiliMeter) {
-							calibX = preset.RulerSize / 1000 / preset.CalibrationX;
+							rulerWidth = preset.RulerSize / 1000 / preset.CalibrationX;
 						} else if (preset.UnitType == UnitConstants.MicroMeter) {
-							calibX = preset.RulerSize / preset.CalibrationX;
+							rulerWidth = preset.RulerSize / preset.CalibrationX;
 						} else if (preset.UnitType == UnitConstants.NanoMeter) {
-							calibX = (preset.RulerSize * 1000) / preset.CalibrationX;
+							rulerWidth = (preset.RulerSize * 1000) / preset.CalibrationX;
 						}
 						break;
 					case UnitConstants.NanoMeter:
 						if (preset.UnitType == UnitConstants.MiliMeter) {
-							calibX = preset.RulerSize / 1000000 / preset.CalibrationX;
+							rulerWidth = preset.RulerSize / 1000000 / preset.CalibrationX;
 						} else if (preset.UnitType == UnitConstants.MicroMeter) {
-							calibX = preset.RulerSize / 1000 / preset.CalibrationX;
+							rulerWidth = preset.RulerSize / 1000 / preset.CalibrationX;
 						} else if (preset.UnitType == UnitConstants.NanoMeter) {
-							calibX = preset.RulerSize / preset.CalibrationX;
+							rulerWidth = preset.RulerSize / preset.CalibrationX;
 						}
 						break;
 				}
 				
-				size.Width = (int)calibX;
+				size.Width = (int)rulerWidth;
 			}
 			
 			return size;
