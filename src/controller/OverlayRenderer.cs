@@ -180,8 +180,6 @@ namespace com.calnodex.AdvRtMonitor.controller
 		}
 		public static void DrawRuler(Graphics g, Rectangle imageArea,Rectangle viewArea, Preset preset, RulerConstants rulerType, int opacity, Color color, bool showDepth, double depth)
 		{
-			Configurations conf = Configurations.GetInstance();
-
 			if (rulerType != RulerConstants.None) {
 				
 				Size size  = getRulerSize(preset);
@@ -406,7 +404,7 @@ namespace com.calnodex.AdvRtMonitor.controller
 										// the radius is in pixels, without calibration.
 										float r = (float)OverlayRenderer.GetDistance(obj.Points[0].GetPoint(), obj.Points[1].GetPoint(), null);
 										PointF pt = new PointF(obj.Points[0].X - r, obj.Points[0].Y - r);
-										RectangleF rect = new RectangleF(pt, new SizeF((float)r * 2, (float)r * 2));
+										RectangleF rect = new RectangleF(pt, new SizeF(r * 2, r * 2));
 										g.DrawEllipse(pen, rect);
 
 										if (obj.showLable) {
@@ -443,7 +441,7 @@ namespace com.calnodex.AdvRtMonitor.controller
 									    
 									    float r = (float)OverlayRenderer.GetDistance(obj.Points[0].GetPoint(), ptCenter, null);
 										PointF pt = new PointF(ptCenter.X - r, ptCenter.Y - r);
-										RectangleF rect = new RectangleF(pt, new SizeF((float)r * 2, (float)r * 2));
+										RectangleF rect = new RectangleF(pt, new SizeF(r * 2, r * 2));
 										g.DrawEllipse(pen, rect);
 
 										if (obj.showLable) {
@@ -566,7 +564,7 @@ namespace com.calnodex.AdvRtMonitor.controller
 						if (current.Points.Count == 1) {
 							float r = (float)OverlayRenderer.GetDistance(current.Points[0].GetPoint(), CurrentMousePosition, null);
 							PointF pt = new PointF(current.Points[0].X - r, current.Points[0].Y - r);
-							RectangleF rect = new RectangleF(pt, new SizeF((float)r * 2, (float)r * 2));
+							RectangleF rect = new RectangleF(pt, new SizeF(r * 2, r * 2));
 
 							g.DrawLine(Pens.Cyan, current.Points[0].GetPoint(), CurrentMousePosition);
 							g.DrawEllipse(Pens.LightGray, rect);
@@ -604,7 +602,7 @@ namespace com.calnodex.AdvRtMonitor.controller
 						        
 						        float r = (float)OverlayRenderer.GetDistance(current.Points[0].GetPoint(), ptCenter, null);
 						        PointF pt = new PointF(ptCenter.X - r, ptCenter.Y - r);
-						        RectangleF rect = new RectangleF(pt, new SizeF((float)r * 2, (float)r * 2));
+						        RectangleF rect = new RectangleF(pt, new SizeF(r * 2, r * 2));
 						        
 						        g.DrawEllipse(Pens.Cyan, rect);
 					            
