@@ -101,7 +101,7 @@ namespace com.calnodex.AdvRtMonitor.controller
 						g.DrawLine(guidePen, 0, imageArea.Height / 2 - 1, imageArea.Width - 1, imageArea.Height / 2 - 1);
 						g.DrawLine(guidePen, imageArea.Width / 2 - 1, 0, imageArea.Width / 2 - 1, imageArea.Height - 1);
 					} else if (guideType == GuideLineConstants.GridLine) {
-						Point startPoint = getRadialStartPosition(imageArea, preset);
+						Point startPoint = getGridStartPosition(imageArea, preset);
 						int gridSpace = getGuidelineSpace(preset, false);
 						
 						for(int i = startPoint.X; gridSpace > 0 && i < imageArea.Width; i += gridSpace) {
@@ -180,22 +180,20 @@ namespace com.calnodex.AdvRtMonitor.controller
 		}
 		public static void DrawRuler(Graphics g, Rectangle imageArea,Rectangle viewArea, Preset preset, RulerConstants rulerType, int opacity, Color color, bool showDepth, double depth)
 		{
-			Configurations conf = Configurations.GetInstance();
-
 			if (rulerType != RulerConstants.None) {
 				
 				Size size  = getRulerSize(preset);
-				Size frameSize = new Size(100,14);
+				Size textSize = new Size(100,14);
 				Point pt = new Point(imageArea.Left + 10, imageArea.Top + 10);
 				int marginSize = 5;
 				int textMargin = 2;
 
 				int meterHeight = 40;
 				
-				using (Font font = new Font("Tahoma", frameSize.Height, FontStyle.Regular, GraphicsUnit.Pixel)) {
-					string sFrame = string.Format("{0} {1}",preset.RulerSize.ToString(@"#,##0.###"),Preset.GetTypeName(preset.RulerUnit));
-					SizeF strSize = g.MeasureString(sFrame, font);
-					frameSize.Width = (int) strSize.Width;
+				using (Font font = new Font("Tahoma", textSize.Height, FontStyle.Regular, GraphicsUnit.Pixel)) {
+					string rulerText = string.Format("{0} {1}",preset.RulerSize.ToString(@"#,##0.###"),Preset.GetTypeName(preset.RulerUnit));
+					SizeF strSize = g.MeasureString(rulerText, font);
+					textSize.Width = (int) strSize.Width;
 					
 					switch (rulerType) {
 						case RulerConstants.LeftTop:
@@ -205,9 +203,9 @@ namespace com.calnodex.AdvRtMonitor.controller
 								// Bottom placements lift the frame by the meter height when the
 								// depth meter is shown, so the meter drawn below the frame stays
 								// on screen.
-								pt = new Point(imageArea.Left + 10, imageArea.Top + imageArea.Height - 10 - size.Height - frameSize.Height - marginSize * 3 - meterHeight);
+								pt = new Point(imageArea.Left + 10, imageArea.Top + imageArea.Height - 10 - size.Height - textSize.Height - marginSize * 3 - meterHeight);
 							} else {
-								pt = new Point(imageArea.Left + 10, imageArea.Top + imageArea.Height - 10 - size.Height - frameSize.Height - marginSize * 3);
+								pt = new Point(imageArea.Left + 10, imageArea.Top + imageArea.Height - 10 - size.Height - textSize.Height - marginSize * 3);
 							}
 							break;
 						case RulerConstants.RightTop:
@@ -215,9 +213,9 @@ namespace com.calnodex.AdvRtMonitor.controller
 							break;
 						case RulerConstants.RightBottom:
 							if (showDepth) {
-								pt = new Point(imageArea.Left + imageArea.Width - size.Width - marginSize * 2 - 10, imageArea.Top + imageArea.Height - 10 - size.Height - frameSize.Height - marginSize * 3 - meterHeight);
+								pt = new Point(imageArea.Left + imageArea.Width - size.Width - marginSize * 2 - 10, imageArea.Top + imageArea.Height - 10 - size.Height - textSize.Height - marginSize * 3 - meterHeight);
 							} else {
-								pt = new Point(imageArea.Left + imageArea.Width - size.Width - marginSize * 2 - 10, imageArea.Top + imageArea.Height - 10 - size.Height - frameSize.Height - marginSize * 3);
+								pt = new Point(imageArea.Left + imageArea.Width - size.Width - marginSize * 2 - 10, imageArea.Top + imageArea.Height - 10 - size.Height - textSize.Height - marginSize * 3);
 							}
 							break;
 					}
@@ -225,7 +223,7 @@ namespace com.calnodex.AdvRtMonitor.controller
 					// Opacity is a percentage (0 to 100) mapped to alpha 0 to 255; for example, 50
 					// gives 127.
 					using (Brush frameBrush = new SolidBrush(Color.FromArgb((int)(255 * opacity * 0.01),color))) {
-						Rectangle frameRect = new Rectangle(pt.X, pt.Y, size.Width + marginSize * 2, size.Height + frameSize.Height + marginSize * 3);
+						Rectangle frameRect = new Rectangle(pt.X, pt.Y, size.Width + marginSize * 2, size.Height + textSize.Height + marginSize * 3);
 						GraphicsPath path = GetPathRoundedRectangle(frameRect, 6);
 						g.FillPath(frameBrush, path);
 						path.Dispose();
@@ -233,10 +231,10 @@ namespace com.calnodex.AdvRtMonitor.controller
 						g.DrawLine(Pens.Black, frameRect.X + marginSize, frameRect.Y + marginSize , frameRect.X + marginSize, frameRect.Y + marginSize + size.Height);
 						g.DrawLine(Pens.Black, frameRect.X + marginSize + size.Width, frameRect.Y + marginSize , frameRect.X + marginSize + size.Width, frameRect.Y + marginSize + size.Height);
 						
-						Rectangle lw = new Rectangle(frameRect.X + marginSize, frameRect.Y + marginSize + 3, size.Width, size.Height - 6);
-						g.FillRectangle(Brushes.Black, lw);
+						Rectangle rulerBar = new Rectangle(frameRect.X + marginSize, frameRect.Y + marginSize + 3, size.Width, size.Height - 6);
+						g.FillRectangle(Brushes.Black, rulerBar);
 						
-						g.DrawString(sFrame, font, Brushes.White, frameRect.X + (size.Width / 2) - (frameSize.Width  / 2), frameRect.Y + size.Height + marginSize + textMargin);
+						g.DrawString(rulerText, font, Brushes.White, frameRect.X + (size.Width / 2) - (textSize.Width  / 2), frameRect.Y + size.Height + marginSize + textMargin);
 						
 						if (showDepth) {
 							// The meter is placed 2 px under the ruler frame, so it only appears
@@ -260,7 +258,7 @@ namespace com.calnodex.AdvRtMonitor.controller
 			string meterValue = string.Format("{0}", depth.ToString("#,##0.0"));
 			
 			Brush brush = Brushes.Blue;
-            Color brushRect = Color.FromArgb(128, 0, 0, 0);
+            Color bgColor = Color.FromArgb(128, 0, 0, 0);
 			Brush brushSwitch = Brushes.White;
 			Brush brushBar = Brushes.LightGreen;
 			
@@ -283,7 +281,7 @@ namespace com.calnodex.AdvRtMonitor.controller
 	        // click handling follows the meter's last position.
 	        onoffArea = new Rectangle(rectArea.Left, rectArea.Top, 20, rectArea.Height);
 	        
-			using (Brush bgBrush = new SolidBrush(brushRect)) {
+			using (Brush bgBrush = new SolidBrush(bgColor)) {
 				g.FillRectangle(bgBrush, rectArea);
 				g.DrawLine(Pens.OrangeRed, new Point(rectArea.Left + 20, rectArea.Top + 2), new Point(rectArea.Left + 20, rectArea.Top + rectArea.Height - 2));
 				g.DrawLine(Pens.OrangeRed, new Point(rectArea.Left + 40, rectArea.Top + 2), new Point(rectArea.Left + 40, rectArea.Top + rectArea.Height - 2));
@@ -328,8 +326,8 @@ namespace com.calnodex.AdvRtMonitor.controller
 				StringFormat stringFormat = new StringFormat();
 				stringFormat.Alignment = StringAlignment.Far;
 				stringFormat.LineAlignment = StringAlignment.Far;
-				Rectangle strRollbar = new Rectangle(rectArea.Left + 40, rectArea.Top, rectArea.Width - 60, rectArea.Height - 3);
-				g.DrawString(meterValue, font, Brushes.White, strRollbar, stringFormat);					
+				Rectangle valueArea = new Rectangle(rectArea.Left + 40, rectArea.Top, rectArea.Width - 60, rectArea.Height - 3);
+				g.DrawString(meterValue, font, Brushes.White, valueArea, stringFormat);					
 				stringFormat.Dispose();
 			}			
 		}
@@ -406,7 +404,7 @@ namespace com.calnodex.AdvRtMonitor.controller
 										// the radius is in pixels, without calibration.
 										float r = (float)OverlayRenderer.GetDistance(obj.Points[0].GetPoint(), obj.Points[1].GetPoint(), null);
 										PointF pt = new PointF(obj.Points[0].X - r, obj.Points[0].Y - r);
-										RectangleF rect = new RectangleF(pt, new SizeF((float)r * 2, (float)r * 2));
+										RectangleF rect = new RectangleF(pt, new SizeF(r * 2, r * 2));
 										g.DrawEllipse(pen, rect);
 
 										if (obj.showLable) {
@@ -443,7 +441,7 @@ namespace com.calnodex.AdvRtMonitor.controller
 									    
 									    float r = (float)OverlayRenderer.GetDistance(obj.Points[0].GetPoint(), ptCenter, null);
 										PointF pt = new PointF(ptCenter.X - r, ptCenter.Y - r);
-										RectangleF rect = new RectangleF(pt, new SizeF((float)r * 2, (float)r * 2));
+										RectangleF rect = new RectangleF(pt, new SizeF(r * 2, r * 2));
 										g.DrawEllipse(pen, rect);
 
 										if (obj.showLable) {
@@ -566,7 +564,7 @@ namespace com.calnodex.AdvRtMonitor.controller
 						if (current.Points.Count == 1) {
 							float r = (float)OverlayRenderer.GetDistance(current.Points[0].GetPoint(), CurrentMousePosition, null);
 							PointF pt = new PointF(current.Points[0].X - r, current.Points[0].Y - r);
-							RectangleF rect = new RectangleF(pt, new SizeF((float)r * 2, (float)r * 2));
+							RectangleF rect = new RectangleF(pt, new SizeF(r * 2, r * 2));
 
 							g.DrawLine(Pens.Cyan, current.Points[0].GetPoint(), CurrentMousePosition);
 							g.DrawEllipse(Pens.LightGray, rect);
@@ -604,7 +602,7 @@ namespace com.calnodex.AdvRtMonitor.controller
 						        
 						        float r = (float)OverlayRenderer.GetDistance(current.Points[0].GetPoint(), ptCenter, null);
 						        PointF pt = new PointF(ptCenter.X - r, ptCenter.Y - r);
-						        RectangleF rect = new RectangleF(pt, new SizeF((float)r * 2, (float)r * 2));
+						        RectangleF rect = new RectangleF(pt, new SizeF(r * 2, r * 2));
 						        
 						        g.DrawEllipse(Pens.Cyan, rect);
 					            
@@ -788,46 +786,46 @@ namespace com.calnodex.AdvRtMonitor.controller
 		{
 			Size size = new Size(200,10);
 			if (preset != null) {
-				double calibX = preset.CalibrationX;
+				double rulerWidth = preset.CalibrationX;
 				switch(preset.RulerUnit) { // 설정으로 선택하는 단위
 					case UnitConstants.Pixel:
 						// The pixel width of the ruler bar. In Pixel units the ruler size is
 						// already pixels; otherwise the size is converted into the preset's unit
 						// type and divided by the units per pixel. For example, 1 mm with a 0.01
-						// mm/px calibration gives 100 px. An unmatched unit type leaves calibX as
+						// mm/px calibration gives 100 px. An unmatched unit type leaves rulerWidth as
 						// CalibrationX itself.
-						calibX = preset.RulerSize;
+						rulerWidth = preset.RulerSize;
 						break;
 					case UnitConstants.MiliMeter:
 						if (preset.UnitType == UnitConstants.MiliMeter) {
-							calibX = preset.RulerSize / preset.CalibrationX;
+							rulerWidth = preset.RulerSize / preset.CalibrationX;
 						} else if (preset.UnitType == UnitConstants.MicroMeter) {
-							calibX = (preset.RulerSize * 1000) / preset.CalibrationX;
+							rulerWidth = (preset.RulerSize * 1000) / preset.CalibrationX;
 						} else if (preset.UnitType == UnitConstants.NanoMeter) {
-							calibX = (preset.RulerSize * 1000000) / preset.CalibrationX;
+							rulerWidth = (preset.RulerSize * 1000000) / preset.CalibrationX;
 						}
 						break;
 					case UnitConstants.MicroMeter:
 						if (preset.UnitType == UnitConstants.MiliMeter) {
-							calibX = preset.RulerSize / 1000 / preset.CalibrationX;
+							rulerWidth = preset.RulerSize / 1000 / preset.CalibrationX;
 						} else if (preset.UnitType == UnitConstants.MicroMeter) {
-							calibX = preset.RulerSize / preset.CalibrationX;
+							rulerWidth = preset.RulerSize / preset.CalibrationX;
 						} else if (preset.UnitType == UnitConstants.NanoMeter) {
-							calibX = (preset.RulerSize * 1000) / preset.CalibrationX;
+							rulerWidth = (preset.RulerSize * 1000) / preset.CalibrationX;
 						}
 						break;
 					case UnitConstants.NanoMeter:
 						if (preset.UnitType == UnitConstants.MiliMeter) {
-							calibX = preset.RulerSize / 1000000 / preset.CalibrationX;
+							rulerWidth = preset.RulerSize / 1000000 / preset.CalibrationX;
 						} else if (preset.UnitType == UnitConstants.MicroMeter) {
-							calibX = preset.RulerSize / 1000 / preset.CalibrationX;
+							rulerWidth = preset.RulerSize / 1000 / preset.CalibrationX;
 						} else if (preset.UnitType == UnitConstants.NanoMeter) {
-							calibX = preset.RulerSize / preset.CalibrationX;
+							rulerWidth = preset.RulerSize / preset.CalibrationX;
 						}
 						break;
 				}
 				
-				size.Width = (int)calibX;
+				size.Width = (int)rulerWidth;
 			}
 			
 			return size;
@@ -862,7 +860,7 @@ namespace com.calnodex.AdvRtMonitor.controller
 			return new PointF((float)(screen.Width * preset.CalibrationX / 2), (float)(screen.Height * preset.CalibrationY / 2));
 		}
 
-		private static Point getRadialStartPosition(Rectangle screen, Preset preset) 
+		private static Point getGridStartPosition(Rectangle screen, Preset preset) 
 		{
 			Point startPoint = new Point(0, 0);
 			

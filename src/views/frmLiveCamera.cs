@@ -100,7 +100,7 @@ namespace com.calnodex.AdvRtMonitor.views
         /// 9 : Fit to Width
         /// 10 : Fit to Height
         /// </summary>
-        private int scaleIndex = 3;
+        private int scaleIndex = Configurations.DEFAULT_ZOOM;
 
         /// <summary>
         /// 감시 화면에서 Capture One 기능 실행중인지
@@ -631,7 +631,7 @@ namespace com.calnodex.AdvRtMonitor.views
             if (isStarted)
             {
                 float newScale = 1;
-                if (scaleIndex == 9)
+                if (scaleIndex == Configurations.ZOOM_FIX_WIDTH)
                 {
                     // Fit to width: the scale is chosen so the image width fills the pane. If the
                     // scaled height would overflow, a vertical scrollbar appears, so 20 px is
@@ -654,7 +654,7 @@ namespace com.calnodex.AdvRtMonitor.views
                     this.CameraController.StartCamera();
                     paneLive.AutoScroll = true;
                 }
-                else if (scaleIndex == 10)
+                else if (scaleIndex == Configurations.ZOOM_FIX_HEIGHT)
                 {
                     // Fit to height mirrors fit to width: 20 px is taken off the height when the
                     // scaled width would need a horizontal scrollbar.
@@ -926,7 +926,7 @@ namespace com.calnodex.AdvRtMonitor.views
                                                            (mo.Points[2].Y + mo.Points[1].Y) / 2);
                             Point center = new Point(0, 0);
                             // When P0 and P1 share a row, the first chord is horizontal. Its
-                            // bisector is then vertical and distance.X would be 0, so the general
+                            // bisector is then vertical and bisector.X would be 0, so the general
                             // formula cannot be used. The center X is the midpoint X, and Y comes
                             // from the second chord. Example with (0,0), (4,0), (4,4): X=2,
                             // Y=(4+0+4*0/4)/2=2. This form divides by P2.Y-P0.Y, which is not 0
@@ -939,24 +939,24 @@ namespace com.calnodex.AdvRtMonitor.views
                             }
                             else
                             {
-                                Point distance = new Point(-(mo.Points[1].Y - mo.Points[0].Y), mo.Points[1].X - mo.Points[0].X);
-                                Point distance1 = new Point(-(mo.Points[2].Y - mo.Points[1].Y), mo.Points[2].X - mo.Points[1].X);
+                                Point bisector = new Point(-(mo.Points[1].Y - mo.Points[0].Y), mo.Points[1].X - mo.Points[0].X);
+                                Point bisector1 = new Point(-(mo.Points[2].Y - mo.Points[1].Y), mo.Points[2].X - mo.Points[1].X);
                                 // The center is where the two perpendicular bisectors meet.
-                                // distance and distance1 are the chords P0→P1 and P1→P2 turned by
-                                // 90°, and each bisector passes through its chord's midpoint. x8
+                                // bisector and bisector1 are the chords P0→P1 and P1→P2 turned by
+                                // 90°, and each bisector passes through its chord's midpoint. centerX
                                 // solves the two line equations, and the Y that follows comes from
                                 // the first bisector's slope. Example with (0,0), (0,4), (4,4):
-                                // distance=(-4,0), distance1=(0,4), midpoints (0,2) and (2,4),
-                                // numerator -32, denominator -16, so x8=2, Y=2 and the center is
+                                // bisector=(-4,0), bisector1=(0,4), midpoints (0,2) and (2,4),
+                                // numerator -32, denominator -16, so centerX=2, Y=2 and the center is
                                 // (2,2). The denominator is 0 only for collinear points, which were
                                 // dropped above.
-                                int x8 = (twoPointMid.Y * distance.X * distance1.X + twoPointMid1.X * distance.X * distance1.Y - twoPointMid.X * distance.Y * distance1.X -
-                                          twoPointMid1.Y * distance.X * distance1.X) / (distance.X * distance1.Y - distance.Y * distance1.X);
-                                center = new Point(x8, (x8 - twoPointMid.X) * distance.Y / distance.X + twoPointMid.Y);
+                                int centerX = (twoPointMid.Y * bisector.X * bisector1.X + twoPointMid1.X * bisector.X * bisector1.Y - twoPointMid.X * bisector.Y * bisector1.X -
+                                          twoPointMid1.Y * bisector.X * bisector1.X) / (bisector.X * bisector1.Y - bisector.Y * bisector1.X);
+                                center = new Point(centerX, (centerX - twoPointMid.X) * bisector.Y / bisector.X + twoPointMid.Y);
                             }
 
                             // Calibrated the value of the radius needed to be calibrated.
-                            double radius = (double)OverlayRenderer.GetDistance(mo.Points[0].GetPoint(), center, null);
+                            double radius = OverlayRenderer.GetDistance(mo.Points[0].GetPoint(), center, null);
                             mo.Distance = radius * 2 * (Preset.UnitType != UnitConstants.Pixel ? Preset.CalibrationX : 1);
                             if (Preset.UnitType != UnitConstants.Pixel)
                             {
@@ -1086,21 +1086,21 @@ namespace com.calnodex.AdvRtMonitor.views
                             mo.TextColor = config.MObjectTextColor;
                             mo.TextFont = config.MObjectTextFont;
                             mo.TextSize = config.MObjectTextSize;
-                            double cPoint = 0;
+                            double perimeter = 0;
                             // Perimeter in calibrated units. The final edge runs from the last
                             // point back to Points[0].
                             for (int i = 0; i < curObject.Points.Count; i++)
                             {
                                 if (i + 1 == curObject.Points.Count)
                                 {
-                                    cPoint = cPoint + OverlayRenderer.GetDistance(curObject.Points[i].GetPoint(), curObject.Points[0].GetPoint(), Preset);
+                                    perimeter = perimeter + OverlayRenderer.GetDistance(curObject.Points[i].GetPoint(), curObject.Points[0].GetPoint(), Preset);
                                 }
                                 else
                                 {
-                                    cPoint = cPoint + OverlayRenderer.GetDistance(curObject.Points[i].GetPoint(), curObject.Points[i + 1].GetPoint(), Preset);
+                                    perimeter = perimeter + OverlayRenderer.GetDistance(curObject.Points[i].GetPoint(), curObject.Points[i + 1].GetPoint(), Preset);
                                 }
                             }
-                            mo.Distance = cPoint;
+                            mo.Distance = perimeter;
                             // Shoelace formula: half the absolute sum of the cross products of
                             // consecutive vertices, with the last vertex wrapping to the first.
                             // Example square (0,0),(2,0),(2,2),(0,2): sum = 0+4+4+0 = 8, area = 4.
@@ -1308,79 +1308,79 @@ namespace com.calnodex.AdvRtMonitor.views
                             Program.AppMain.viewMeasureSheet.AddItem(0, itemA);
                             break;
                         case MeasuringObjectTypes.Circle:
-                            ListViewItem itm = new ListViewItem(mo.Label);
-                            itm.ImageIndex = 3;
-                            itm.Tag = mo;
-                            itm.Checked = mo.Visible;
-                            itm.SubItems.Add(mo.Visible ? "Show" : "Hide");
-                            itm.SubItems.Add(mo.showLable ? "Show" : "Hide");
-                            itm.SubItems.Add(string.Format("{0}, {1}", mo.Points[0].X, mo.Points[0].Y));
-                            itm.SubItems.Add(string.Format("{0}, {1}", mo.Points[1].X, mo.Points[1].Y));
-                            itm.SubItems.Add("");
-                            itm.SubItems.Add(mo.Distance.ToString(config.DecimalPointFormat));
-                            itm.SubItems.Add("");
-                            itm.SubItems.Add(mo.Area.ToString(config.DecimalPointFormat));
-                            Program.AppMain.viewMeasureSheet.AddItem(0, itm);
+                            ListViewItem itemC = new ListViewItem(mo.Label);
+                            itemC.ImageIndex = 3;
+                            itemC.Tag = mo;
+                            itemC.Checked = mo.Visible;
+                            itemC.SubItems.Add(mo.Visible ? "Show" : "Hide");
+                            itemC.SubItems.Add(mo.showLable ? "Show" : "Hide");
+                            itemC.SubItems.Add(string.Format("{0}, {1}", mo.Points[0].X, mo.Points[0].Y));
+                            itemC.SubItems.Add(string.Format("{0}, {1}", mo.Points[1].X, mo.Points[1].Y));
+                            itemC.SubItems.Add("");
+                            itemC.SubItems.Add(mo.Distance.ToString(config.DecimalPointFormat));
+                            itemC.SubItems.Add("");
+                            itemC.SubItems.Add(mo.Area.ToString(config.DecimalPointFormat));
+                            Program.AppMain.viewMeasureSheet.AddItem(0, itemC);
                             break;
                         case MeasuringObjectTypes.Circle3P:
-                            ListViewItem itm3 = new ListViewItem(mo.Label);
-                            itm3.ImageIndex = 4;
-                            itm3.Tag = mo;
-                            itm3.Checked = mo.Visible;
-                            itm3.SubItems.Add(mo.Visible ? "Show" : "Hide");
-                            itm3.SubItems.Add(mo.showLable ? "Show" : "Hide");
-                            itm3.SubItems.Add(string.Format("{0}, {1}", mo.Points[0].X, mo.Points[0].Y));
-                            itm3.SubItems.Add(string.Format("{0}, {1}", mo.Points[1].X, mo.Points[1].Y));
-                            itm3.SubItems.Add(string.Format("{0}, {1}", mo.Points[2].X, mo.Points[2].Y));
-                            itm3.SubItems.Add(mo.Distance.ToString(config.DecimalPointFormat));
-                            itm3.SubItems.Add("");
-                            itm3.SubItems.Add(mo.Area.ToString(config.DecimalPointFormat));
-                            Program.AppMain.viewMeasureSheet.AddItem(0, itm3);
+                            ListViewItem itemC3 = new ListViewItem(mo.Label);
+                            itemC3.ImageIndex = 4;
+                            itemC3.Tag = mo;
+                            itemC3.Checked = mo.Visible;
+                            itemC3.SubItems.Add(mo.Visible ? "Show" : "Hide");
+                            itemC3.SubItems.Add(mo.showLable ? "Show" : "Hide");
+                            itemC3.SubItems.Add(string.Format("{0}, {1}", mo.Points[0].X, mo.Points[0].Y));
+                            itemC3.SubItems.Add(string.Format("{0}, {1}", mo.Points[1].X, mo.Points[1].Y));
+                            itemC3.SubItems.Add(string.Format("{0}, {1}", mo.Points[2].X, mo.Points[2].Y));
+                            itemC3.SubItems.Add(mo.Distance.ToString(config.DecimalPointFormat));
+                            itemC3.SubItems.Add("");
+                            itemC3.SubItems.Add(mo.Area.ToString(config.DecimalPointFormat));
+                            Program.AppMain.viewMeasureSheet.AddItem(0, itemC3);
                             break;
                         case MeasuringObjectTypes.Triangle:
-                            ListViewItem itmT = new ListViewItem(mo.Label);
-                            itmT.ImageIndex = 5;
-                            itmT.Tag = mo;
-                            itmT.Checked = mo.Visible;
-                            itmT.SubItems.Add(mo.Visible ? "Show" : "Hide");
-                            itmT.SubItems.Add(mo.showLable ? "Show" : "Hide");
-                            itmT.SubItems.Add(string.Format("{0}, {1}", mo.Points[0].X, mo.Points[0].Y));
-                            itmT.SubItems.Add(string.Format("{0}, {1}", mo.Points[1].X, mo.Points[1].Y));
-                            itmT.SubItems.Add(string.Format("{0}, {1}", mo.Points[2].X, mo.Points[2].Y));
-                            itmT.SubItems.Add("");
-                            itmT.SubItems.Add("");
-                            itmT.SubItems.Add(mo.Area.ToString(config.DecimalPointFormat));
-                            Program.AppMain.viewMeasureSheet.AddItem(0, itmT);
+                            ListViewItem itemT = new ListViewItem(mo.Label);
+                            itemT.ImageIndex = 5;
+                            itemT.Tag = mo;
+                            itemT.Checked = mo.Visible;
+                            itemT.SubItems.Add(mo.Visible ? "Show" : "Hide");
+                            itemT.SubItems.Add(mo.showLable ? "Show" : "Hide");
+                            itemT.SubItems.Add(string.Format("{0}, {1}", mo.Points[0].X, mo.Points[0].Y));
+                            itemT.SubItems.Add(string.Format("{0}, {1}", mo.Points[1].X, mo.Points[1].Y));
+                            itemT.SubItems.Add(string.Format("{0}, {1}", mo.Points[2].X, mo.Points[2].Y));
+                            itemT.SubItems.Add("");
+                            itemT.SubItems.Add("");
+                            itemT.SubItems.Add(mo.Area.ToString(config.DecimalPointFormat));
+                            Program.AppMain.viewMeasureSheet.AddItem(0, itemT);
                             break;
                         case MeasuringObjectTypes.Rectangle:
-                            ListViewItem itmR = new ListViewItem(mo.Label);
-                            itmR.ImageIndex = 6;
-                            itmR.Tag = mo;
-                            itmR.Checked = mo.Visible;
-                            itmR.SubItems.Add(mo.Visible ? "Show" : "Hide");
-                            itmR.SubItems.Add(mo.showLable ? "Show" : "Hide");
-                            itmR.SubItems.Add(string.Format("{0}, {1}", mo.Points[0].X, mo.Points[0].Y));
-                            itmR.SubItems.Add(string.Format("{0}, {1}", mo.Points[1].X, mo.Points[1].Y));
-                            itmR.SubItems.Add("");
-                            itmR.SubItems.Add("");
-                            itmR.SubItems.Add("");
-                            itmR.SubItems.Add(mo.Area.ToString(config.DecimalPointFormat));
-                            Program.AppMain.viewMeasureSheet.AddItem(0, itmR);
+                            ListViewItem itemR = new ListViewItem(mo.Label);
+                            itemR.ImageIndex = 6;
+                            itemR.Tag = mo;
+                            itemR.Checked = mo.Visible;
+                            itemR.SubItems.Add(mo.Visible ? "Show" : "Hide");
+                            itemR.SubItems.Add(mo.showLable ? "Show" : "Hide");
+                            itemR.SubItems.Add(string.Format("{0}, {1}", mo.Points[0].X, mo.Points[0].Y));
+                            itemR.SubItems.Add(string.Format("{0}, {1}", mo.Points[1].X, mo.Points[1].Y));
+                            itemR.SubItems.Add("");
+                            itemR.SubItems.Add("");
+                            itemR.SubItems.Add("");
+                            itemR.SubItems.Add(mo.Area.ToString(config.DecimalPointFormat));
+                            Program.AppMain.viewMeasureSheet.AddItem(0, itemR);
                             break;
                         case MeasuringObjectTypes.Polygon:
-                            ListViewItem itmPg = new ListViewItem(mo.Label);
-                            itmPg.ImageIndex = 7;
-                            itmPg.Tag = mo;
-                            itmPg.Checked = mo.Visible;
-                            itmPg.SubItems.Add(mo.Visible ? "Show" : "Hide");
-                            itmPg.SubItems.Add(mo.showLable ? "Show" : "Hide");
-                            itmPg.SubItems.Add(string.Format("{0}, {1}", mo.Points[0].X, mo.Points[0].Y));
-                            itmPg.SubItems.Add(string.Format("{0}, {1}", mo.Points[1].X, mo.Points[1].Y));
-                            itmPg.SubItems.Add(string.Format("{0}, {1}", mo.Points[2].X, mo.Points[2].Y));
-                            itmPg.SubItems.Add(mo.Distance.ToString(config.DecimalPointFormat));
-                            itmPg.SubItems.Add("");
-                            itmPg.SubItems.Add(mo.Area.ToString(config.DecimalPointFormat));
-                            Program.AppMain.viewMeasureSheet.AddItem(0, itmPg);
+                            ListViewItem itemPg = new ListViewItem(mo.Label);
+                            itemPg.ImageIndex = 7;
+                            itemPg.Tag = mo;
+                            itemPg.Checked = mo.Visible;
+                            itemPg.SubItems.Add(mo.Visible ? "Show" : "Hide");
+                            itemPg.SubItems.Add(mo.showLable ? "Show" : "Hide");
+                            itemPg.SubItems.Add(string.Format("{0}, {1}", mo.Points[0].X, mo.Points[0].Y));
+                            itemPg.SubItems.Add(string.Format("{0}, {1}", mo.Points[1].X, mo.Points[1].Y));
+                            itemPg.SubItems.Add(string.Format("{0}, {1}", mo.Points[2].X, mo.Points[2].Y));
+                            itemPg.SubItems.Add(mo.Distance.ToString(config.DecimalPointFormat));
+                            itemPg.SubItems.Add("");
+                            itemPg.SubItems.Add(mo.Area.ToString(config.DecimalPointFormat));
+                            Program.AppMain.viewMeasureSheet.AddItem(0, itemPg);
                             break;
                     }
                 }
@@ -1681,7 +1681,7 @@ namespace com.calnodex.AdvRtMonitor.views
                     // A fixed scale needs a camera restart to apply it. For 9 and 10 the resize
                     // handler works out the scale from scaleIndex, which is why scaleIndex is
                     // assigned before this point.
-                    if (index < 9)
+                    if (index < Configurations.ZOOM_FIX_WIDTH)
                     {
                         CameraController.scaleX = sx;
                         CameraController.scaleY = sy;
@@ -1689,11 +1689,11 @@ namespace com.calnodex.AdvRtMonitor.views
                         CameraController.StopCamera();
                         CameraController.StartCamera();
                     }
-                    else if (index == 9)
+                    else if (index == Configurations.ZOOM_FIX_WIDTH)
                     {
                         this.paneLive_Resize(null, null);
                     }
-                    else if (index == 10)
+                    else if (index == Configurations.ZOOM_FIX_HEIGHT)
                     {
                         this.paneLive_Resize(null, null);
                     }
@@ -2072,7 +2072,7 @@ namespace com.calnodex.AdvRtMonitor.views
             SaveDocument();
         }
 
-        private void timer1_Tick(object sender, EventArgs e)
+        private void timerFPS_Tick(object sender, EventArgs e)
         {
             // Runs every 500 ms (timerFPS) to refresh the frame rate shown.
             if (CameraController != null && CameraController.isStarted)
