@@ -665,8 +665,8 @@ namespace com.calnodex.AdvRtMonitor.views
                     int height = tif.GetField(TiffTag.IMAGELENGTH)[0].ToInt();
                     // One int per pixel. Example: a 4000x3000 image needs 12,000,000 ints, about
                     // 48 MB.
-                    int[] rasters = new int[height * width];
-                    if (!tif.ReadRGBAImage(width, height, rasters))
+                    int[] raster = new int[height * width];
+                    if (!tif.ReadRGBAImage(width, height, raster))
                     {
                         MessageBox.Show("Could not read image");
                         return;
@@ -674,7 +674,7 @@ namespace com.calnodex.AdvRtMonitor.views
                     Bitmap bmp = new Bitmap(width, height);
                     for (int y = 0; y < bmp.Height; y++)
                         for (int x = 0; x < bmp.Width; x++)
-                            bmp.SetPixel(x, y, ImagingController.getSample(x, y, rasters, width, height));
+                            bmp.SetPixel(x, y, ImagingController.getSample(x, y, raster, width, height));
                     // Rotate180FlipX equals a vertical flip alone. ReadRGBAImage stores the raster
                     // with the bottom row first.
                     bmp.RotateFlip(RotateFlipType.Rotate180FlipX);
@@ -893,11 +893,11 @@ namespace com.calnodex.AdvRtMonitor.views
         {
             // Overlays are burned into the canvas before printing, as in the exports, and are
             // undone by the next paint.
-            Graphics grph = Graphics.FromImage(picImage.Image);
+            Graphics g = Graphics.FromImage(picImage.Image);
             Rectangle view = new Rectangle(0, 0, canvasWidth, canvasHeight);
-            OverlayRenderer.DrawAll(grph, view, view, document, Preset, CurrentObject,
+            OverlayRenderer.DrawAll(g, view, view, document, Preset, CurrentObject,
                 CurrentMousePosition, true);
-            grph.Dispose();
+            g.Dispose();
             float scale = 1;
             // Landscape scales the image height to the margin height, portrait scales the width to
             // the margin width. The image is centered horizontally. Example: margin width 700,
@@ -1161,14 +1161,14 @@ namespace com.calnodex.AdvRtMonitor.views
                         point_mObject.showLable = false;
                         point_mObject.Update();
 
-                        ListViewItem lvi_poin = new ListViewItem(point_mObject.Label);
-                        lvi_poin.ImageIndex = 0;
-                        lvi_poin.Tag = point_mObject;
-                        lvi_poin.Checked = point_mObject.Visible;
-                        lvi_poin.SubItems.Add(point_mObject.Visible ? "Show" : "Hide");
-                        lvi_poin.SubItems.Add(point_mObject.showLable ? "Show" : "Hide");
-                        lvi_poin.SubItems.Add(String.Format("{0}, {1}", point_mObject.Points[0].X, point_mObject.Points[0].Y));
-                        Program.AppMain.viewMeasureSheet.AddItem(0, lvi_poin);
+                        ListViewItem lvi_point = new ListViewItem(point_mObject.Label);
+                        lvi_point.ImageIndex = 0;
+                        lvi_point.Tag = point_mObject;
+                        lvi_point.Checked = point_mObject.Visible;
+                        lvi_point.SubItems.Add(point_mObject.Visible ? "Show" : "Hide");
+                        lvi_point.SubItems.Add(point_mObject.showLable ? "Show" : "Hide");
+                        lvi_point.SubItems.Add(String.Format("{0}, {1}", point_mObject.Points[0].X, point_mObject.Points[0].Y));
+                        Program.AppMain.viewMeasureSheet.AddItem(0, lvi_point);
                         break;
                     case MeasuringObjectTypes.Distance:
                     case MeasuringObjectTypes.DistanceHorizontal:
@@ -1408,8 +1408,8 @@ namespace com.calnodex.AdvRtMonitor.views
                                 double distance3 = OverlayRenderer.GetDistance(tri_mObject.Points[2].GetPoint(), tri_mObject.Points[0].GetPoint(), preset);
                                 // Heron's formula on the three calibrated side lengths. Example
                                 // sides 3, 4 and 5: s = 6 and sqrt(6 * 3 * 2 * 1) = 6.
-                                double distancehalf = (distance1 + distance2 + distance3) / 2;
-                                tri_mObject.Area = Math.Sqrt(distancehalf * (distancehalf - distance1) * (distancehalf - distance2) * (distancehalf - distance3));
+                                double semiPerimeter = (distance1 + distance2 + distance3) / 2;
+                                tri_mObject.Area = Math.Sqrt(semiPerimeter * (semiPerimeter - distance1) * (semiPerimeter - distance2) * (semiPerimeter - distance3));
                                 tri_mObject.Update();
 
                                 ListViewItem lvi_tri = new ListViewItem(tri_mObject.Label);
@@ -1447,9 +1447,9 @@ namespace com.calnodex.AdvRtMonitor.views
                                 // purely horizontal. Example (10,10),(40,30): pt11 is (10,30),
                                 // height 20, width 30, area 600 before calibration.
                                 Point pt11 = new Point(rect_mObject.Points[0].GetPoint().X, rect_mObject.Points[1].GetPoint().Y);
-                                double heigh = OverlayRenderer.GetDistance(rect_mObject.Points[0].GetPoint(), pt11, preset);
+                                double height = OverlayRenderer.GetDistance(rect_mObject.Points[0].GetPoint(), pt11, preset);
                                 double width = OverlayRenderer.GetDistance(pt11, rect_mObject.Points[1].GetPoint(), preset);
-                                rect_mObject.Area = heigh * width;
+                                rect_mObject.Area = height * width;
 
                                 rect_mObject.Update();
                                 ListViewItem lvi_rect = new ListViewItem(rect_mObject.Label);
@@ -2043,27 +2043,27 @@ namespace com.calnodex.AdvRtMonitor.views
         {
             if (bmpOrg != null)
             {
-                int thumbwidth = 0;
-                int thumbheight = 0;
+                int thumbWidth = 0;
+                int thumbHeight = 0;
                 // The longer side is fitted to the box and the other keeps the aspect ratio.
                 // Multiplying before dividing keeps integer precision. Example: 4000x3000 into 140
                 // gives 140x105, and 3000x4000 gives 105x140.
                 if (bmpOrg.Width > bmpOrg.Height)
                 {   // |||||||||   height corrected 
-                    thumbwidth = sz.Width;
-                    thumbheight = bmpOrg.Height * sz.Width / bmpOrg.Width;
+                    thumbWidth = sz.Width;
+                    thumbHeight = bmpOrg.Height * sz.Width / bmpOrg.Width;
                 }
                 else
                 {   // ---------   width corrected (height fixed)
-                    thumbheight = sz.Height;
-                    thumbwidth = bmpOrg.Width * sz.Height / bmpOrg.Height;
+                    thumbHeight = sz.Height;
+                    thumbWidth = bmpOrg.Width * sz.Height / bmpOrg.Height;
                 }
-                Bitmap bitmap = new Bitmap(thumbwidth, thumbheight, PixelFormat.Format32bppArgb);
+                Bitmap bitmap = new Bitmap(thumbWidth, thumbHeight, PixelFormat.Format32bppArgb);
                 using (Graphics g = Graphics.FromImage(bitmap))
                 {
                     g.Clear(Color.Black);
                     g.SmoothingMode = SmoothingMode.AntiAlias;
-                    g.DrawImage(bmpOrg, new Rectangle(0, 0, thumbwidth, thumbheight),
+                    g.DrawImage(bmpOrg, new Rectangle(0, 0, thumbWidth, thumbHeight),
                         new Rectangle(0, 0, bmpOrg.Width, bmpOrg.Height), GraphicsUnit.Pixel);
                 }
                 return (Image)bitmap;
