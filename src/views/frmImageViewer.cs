@@ -1344,7 +1344,7 @@ namespace com.calnodex.AdvRtMonitor.views
                                     // mid_ab (5,5), mid_bc (15,5), ray_ab (-10,10), ray_bc
                                     // (10,10). The numerator is -500 - 1500 - 500 + 500 = -2000
                                     // and the denominator is -100 - 100 = -200, so x = 10.
-                                    int circle3p_end = (
+                                    int circle3p_center_x = (
                                         (circle3p_mid_ab.Y * circle3p_ray_ab.X * circle3p_ray_bc.X + circle3p_mid_bc.X * circle3p_ray_ab.X * circle3p_ray_bc.Y - circle3p_mid_ab.X * circle3p_ray_ab.Y * circle3p_ray_bc.X - circle3p_mid_bc.Y * circle3p_ray_ab.X * circle3p_ray_bc.X)
                                         /
                                         (circle3p_ray_ab.X * circle3p_ray_bc.Y - circle3p_ray_ab.Y * circle3p_ray_bc.X));
@@ -1352,8 +1352,8 @@ namespace com.calnodex.AdvRtMonitor.views
                                     // - 5) * 10 / -10 + 5 = 0, so the center is (10, 0) and the
                                     // radius to A is 10.
                                     circle3p_center = new Point(
-                                        circle3p_end,
-                                        (circle3p_end - circle3p_mid_ab.X) * circle3p_ray_ab.Y / circle3p_ray_ab.X + circle3p_mid_ab.Y
+                                        circle3p_center_x,
+                                        (circle3p_center_x - circle3p_mid_ab.X) * circle3p_ray_ab.Y / circle3p_ray_ab.X + circle3p_mid_ab.Y
                                         );
                                 }
 
@@ -1442,13 +1442,13 @@ namespace com.calnodex.AdvRtMonitor.views
                                 rect_mObject.TextColor = config.MObjectTextColor;
                                 rect_mObject.TextFont = config.MObjectTextFont;
                                 rect_mObject.TextSize = config.MObjectTextSize;
-                                // pt11 is the corner that shares X with the first point and Y with
+                                // corner shares X with the first point and Y with
                                 // the second. The first leg is then purely vertical and the second
-                                // purely horizontal. Example (10,10),(40,30): pt11 is (10,30),
+                                // purely horizontal. Example (10,10),(40,30): corner is (10,30),
                                 // height 20, width 30, area 600 before calibration.
-                                Point pt11 = new Point(rect_mObject.Points[0].GetPoint().X, rect_mObject.Points[1].GetPoint().Y);
-                                double height = OverlayRenderer.GetDistance(rect_mObject.Points[0].GetPoint(), pt11, preset);
-                                double width = OverlayRenderer.GetDistance(pt11, rect_mObject.Points[1].GetPoint(), preset);
+                                Point corner = new Point(rect_mObject.Points[0].GetPoint().X, rect_mObject.Points[1].GetPoint().Y);
+                                double height = OverlayRenderer.GetDistance(rect_mObject.Points[0].GetPoint(), corner, preset);
+                                double width = OverlayRenderer.GetDistance(corner, rect_mObject.Points[1].GetPoint(), preset);
                                 rect_mObject.Area = height * width;
 
                                 rect_mObject.Update();
@@ -1472,14 +1472,14 @@ namespace com.calnodex.AdvRtMonitor.views
                         }
                         break;
                     case MeasuringObjectTypes.Polygon:
-                        APoint temp = new APoint(pMeasure);
+                        APoint vertex = new APoint(pMeasure);
                         // A polygon closes only when at least two points already exist and the
                         // user Ctrl-clicks or clicks exactly on the first point. The final Add
                         // then guarantees at least three points, which the sheet row reads as
                         // Points[0..2]. Any other click appends a vertex.
                         if (CurrentMObject.Points.Count > 1)
                             if (Control.ModifierKeys == Keys.Control ||
-                                (temp.X == CurrentMObject.Points[0].X && temp.Y == CurrentMObject.Points[0].Y))
+                                (vertex.X == CurrentMObject.Points[0].X && vertex.Y == CurrentMObject.Points[0].Y))
                             {   // polygon complete : ctrl-click or click on the first point
                                 // On a click on the first point, the appended vertex duplicates
                                 // Points[0]. Its closing edge adds 0 to the perimeter and 0 to the
@@ -1513,24 +1513,24 @@ namespace com.calnodex.AdvRtMonitor.views
                                 // (0,0),(10,0),(10,10),(0,10): the terms are 0, 100, 100 and 0, so
                                 // 200 / 2 = 100 square pixels. The sign only reflects winding
                                 // order, hence Math.Abs.
-                                double areaPerimeter = 0;
+                                double shoelaceSum = 0;
                                 for (int i = 0; i < CurrentMObject.Points.Count; i++)
                                 {
                                     if (i == CurrentMObject.Points.Count - 1)
                                     {
-                                        areaPerimeter += CurrentMObject.Points[i].X * CurrentMObject.Points[0].Y - CurrentMObject.Points[0].X * CurrentMObject.Points[i].Y;
+                                        shoelaceSum += CurrentMObject.Points[i].X * CurrentMObject.Points[0].Y - CurrentMObject.Points[0].X * CurrentMObject.Points[i].Y;
                                     }
                                     else
                                     {
-                                        areaPerimeter += CurrentMObject.Points[i].X * CurrentMObject.Points[i + 1].Y - CurrentMObject.Points[i + 1].X * CurrentMObject.Points[i].Y;
+                                        shoelaceSum += CurrentMObject.Points[i].X * CurrentMObject.Points[i + 1].Y - CurrentMObject.Points[i + 1].X * CurrentMObject.Points[i].Y;
                                     }
                                 }
                                 // Pixel area becomes unit area by CalibrationX squared when a unit
                                 // is set. Example: 100 square pixels at CalibrationX 0.1 gives 1.
                                 if (preset.UnitType != UnitConstants.Pixel)
-                                    poly_mObject.Area = Math.Abs(areaPerimeter) * preset.CalibrationX * preset.CalibrationX / 2;
+                                    poly_mObject.Area = Math.Abs(shoelaceSum) * preset.CalibrationX * preset.CalibrationX / 2;
                                 else
-                                    poly_mObject.Area = Math.Abs(areaPerimeter) / 2;
+                                    poly_mObject.Area = Math.Abs(shoelaceSum) / 2;
                                 poly_mObject.Update();
                                 ListViewItem lvi_poly = new ListViewItem(poly_mObject.Label);
                                 lvi_poly.ImageIndex = 7;
@@ -1551,11 +1551,11 @@ namespace com.calnodex.AdvRtMonitor.views
                             }
                             else
                             {
-                                CurrentMObject.Points.Add(temp);
+                                CurrentMObject.Points.Add(vertex);
                             }
                         else
                         {
-                            CurrentMObject.Points.Add(temp);
+                            CurrentMObject.Points.Add(vertex);
                         }
                         break;
                     case MeasuringObjectTypes.Calibration:
