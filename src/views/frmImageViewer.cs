@@ -66,7 +66,7 @@ namespace com.calnodex.AdvRtMonitor.views
         /// <summary>
         /// Index 3 is the 1:1 zoom, matching the scale of 1 set in the constructor.
         /// </summary>
-        private int scaleIndex = 3;
+        private int scaleIndex = Configurations.DEFAULT_ZOOM;
         private int currentPresetIndex = 0;
         private bool onmeasuring = false;
         /// <summary>
@@ -439,7 +439,7 @@ namespace com.calnodex.AdvRtMonitor.views
             // Index 9 fits the width. If the fitted height overflows, a vertical scrollbar will
             // appear, so 20 pixels are reserved for it. Example: width 800, image 1600x1200 gives
             // scale 0.5 and height 600; if the form is shorter, the scale becomes 780/1600.
-            if (scaleIndex == 9)
+            if (scaleIndex == Configurations.ZOOM_FIX_WIDTH)
             {
                 scaleX = (float)Width / (float)picImage.Image.Width;
                 if (Height < (int)(picImage.Image.Height * scaleX))
@@ -455,7 +455,7 @@ namespace com.calnodex.AdvRtMonitor.views
                 AutoScrollPosition = new Point(0, 0);
                 AutoScroll = true;
             }
-            else if (scaleIndex == 10)
+            else if (scaleIndex == Configurations.ZOOM_FIX_HEIGHT)
             {
                 scaleY = (float)Height / (float)picImage.Image.Height;
                 if (Width < (int)(picImage.Image.Width * scaleY))
@@ -1886,16 +1886,16 @@ namespace com.calnodex.AdvRtMonitor.views
                     // Any index above 10 keeps the previous factor.
                     default: break;
                 }
-                if (index < 9)    //ZOOM_FIT_WIDTH = 9, ZOOM_FIT_HEIGHT = 10
+                if (index < Configurations.ZOOM_FIX_WIDTH)
                 {
                     picImage.Width = (int)(bmpOrg.Width * scaleX);
                     picImage.Height = (int)(bmpOrg.Height * scaleY);
                 }
-                else if (index == 9)
+                else if (index == Configurations.ZOOM_FIX_WIDTH)
                 {
                     frmImageViewer_Resize(null, null);
                 }
-                else if (index == 10)
+                else if (index == Configurations.ZOOM_FIX_HEIGHT)
                 {
                     frmImageViewer_Resize(null, null);
                 }
