@@ -398,7 +398,7 @@ namespace com.calnodex.AdvRtMonitor.model
                         // Stores a placeholder so the tag is never set to an empty string.
                         if (string.IsNullOrEmpty(data))
                             data = "EMPTY";
-                        tif.SetField((TiffTag)667, data);
+                        tif.SetField(Configurations.TIFFTAG_ARM_ANNOTATION, data);
                         // 2017.09.26 Fixed document save fail bugs.
                         byte[] raster = ImagingController.GetImageRasterBytes(bmp);
                         // Swaps the first and third byte of every 3-byte pixel in place, before

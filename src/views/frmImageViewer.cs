@@ -36,11 +36,6 @@ namespace com.calnodex.AdvRtMonitor.views
         private const int MIN_HORIZONTAL = 100;
 
         /// <summary>
-        /// Private tiff tag holding the document json
-        /// </summary>
-        private const TiffTag TIFFTAG_DOCUMENT = (TiffTag)667;
-
-        /// <summary>
         /// Config Class Instance
         /// </summary>
         private Configurations config;
@@ -304,7 +299,7 @@ namespace com.calnodex.AdvRtMonitor.views
                     {   // norrorix-rt document -> get measuring objects from document's tiff image
                         // The document JSON is taken only when the private tag holds exactly one
                         // value.
-                        FieldValue[] value = tif.GetField(TIFFTAG_DOCUMENT);
+                        FieldValue[] value = tif.GetField(Configurations.TIFFTAG_ARM_ANNOTATION);
                         if (value != null) if (value.Length == 1)
                             {   // get private tag value (json string) & create document object
                                 String json = value[0].ToString();
@@ -755,7 +750,7 @@ namespace com.calnodex.AdvRtMonitor.views
                     // as no document.
                     if (String.IsNullOrEmpty(value))
                         value = "EMPTY";
-                    tif.SetField(TIFFTAG_DOCUMENT, value);
+                    tif.SetField(Configurations.TIFFTAG_ARM_ANNOTATION, value);
 
                     // write image data
                     byte[] bytes = ImagingController.GetImageRasterBytes(bmpOrg);
