@@ -241,7 +241,7 @@ namespace com.calnodex.AdvRtMonitor.model
                         // collinear the denominator is 0 and this throws. v1.X is never 0 in this
                         // branch because Points[0].Y differs from Points[1].Y.
                         int x = (p1.Y * v1.X * v2.X + p2.X * v1.X * v2.Y - p1.X * v1.Y * v2.X - p2.Y * v1.X * v2.X) / (v1.X * v2.Y - v1.Y * v2.X);
-                        int y = (int)((x - p1.X) * v1.Y / v1.X + p1.Y);
+                        int y = (x - p1.X) * v1.Y / v1.X + p1.Y;
                         p3 = new Point(x, y);
                     }
 

@@ -418,7 +418,7 @@ namespace com.calnodex.AdvRtMonitor.views
         {   // this document is activated : update toolbar's buttons -> view measuringsheet
             // Activated can fire for a tab that is not the main window's active document. Only the
             // active one rebuilds the shared toolbar and measure sheet.
-            if (Program.AppMain.ActiveDocument == (IDocument)this)
+            if (Program.AppMain.ActiveDocument == this)
             {
                 initToolbars();
                 // The measure sheet is shared by all tabs, so it is cleared and refilled from this
@@ -794,7 +794,7 @@ namespace com.calnodex.AdvRtMonitor.views
                 else if (filename.ToUpper().EndsWith("TIF") || filename.ToUpper().EndsWith("TIFF"))
                 {
                     EncoderParameter p = new EncoderParameter(Encoder.Compression, (long)EncoderValue.CompressionLZW);
-                    ImageCodecInfo i = (ImageCodecInfo)Document.GetEncoderInfo("image/tiff");
+                    ImageCodecInfo i = Document.GetEncoderInfo("image/tiff");
                     EncoderParameters e = new EncoderParameters(1);
                     e.Param[0] = p;
                     bmp.Save(filename, i, e);
@@ -2061,7 +2061,7 @@ namespace com.calnodex.AdvRtMonitor.views
                     g.DrawImage(bmpOrg, new Rectangle(0, 0, thumbWidth, thumbHeight),
                         new Rectangle(0, 0, bmpOrg.Width, bmpOrg.Height), GraphicsUnit.Pixel);
                 }
-                return (Image)bitmap;
+                return bitmap;
             }
             return null;
         }
@@ -2078,7 +2078,7 @@ namespace com.calnodex.AdvRtMonitor.views
                     g.DrawImage(bmpOrg, new Rectangle(0, 0, sz.Width, sz.Height),
                         new Rectangle(pt.X, pt.Y, sz.Width, sz.Height), GraphicsUnit.Pixel);
                 }
-                return (Image)bitmap;
+                return bitmap;
             }
             return null;
         }
