@@ -481,8 +481,7 @@ namespace com.calnodex.AdvRtMonitor.views
 
                         foreach (MObject obj in document.Objects)
                         {   // add objectes to measuresheet
-                            MeasuringObjectTypes type = obj.ObjectType;
-                            switch (type)
+                            switch (obj.ObjectType)
                             {
                                 case MeasuringObjectTypes.Point:
                                     // Row layout shared by every type: the label first, then
