@@ -100,7 +100,7 @@ namespace com.calnodex.AdvRtMonitor.model
         public override string ToString()
         {
             string show = Visible ? "Show" : "Hide";
-            string lable = showLable ? "Show" : "Hide";
+            string labelState = showLable ? "Show" : "Hide";
             string v = string.Empty;
 
             // Column order matches the ExportCSV header. Each case reads fixed point indexes: one
@@ -110,33 +110,33 @@ namespace com.calnodex.AdvRtMonitor.model
             switch (ObjectType)
             {
                 case MeasuringObjectTypes.Point:
-                    v = "Point\t" + Label + "\t" + show + "\t" + lable + "\t" + Points[0].X + "\t" + Points[0].Y;
+                    v = "Point\t" + Label + "\t" + show + "\t" + labelState + "\t" + Points[0].X + "\t" + Points[0].Y;
                     break;
                 // 2019.10.20
                 // To fix AttributeError on writing csv file for Distance, Angle, Circle, Circle3P
                 case MeasuringObjectTypes.Distance:
                 case MeasuringObjectTypes.DistanceHorizontal:
                 case MeasuringObjectTypes.DistanceVertical:
-                    v = "Distance\t" + Label + "\t" + show + "\t" + lable + "\t" + Points[0].X + "\t" + Points[0].Y + "\t" + Points[1].X + "\t" + Points[1].Y + "\t\t\t" + Distance.ToString();
+                    v = "Distance\t" + Label + "\t" + show + "\t" + labelState + "\t" + Points[0].X + "\t" + Points[0].Y + "\t" + Points[1].X + "\t" + Points[1].Y + "\t\t\t" + Distance.ToString();
                     break;
                 case MeasuringObjectTypes.Angle:
-                    v = "Angle\t" + Label + "\t" + show + "\t" + lable + "\t" + Points[0].X + "\t" + Points[0].Y + "\t" + Points[1].X + "\t" + Points[1].Y + "\t" + Points[2].X + "\t" + Points[2].Y + "\t\t" + Angle.ToString();
+                    v = "Angle\t" + Label + "\t" + show + "\t" + labelState + "\t" + Points[0].X + "\t" + Points[0].Y + "\t" + Points[1].X + "\t" + Points[1].Y + "\t" + Points[2].X + "\t" + Points[2].Y + "\t\t" + Angle.ToString();
                     break;
                 case MeasuringObjectTypes.Circle:
-                    v = "Circle\t" + Label + "\t" + show + "\t" + lable + "\t" + Points[0].X + "\t" + Points[0].Y + "\t" + Points[1].X + "\t" + Points[1].Y + "\t\t\t" + Distance.ToString() + "\t\t" + Area.ToString();
+                    v = "Circle\t" + Label + "\t" + show + "\t" + labelState + "\t" + Points[0].X + "\t" + Points[0].Y + "\t" + Points[1].X + "\t" + Points[1].Y + "\t\t\t" + Distance.ToString() + "\t\t" + Area.ToString();
                     break;
                 case MeasuringObjectTypes.Circle3P:
-                    v = "Circle3P\t" + Label + "\t" + show + "\t" + lable + "\t" + Points[0].X + "\t" + Points[0].Y + "\t" + Points[1].X + "\t" + Points[1].Y + "\t" + Points[2].X + "\t" + Points[2].Y + "\t\t\t" + Area.ToString();
+                    v = "Circle3P\t" + Label + "\t" + show + "\t" + labelState + "\t" + Points[0].X + "\t" + Points[0].Y + "\t" + Points[1].X + "\t" + Points[1].Y + "\t" + Points[2].X + "\t" + Points[2].Y + "\t\t\t" + Area.ToString();
                     break;
 
                 case MeasuringObjectTypes.Triangle:
-                    v = "Triangle\t" + Label + "\t" + show + "\t" + lable + "\t" + Points[0].X + "\t" + Points[0].Y + "\t" + Points[1].X + "\t" + Points[1].Y + "\t" + Points[2].X + "\t" + Points[2].Y + "\t\t\t" + Area.ToString();
+                    v = "Triangle\t" + Label + "\t" + show + "\t" + labelState + "\t" + Points[0].X + "\t" + Points[0].Y + "\t" + Points[1].X + "\t" + Points[1].Y + "\t" + Points[2].X + "\t" + Points[2].Y + "\t\t\t" + Area.ToString();
                     break;
                 case MeasuringObjectTypes.Rectangle:
-                    v = "Rectangle\t" + Label + "\t" + show + "\t" + lable + "\t" + Points[0].X + "\t" + Points[0].Y + "\t" + Points[1].X + "\t" + Points[1].Y + "\t" + "\t" + "\t" + "\t" + "\t" + Area.ToString();
+                    v = "Rectangle\t" + Label + "\t" + show + "\t" + labelState + "\t" + Points[0].X + "\t" + Points[0].Y + "\t" + Points[1].X + "\t" + Points[1].Y + "\t" + "\t" + "\t" + "\t" + "\t" + Area.ToString();
                     break;
                 case MeasuringObjectTypes.Polygon:
-                    v = "Polygon\t" + Label + "\t" + show + "\t" + lable + "\t" + Points[0].X + "\t" + Points[0].Y + "\t" + Points[1].X + "\t" + Points[1].Y + "\t" + Points[2].X + "\t" + Points[2].Y + "\t\t\t" + Area.ToString();
+                    v = "Polygon\t" + Label + "\t" + show + "\t" + labelState + "\t" + Points[0].X + "\t" + Points[0].Y + "\t" + Points[1].X + "\t" + Points[1].Y + "\t" + Points[2].X + "\t" + Points[2].Y + "\t\t\t" + Area.ToString();
                     break;
             }
             return v;
@@ -283,9 +283,9 @@ namespace com.calnodex.AdvRtMonitor.model
                         // giving the two sides. Example: (0,0) and (4,3) give sides 3 and 4, so
                         // the area is 12.
                         Point p = new Point(Points[0].GetPoint().X, Points[1].GetPoint().Y);
-                        double w = OverlayRenderer.GetDistance(Points[0].GetPoint(), p, preset);
-                        double h = OverlayRenderer.GetDistance(p, Points[1].GetPoint(), preset);
-                        Area = w * h;
+                        double h = OverlayRenderer.GetDistance(Points[0].GetPoint(), p, preset);
+                        double w = OverlayRenderer.GetDistance(p, Points[1].GetPoint(), preset);
+                        Area = h * w;
 
                         // 2019.09.18
                         // To present calculated property values as desired decimal point format
