@@ -480,7 +480,7 @@ namespace com.calnodex.AdvRtMonitor.views
                         MeasuringObjectsSequence = new Sequence(document.Objects.Count + 1);
 
                         foreach (MObject obj in document.Objects)
-                        {   // add objectes to measuresheet
+                        {   // add objects to measuresheet
                             switch (obj.ObjectType)
                             {
                                 case MeasuringObjectTypes.Point:
@@ -761,7 +761,7 @@ namespace com.calnodex.AdvRtMonitor.views
                 }
             }
             else
-            {   // etc format : Siganiture will be lost....
+            {   // etc format : signature will be lost....
                 Bitmap bmp = new Bitmap(picImage.Image.Width, picImage.Image.Height, PixelFormat.Format32bppArgb);
                 if (config.includeObjects)
                 {   // draw objects on picturebox
@@ -1077,7 +1077,7 @@ namespace com.calnodex.AdvRtMonitor.views
         }
 
         private void picImage_MouseCaptureChanged(object sender, EventArgs e)
-        {   // picturebox capture chagned handling
+        {   // picturebox capture changed handling
             // While a shape is in progress, the picture box takes the mouse back whenever capture
             // is lost, so the rubber band keeps following the pointer outside the box.
             if (onMeasuring)
