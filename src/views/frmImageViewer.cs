@@ -36,11 +36,6 @@ namespace com.calnodex.AdvRtMonitor.views
         private const int MIN_HORIZONTAL = 100;
 
         /// <summary>
-        /// Private tiff tag holding the document json
-        /// </summary>
-        private const TiffTag TIFFTAG_DOCUMENT = (TiffTag)667;
-
-        /// <summary>
         /// Config Class Instance
         /// </summary>
         private Configurations config;
@@ -66,7 +61,7 @@ namespace com.calnodex.AdvRtMonitor.views
         /// <summary>
         /// Index 3 is the 1:1 zoom, matching the scale of 1 set in the constructor.
         /// </summary>
-        private int scaleIndex = 3;
+        private int scaleIndex = Configurations.DEFAULT_ZOOM;
         private int currentPresetIndex = 0;
         private bool onmeasuring = false;
         /// <summary>
@@ -304,7 +299,7 @@ namespace com.calnodex.AdvRtMonitor.views
                     {   // norrorix-rt document -> get measuring objects from document's tiff image
                         // The document JSON is taken only when the private tag holds exactly one
                         // value.
-                        FieldValue[] value = tif.GetField(TIFFTAG_DOCUMENT);
+                        FieldValue[] value = tif.GetField(Configurations.TIFFTAG_ARM_ANNOTATION);
                         if (value != null) if (value.Length == 1)
                             {   // get private tag value (json string) & create document object
                                 String json = value[0].ToString();
@@ -423,7 +418,7 @@ namespace com.calnodex.AdvRtMonitor.views
         {   // this document is activated : update toolbar's buttons -> view measuringsheet
             // Activated can fire for a tab that is not the main window's active document. Only the
             // active one rebuilds the shared toolbar and measure sheet.
-            if (Program.AppMain.ActiveDocument == (IDocument)this)
+            if (Program.AppMain.ActiveDocument == this)
             {
                 initToolbars();
                 // The measure sheet is shared by all tabs, so it is cleared and refilled from this
@@ -439,7 +434,7 @@ namespace com.calnodex.AdvRtMonitor.views
             // Index 9 fits the width. If the fitted height overflows, a vertical scrollbar will
             // appear, so 20 pixels are reserved for it. Example: width 800, image 1600x1200 gives
             // scale 0.5 and height 600; if the form is shorter, the scale becomes 780/1600.
-            if (scaleIndex == 9)
+            if (scaleIndex == Configurations.ZOOM_FIX_WIDTH)
             {
                 scaleX = (float)Width / (float)picImage.Image.Width;
                 if (Height < (int)(picImage.Image.Height * scaleX))
@@ -455,7 +450,7 @@ namespace com.calnodex.AdvRtMonitor.views
                 AutoScrollPosition = new Point(0, 0);
                 AutoScroll = true;
             }
-            else if (scaleIndex == 10)
+            else if (scaleIndex == Configurations.ZOOM_FIX_HEIGHT)
             {
                 scaleY = (float)Height / (float)picImage.Image.Height;
                 if (Width < (int)(picImage.Image.Width * scaleY))
@@ -485,9 +480,8 @@ namespace com.calnodex.AdvRtMonitor.views
                         MeasuringObjectsSequence = new Sequence(document.Objects.Count + 1);
 
                         foreach (MObject obj in document.Objects)
-                        {   // add objectes to measuresheet
-                            MeasuringObjectTypes type = obj.ObjectType;
-                            switch (type)
+                        {   // add objects to measuresheet
+                            switch (obj.ObjectType)
                             {
                                 case MeasuringObjectTypes.Point:
                                     // Row layout shared by every type: the label first, then
@@ -665,8 +659,8 @@ namespace com.calnodex.AdvRtMonitor.views
                     int height = tif.GetField(TiffTag.IMAGELENGTH)[0].ToInt();
                     // One int per pixel. Example: a 4000x3000 image needs 12,000,000 ints, about
                     // 48 MB.
-                    int[] rasters = new int[height * width];
-                    if (!tif.ReadRGBAImage(width, height, rasters))
+                    int[] raster = new int[height * width];
+                    if (!tif.ReadRGBAImage(width, height, raster))
                     {
                         MessageBox.Show("Could not read image");
                         return;
@@ -674,7 +668,7 @@ namespace com.calnodex.AdvRtMonitor.views
                     Bitmap bmp = new Bitmap(width, height);
                     for (int y = 0; y < bmp.Height; y++)
                         for (int x = 0; x < bmp.Width; x++)
-                            bmp.SetPixel(x, y, ImagingController.getSample(x, y, rasters, width, height));
+                            bmp.SetPixel(x, y, ImagingController.getSample(x, y, raster, width, height));
                     // Rotate180FlipX equals a vertical flip alone. ReadRGBAImage stores the raster
                     // with the bottom row first.
                     bmp.RotateFlip(RotateFlipType.Rotate180FlipX);
@@ -755,7 +749,7 @@ namespace com.calnodex.AdvRtMonitor.views
                     // as no document.
                     if (String.IsNullOrEmpty(value))
                         value = "EMPTY";
-                    tif.SetField(TIFFTAG_DOCUMENT, value);
+                    tif.SetField(Configurations.TIFFTAG_ARM_ANNOTATION, value);
 
                     // write image data
                     byte[] bytes = ImagingController.GetImageRasterBytes(bmpOrg);
@@ -767,7 +761,7 @@ namespace com.calnodex.AdvRtMonitor.views
                 }
             }
             else
-            {   // etc format : Siganiture will be lost....
+            {   // etc format : signature will be lost....
                 Bitmap bmp = new Bitmap(picImage.Image.Width, picImage.Image.Height, PixelFormat.Format32bppArgb);
                 if (config.includeObjects)
                 {   // draw objects on picturebox
@@ -799,7 +793,7 @@ namespace com.calnodex.AdvRtMonitor.views
                 else if (filename.ToUpper().EndsWith("TIF") || filename.ToUpper().EndsWith("TIFF"))
                 {
                     EncoderParameter p = new EncoderParameter(Encoder.Compression, (long)EncoderValue.CompressionLZW);
-                    ImageCodecInfo i = (ImageCodecInfo)Document.GetEncoderInfo("image/tiff");
+                    ImageCodecInfo i = Document.GetEncoderInfo("image/tiff");
                     EncoderParameters e = new EncoderParameters(1);
                     e.Param[0] = p;
                     bmp.Save(filename, i, e);
@@ -893,11 +887,11 @@ namespace com.calnodex.AdvRtMonitor.views
         {
             // Overlays are burned into the canvas before printing, as in the exports, and are
             // undone by the next paint.
-            Graphics grph = Graphics.FromImage(picImage.Image);
+            Graphics g = Graphics.FromImage(picImage.Image);
             Rectangle view = new Rectangle(0, 0, canvasWidth, canvasHeight);
-            OverlayRenderer.DrawAll(grph, view, view, document, Preset, CurrentObject,
+            OverlayRenderer.DrawAll(g, view, view, document, Preset, CurrentObject,
                 CurrentMousePosition, true);
-            grph.Dispose();
+            g.Dispose();
             float scale = 1;
             // Landscape scales the image height to the margin height, portrait scales the width to
             // the margin width. The image is centered horizontally. Example: margin width 700,
@@ -1083,7 +1077,7 @@ namespace com.calnodex.AdvRtMonitor.views
         }
 
         private void picImage_MouseCaptureChanged(object sender, EventArgs e)
-        {   // picturebox capture chagned handling
+        {   // picturebox capture changed handling
             // While a shape is in progress, the picture box takes the mouse back whenever capture
             // is lost, so the rubber band keeps following the pointer outside the box.
             if (onMeasuring)
@@ -1161,14 +1155,14 @@ namespace com.calnodex.AdvRtMonitor.views
                         point_mObject.showLable = false;
                         point_mObject.Update();
 
-                        ListViewItem lvi_poin = new ListViewItem(point_mObject.Label);
-                        lvi_poin.ImageIndex = 0;
-                        lvi_poin.Tag = point_mObject;
-                        lvi_poin.Checked = point_mObject.Visible;
-                        lvi_poin.SubItems.Add(point_mObject.Visible ? "Show" : "Hide");
-                        lvi_poin.SubItems.Add(point_mObject.showLable ? "Show" : "Hide");
-                        lvi_poin.SubItems.Add(String.Format("{0}, {1}", point_mObject.Points[0].X, point_mObject.Points[0].Y));
-                        Program.AppMain.viewMeasureSheet.AddItem(0, lvi_poin);
+                        ListViewItem lvi_point = new ListViewItem(point_mObject.Label);
+                        lvi_point.ImageIndex = 0;
+                        lvi_point.Tag = point_mObject;
+                        lvi_point.Checked = point_mObject.Visible;
+                        lvi_point.SubItems.Add(point_mObject.Visible ? "Show" : "Hide");
+                        lvi_point.SubItems.Add(point_mObject.showLable ? "Show" : "Hide");
+                        lvi_point.SubItems.Add(String.Format("{0}, {1}", point_mObject.Points[0].X, point_mObject.Points[0].Y));
+                        Program.AppMain.viewMeasureSheet.AddItem(0, lvi_point);
                         break;
                     case MeasuringObjectTypes.Distance:
                     case MeasuringObjectTypes.DistanceHorizontal:
@@ -1344,7 +1338,7 @@ namespace com.calnodex.AdvRtMonitor.views
                                     // mid_ab (5,5), mid_bc (15,5), ray_ab (-10,10), ray_bc
                                     // (10,10). The numerator is -500 - 1500 - 500 + 500 = -2000
                                     // and the denominator is -100 - 100 = -200, so x = 10.
-                                    int circle3p_end = (
+                                    int circle3p_center_x = (
                                         (circle3p_mid_ab.Y * circle3p_ray_ab.X * circle3p_ray_bc.X + circle3p_mid_bc.X * circle3p_ray_ab.X * circle3p_ray_bc.Y - circle3p_mid_ab.X * circle3p_ray_ab.Y * circle3p_ray_bc.X - circle3p_mid_bc.Y * circle3p_ray_ab.X * circle3p_ray_bc.X)
                                         /
                                         (circle3p_ray_ab.X * circle3p_ray_bc.Y - circle3p_ray_ab.Y * circle3p_ray_bc.X));
@@ -1352,8 +1346,8 @@ namespace com.calnodex.AdvRtMonitor.views
                                     // - 5) * 10 / -10 + 5 = 0, so the center is (10, 0) and the
                                     // radius to A is 10.
                                     circle3p_center = new Point(
-                                        circle3p_end,
-                                        (circle3p_end - circle3p_mid_ab.X) * circle3p_ray_ab.Y / circle3p_ray_ab.X + circle3p_mid_ab.Y
+                                        circle3p_center_x,
+                                        (circle3p_center_x - circle3p_mid_ab.X) * circle3p_ray_ab.Y / circle3p_ray_ab.X + circle3p_mid_ab.Y
                                         );
                                 }
 
@@ -1408,8 +1402,8 @@ namespace com.calnodex.AdvRtMonitor.views
                                 double distance3 = OverlayRenderer.GetDistance(tri_mObject.Points[2].GetPoint(), tri_mObject.Points[0].GetPoint(), preset);
                                 // Heron's formula on the three calibrated side lengths. Example
                                 // sides 3, 4 and 5: s = 6 and sqrt(6 * 3 * 2 * 1) = 6.
-                                double distancehalf = (distance1 + distance2 + distance3) / 2;
-                                tri_mObject.Area = Math.Sqrt(distancehalf * (distancehalf - distance1) * (distancehalf - distance2) * (distancehalf - distance3));
+                                double semiPerimeter = (distance1 + distance2 + distance3) / 2;
+                                tri_mObject.Area = Math.Sqrt(semiPerimeter * (semiPerimeter - distance1) * (semiPerimeter - distance2) * (semiPerimeter - distance3));
                                 tri_mObject.Update();
 
                                 ListViewItem lvi_tri = new ListViewItem(tri_mObject.Label);
@@ -1442,14 +1436,14 @@ namespace com.calnodex.AdvRtMonitor.views
                                 rect_mObject.TextColor = config.MObjectTextColor;
                                 rect_mObject.TextFont = config.MObjectTextFont;
                                 rect_mObject.TextSize = config.MObjectTextSize;
-                                // pt11 is the corner that shares X with the first point and Y with
+                                // corner shares X with the first point and Y with
                                 // the second. The first leg is then purely vertical and the second
-                                // purely horizontal. Example (10,10),(40,30): pt11 is (10,30),
+                                // purely horizontal. Example (10,10),(40,30): corner is (10,30),
                                 // height 20, width 30, area 600 before calibration.
-                                Point pt11 = new Point(rect_mObject.Points[0].GetPoint().X, rect_mObject.Points[1].GetPoint().Y);
-                                double heigh = OverlayRenderer.GetDistance(rect_mObject.Points[0].GetPoint(), pt11, preset);
-                                double width = OverlayRenderer.GetDistance(pt11, rect_mObject.Points[1].GetPoint(), preset);
-                                rect_mObject.Area = heigh * width;
+                                Point corner = new Point(rect_mObject.Points[0].GetPoint().X, rect_mObject.Points[1].GetPoint().Y);
+                                double height = OverlayRenderer.GetDistance(rect_mObject.Points[0].GetPoint(), corner, preset);
+                                double width = OverlayRenderer.GetDistance(corner, rect_mObject.Points[1].GetPoint(), preset);
+                                rect_mObject.Area = height * width;
 
                                 rect_mObject.Update();
                                 ListViewItem lvi_rect = new ListViewItem(rect_mObject.Label);
@@ -1472,14 +1466,14 @@ namespace com.calnodex.AdvRtMonitor.views
                         }
                         break;
                     case MeasuringObjectTypes.Polygon:
-                        APoint temp = new APoint(pMeasure);
+                        APoint vertex = new APoint(pMeasure);
                         // A polygon closes only when at least two points already exist and the
                         // user Ctrl-clicks or clicks exactly on the first point. The final Add
                         // then guarantees at least three points, which the sheet row reads as
                         // Points[0..2]. Any other click appends a vertex.
                         if (CurrentMObject.Points.Count > 1)
                             if (Control.ModifierKeys == Keys.Control ||
-                                (temp.X == CurrentMObject.Points[0].X && temp.Y == CurrentMObject.Points[0].Y))
+                                (vertex.X == CurrentMObject.Points[0].X && vertex.Y == CurrentMObject.Points[0].Y))
                             {   // polygon complete : ctrl-click or click on the first point
                                 // On a click on the first point, the appended vertex duplicates
                                 // Points[0]. Its closing edge adds 0 to the perimeter and 0 to the
@@ -1513,24 +1507,24 @@ namespace com.calnodex.AdvRtMonitor.views
                                 // (0,0),(10,0),(10,10),(0,10): the terms are 0, 100, 100 and 0, so
                                 // 200 / 2 = 100 square pixels. The sign only reflects winding
                                 // order, hence Math.Abs.
-                                double areaPerimeter = 0;
+                                double shoelaceSum = 0;
                                 for (int i = 0; i < CurrentMObject.Points.Count; i++)
                                 {
                                     if (i == CurrentMObject.Points.Count - 1)
                                     {
-                                        areaPerimeter += CurrentMObject.Points[i].X * CurrentMObject.Points[0].Y - CurrentMObject.Points[0].X * CurrentMObject.Points[i].Y;
+                                        shoelaceSum += CurrentMObject.Points[i].X * CurrentMObject.Points[0].Y - CurrentMObject.Points[0].X * CurrentMObject.Points[i].Y;
                                     }
                                     else
                                     {
-                                        areaPerimeter += CurrentMObject.Points[i].X * CurrentMObject.Points[i + 1].Y - CurrentMObject.Points[i + 1].X * CurrentMObject.Points[i].Y;
+                                        shoelaceSum += CurrentMObject.Points[i].X * CurrentMObject.Points[i + 1].Y - CurrentMObject.Points[i + 1].X * CurrentMObject.Points[i].Y;
                                     }
                                 }
                                 // Pixel area becomes unit area by CalibrationX squared when a unit
                                 // is set. Example: 100 square pixels at CalibrationX 0.1 gives 1.
                                 if (preset.UnitType != UnitConstants.Pixel)
-                                    poly_mObject.Area = Math.Abs(areaPerimeter) * preset.CalibrationX * preset.CalibrationX / 2;
+                                    poly_mObject.Area = Math.Abs(shoelaceSum) * preset.CalibrationX * preset.CalibrationX / 2;
                                 else
-                                    poly_mObject.Area = Math.Abs(areaPerimeter) / 2;
+                                    poly_mObject.Area = Math.Abs(shoelaceSum) / 2;
                                 poly_mObject.Update();
                                 ListViewItem lvi_poly = new ListViewItem(poly_mObject.Label);
                                 lvi_poly.ImageIndex = 7;
@@ -1551,11 +1545,11 @@ namespace com.calnodex.AdvRtMonitor.views
                             }
                             else
                             {
-                                CurrentMObject.Points.Add(temp);
+                                CurrentMObject.Points.Add(vertex);
                             }
                         else
                         {
-                            CurrentMObject.Points.Add(temp);
+                            CurrentMObject.Points.Add(vertex);
                         }
                         break;
                     case MeasuringObjectTypes.Calibration:
@@ -1886,16 +1880,16 @@ namespace com.calnodex.AdvRtMonitor.views
                     // Any index above 10 keeps the previous factor.
                     default: break;
                 }
-                if (index < 9)    //ZOOM_FIT_WIDTH = 9, ZOOM_FIT_HEIGHT = 10
+                if (index < Configurations.ZOOM_FIX_WIDTH)
                 {
                     picImage.Width = (int)(bmpOrg.Width * scaleX);
                     picImage.Height = (int)(bmpOrg.Height * scaleY);
                 }
-                else if (index == 9)
+                else if (index == Configurations.ZOOM_FIX_WIDTH)
                 {
                     frmImageViewer_Resize(null, null);
                 }
-                else if (index == 10)
+                else if (index == Configurations.ZOOM_FIX_HEIGHT)
                 {
                     frmImageViewer_Resize(null, null);
                 }
@@ -2043,30 +2037,30 @@ namespace com.calnodex.AdvRtMonitor.views
         {
             if (bmpOrg != null)
             {
-                int thumbwidth = 0;
-                int thumbheight = 0;
+                int thumbWidth = 0;
+                int thumbHeight = 0;
                 // The longer side is fitted to the box and the other keeps the aspect ratio.
                 // Multiplying before dividing keeps integer precision. Example: 4000x3000 into 140
                 // gives 140x105, and 3000x4000 gives 105x140.
                 if (bmpOrg.Width > bmpOrg.Height)
                 {   // |||||||||   height corrected 
-                    thumbwidth = sz.Width;
-                    thumbheight = bmpOrg.Height * sz.Width / bmpOrg.Width;
+                    thumbWidth = sz.Width;
+                    thumbHeight = bmpOrg.Height * sz.Width / bmpOrg.Width;
                 }
                 else
                 {   // ---------   width corrected (height fixed)
-                    thumbheight = sz.Height;
-                    thumbwidth = bmpOrg.Width * sz.Height / bmpOrg.Height;
+                    thumbHeight = sz.Height;
+                    thumbWidth = bmpOrg.Width * sz.Height / bmpOrg.Height;
                 }
-                Bitmap bitmap = new Bitmap(thumbwidth, thumbheight, PixelFormat.Format32bppArgb);
+                Bitmap bitmap = new Bitmap(thumbWidth, thumbHeight, PixelFormat.Format32bppArgb);
                 using (Graphics g = Graphics.FromImage(bitmap))
                 {
                     g.Clear(Color.Black);
                     g.SmoothingMode = SmoothingMode.AntiAlias;
-                    g.DrawImage(bmpOrg, new Rectangle(0, 0, thumbwidth, thumbheight),
+                    g.DrawImage(bmpOrg, new Rectangle(0, 0, thumbWidth, thumbHeight),
                         new Rectangle(0, 0, bmpOrg.Width, bmpOrg.Height), GraphicsUnit.Pixel);
                 }
-                return (Image)bitmap;
+                return bitmap;
             }
             return null;
         }
@@ -2083,7 +2077,7 @@ namespace com.calnodex.AdvRtMonitor.views
                     g.DrawImage(bmpOrg, new Rectangle(0, 0, sz.Width, sz.Height),
                         new Rectangle(pt.X, pt.Y, sz.Width, sz.Height), GraphicsUnit.Pixel);
                 }
-                return (Image)bitmap;
+                return bitmap;
             }
             return null;
         }
