@@ -72,7 +72,7 @@ namespace com.calnodex.AdvRtMonitor {
                 System.Threading.Thread.CurrentThread.CurrentCulture = ci;
                 System.Threading.Thread.CurrentThread.CurrentUICulture = ci;
 
-                Configurations _conf = Configurations.GetInstance();
+                Configurations config = Configurations.GetInstance();
 
                 if (CameraController.GetSupportedCameraDevices().Count == 0) {
                     MessageBox.Show("No Supported Devices are Found", "Initialize Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -84,20 +84,20 @@ namespace com.calnodex.AdvRtMonitor {
                 // New branding forces the splash on once: ShowSplash is saved as true and Show is
                 // cleared, so the next start does not force it again.
                 if (oem.hasOEM() && oem.Show) {
-                    _conf.ShowSplash = true;
+                    config.ShowSplash = true;
 
-                    _conf.SaveConfiguration();
+                    config.SaveConfiguration();
 
                     oem.Show = false;
                     oem.SaveOEMInfo();
                 }
 
-                frmSplash splahs = new frmSplash();
-                if (_conf.ShowSplash) {
-                    splahs.ShowDialog();
+                frmSplash splash = new frmSplash();
+                if (config.ShowSplash) {
+                    splash.ShowDialog();
                 }
 
-                RegistFileType();
+                RegisterFileType();
 
                 try {
                     cursorColorPicker = new Cursor(new System.IO.MemoryStream(Properties.Resources.color_picker));
@@ -113,10 +113,10 @@ namespace com.calnodex.AdvRtMonitor {
 
 
 
-        private static void RegistFileType() {
+        private static void RegisterFileType() {
             // [arm] file type 확인
             if (Registry.ClassesRoot.OpenSubKey(".arm", false) == null) {
-                string Ext = "NORRORIX-ARM.arm";
+                string FileType = "NORRORIX-ARM.arm";
                 string FileTypeText = "NORRORIX-ARM Document";
 
                 // [실행 파일 위치 구하기]
@@ -126,10 +126,10 @@ namespace com.calnodex.AdvRtMonitor {
                 RegistryKey key = null;
                 try {
                     key = Registry.ClassesRoot.CreateSubKey(".arm");
-                    key.SetValue("", Ext);
+                    key.SetValue("", FileType);
                     key.Close();
 
-                    key = Registry.ClassesRoot.CreateSubKey(Ext);
+                    key = Registry.ClassesRoot.CreateSubKey(FileType);
                     key.SetValue("", FileTypeText);
 
                     RegistryKey icon = key.CreateSubKey("DefaultIcon");
@@ -137,7 +137,7 @@ namespace com.calnodex.AdvRtMonitor {
                     icon.Close();
 
                     key.Close();
-                    key = Registry.ClassesRoot.CreateSubKey(Ext + @"\shell\open\command");
+                    key = Registry.ClassesRoot.CreateSubKey(FileType + @"\shell\open\command");
                     // Windows replaces %1 with the opened file's path, which reaches mdiMain
                     // through args.
                     key.SetValue("", "\"" + ExePath + "\" \"%1\"");
