@@ -375,7 +375,7 @@ namespace com.calnodex.AdvRtMonitor.views
             setToolbarMeasure(config.ShowToolbar2);
             setToolbarDevice(config.ShowToolbar3);
             setToolbarExternal(config.ShowToolbar4);
-            setToolbarLocatoin(config.ShowToolbar5);
+            setToolbarLocation(config.ShowToolbar5);
             setStatusbar(config.ShowStartusbar);
 
             // Set view state change handler

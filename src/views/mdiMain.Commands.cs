@@ -26,7 +26,7 @@ namespace com.calnodex.AdvRtMonitor.views
             config.ShowToolbar4 = show;
         }
 
-        private void setToolbarLocatoin(bool show)
+        private void setToolbarLocation(bool show)
         {
             this.miToolbarLocation.Checked = show;
             this.tsLocation.Visible = show;

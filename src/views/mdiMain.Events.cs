@@ -387,7 +387,7 @@ namespace com.calnodex.AdvRtMonitor.views
 
         private void miToolbarLocation_Click(object sender, EventArgs e)
         {
-            toggleToolbarLocatoin();
+            toggleToolbarLocation();
         }
 
         private void miViewStatusbar_Click(object sender, EventArgs e)
@@ -1141,7 +1141,7 @@ namespace com.calnodex.AdvRtMonitor.views
 
         #endregion Device Toolstrip
 
-        #region Location TollStrip
+        #region Location ToolStrip
 
         private void tsFilename_Click(object sender, EventArgs e)
         {
@@ -1495,15 +1495,15 @@ namespace com.calnodex.AdvRtMonitor.views
             }
         }
 
-        private void toggleToolbarLocatoin()
+        private void toggleToolbarLocation()
         {
             if (tsLocation.Visible)
             {
-                setToolbarLocatoin(false);
+                setToolbarLocation(false);
             }
             else
             {
-                setToolbarLocatoin(true);
+                setToolbarLocation(true);
             }
         }
 
