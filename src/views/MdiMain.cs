@@ -402,18 +402,18 @@ namespace com.calnodex.AdvRtMonitor.views
 
             // Library Layout Configure...
 
-            string asssemblyPath = Path.Combine(Program.AppPath, "arm.xml");
+            string configPath = Path.Combine(Program.AppPath, "arm.xml");
             string defConfigPath = Path.Combine(Program.AppPath, "arm_default.xml");
 
             // reset default layout.
-            if (File.Exists(asssemblyPath) && File.Exists(defConfigPath) == false)
+            if (File.Exists(configPath) && File.Exists(defConfigPath) == false)
             {
-                File.Delete(asssemblyPath);
+                File.Delete(configPath);
             }
 
             // The deserializer is only created when a saved layout exists. mdiMain_Load passes it
             // to LoadFromXml for that same file.
-            if (File.Exists(asssemblyPath))
+            if (File.Exists(configPath))
             {
                 m_deserializeDockContent = new DeserializeDockContent(GetContentFromPersistString);
             }
@@ -564,15 +564,15 @@ namespace com.calnodex.AdvRtMonitor.views
                     if (!String.IsNullOrEmpty(strTvMode))
                     {
                         // A name that is not an AnalogVideoStandard member selects no TV mode.
-                        AnalogVideoStandard avs;
-                        if (Enum.TryParse(strTvMode, out avs) && avs != AnalogVideoStandard.None)
+                        AnalogVideoStandard tvMode;
+                        if (Enum.TryParse(strTvMode, out tvMode) && tvMode != AnalogVideoStandard.None)
                         {
                             // setup tvmode
-                            foreach (AnalogVideoStandard avb in tsTvMode.Items)
+                            foreach (AnalogVideoStandard item in tsTvMode.Items)
                             {
-                                if (avs == avb)
+                                if (tvMode == item)
                                 {
-                                    tsTvMode.SelectedItem = avs;
+                                    tsTvMode.SelectedItem = tvMode;
                                     break;
                                 }
                             }

@@ -402,13 +402,13 @@ namespace com.calnodex.AdvRtMonitor.views
 
         private void refreshCameraTvMode(string name)
         {
-            System.Collections.Generic.List<DirectShowLib.AnalogVideoStandard> tvmodes = CameraController.GetSupportedTvFormat(name);
+            System.Collections.Generic.List<DirectShowLib.AnalogVideoStandard> tvModes = CameraController.GetSupportedTvFormat(name);
 
             this.tsTvMode.Items.Clear();
 
             // The label and the combo are enabled and disabled together so the TV mode row never
             // looks usable when it has no entries.
-            if (tvmodes == null || tvmodes.Count == 0)
+            if (tvModes == null || tvModes.Count == 0)
             {
                 this.tsTvModeLabel.Enabled = false;
                 this.tsTvMode.Enabled = false;
@@ -420,7 +420,7 @@ namespace com.calnodex.AdvRtMonitor.views
                 this.tsTvMode.Enabled = true;
             }
 
-            foreach (DirectShowLib.AnalogVideoStandard item in tvmodes)
+            foreach (DirectShowLib.AnalogVideoStandard item in tvModes)
             {
                 this.tsTvMode.Items.Add(item);
             }

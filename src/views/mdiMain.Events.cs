@@ -345,22 +345,22 @@ namespace com.calnodex.AdvRtMonitor.views
 
         private void miViewZoomHorizontal_Click(object sender, EventArgs e)
         {
-            foreach (Form cld in this.MdiChildren)
+            foreach (Form child in this.MdiChildren)
             {
-                if (cld is frmImageViewer || cld is frmLiveCamera)
+                if (child is frmImageViewer || child is frmLiveCamera)
                 {
-                    ((IDocument)cld).SetScale(9);
+                    ((IDocument)child).SetScale(9);
                 }
             }
         }
 
         private void miViewZoomVertical_Click(object sender, EventArgs e)
         {
-            foreach (Form cld in this.MdiChildren)
+            foreach (Form child in this.MdiChildren)
             {
-                if (cld is frmImageViewer || cld is frmLiveCamera)
+                if (child is frmImageViewer || child is frmLiveCamera)
                 {
-                    ((IDocument)cld).SetScale(10);
+                    ((IDocument)child).SetScale(10);
                 }
             }
         }
@@ -654,17 +654,17 @@ namespace com.calnodex.AdvRtMonitor.views
 
         private void miGetDevices_Click(object sender, EventArgs e)
         {
-            List<CameraController.CameraDevice> lst = CameraController.GetSupportedCameraDevices();
-            // ss starts as null; concatenating a string onto null yields that string, so the first
-            // device line needs no special case. With no devices, ss stays null and the message
+            List<CameraController.CameraDevice> devices = CameraController.GetSupportedCameraDevices();
+            // message starts as null; concatenating a string onto null yields that string, so the first
+            // device line needs no special case. With no devices, message stays null and the message
             // box is empty.
-            string ss = null;
-            foreach (CameraController.CameraDevice info in lst)
+            string message = null;
+            foreach (CameraController.CameraDevice info in devices)
             {
-                ss += "[" + info.ClassId + "] " + info.Name + "\r\n";
+                message += "[" + info.ClassId + "] " + info.Name + "\r\n";
             }
 
-            MessageBox.Show(ss);
+            MessageBox.Show(message);
         }
 
         private void miSaveSRF_Click(object sender, EventArgs e)
@@ -694,12 +694,12 @@ namespace com.calnodex.AdvRtMonitor.views
                 // told to start it.
                 if (deviceFormat != null)
                 {
-                    StringBuilder buf = new StringBuilder();
+                    StringBuilder modes = new StringBuilder();
                     foreach (CameraController.CameraFormat info in deviceFormat)
                     {
-                        buf.AppendLine(info.CameraSourceRect.ToString());
+                        modes.AppendLine(info.CameraSourceRect.ToString());
                     }
-                    MessageBox.Show(buf.ToString(), "Supported Capture Modes");
+                    MessageBox.Show(modes.ToString(), "Supported Capture Modes");
                 }
                 else
                 {
