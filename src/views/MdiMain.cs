@@ -528,7 +528,7 @@ namespace com.calnodex.AdvRtMonitor.views
                     }
 
                     // ready to initialize device settings
-                    tsZoom.SelectedIndex = 3;
+                    tsZoom.SelectedIndex = Configurations.DEFAULT_ZOOM;
                     ASize aSize = config.CaptureScreenSize;
                     string strDeviceGuid = config.CaptureDeviceGuid;
                     string strDeviceName = config.CaptureDeviceName;

@@ -349,7 +349,7 @@ namespace com.calnodex.AdvRtMonitor.views
             {
                 if (child is frmImageViewer || child is frmLiveCamera)
                 {
-                    ((IDocument)child).SetScale(9);
+                    ((IDocument)child).SetScale(Configurations.ZOOM_FIX_WIDTH);
                 }
             }
         }
@@ -360,7 +360,7 @@ namespace com.calnodex.AdvRtMonitor.views
             {
                 if (child is frmImageViewer || child is frmLiveCamera)
                 {
-                    ((IDocument)child).SetScale(10);
+                    ((IDocument)child).SetScale(Configurations.ZOOM_FIX_HEIGHT);
                 }
             }
         }
