@@ -70,9 +70,9 @@ namespace com.calnodex.AdvRtMonitor.views
             {
                 TIS.Imaging.ICImagingControl capture = new TIS.Imaging.ICImagingControl();
                 capture.Device = ((string)capture.Devices[0]);
-                TIS.Imaging.VCDHelpers.VCDSimpleProperty vCDSimpleProperty = new TIS.Imaging.VCDHelpers.VCDSimpleProperty(capture.VCDPropertyItems);
-                if (vCDSimpleProperty.Available(TIS.Imaging.VCDIDs.VCDID_WhiteBalance))
-                    vCDSimpleProperty.OnePush(TIS.Imaging.VCDIDs.VCDID_WhiteBalance);
+                TIS.Imaging.VCDHelpers.VCDSimpleProperty vcdProperty = new TIS.Imaging.VCDHelpers.VCDSimpleProperty(capture.VCDPropertyItems);
+                if (vcdProperty.Available(TIS.Imaging.VCDIDs.VCDID_WhiteBalance))
+                    vcdProperty.OnePush(TIS.Imaging.VCDIDs.VCDID_WhiteBalance);
                 capture.Dispose();
             }
         }
