@@ -530,8 +530,7 @@ namespace com.calnodex.AdvRtMonitor.views
             {
                 // Outside camera view the active document is cast to frmImageViewer. Any other
                 // kind of document type would throw here.
-                frmImageViewer view = (frmImageViewer)(this.dockPanel.ActiveDocument);
-                view.SetCalibration();
+                ((frmImageViewer)this.dockPanel.ActiveDocument).SetCalibration();
             }
         }
 
