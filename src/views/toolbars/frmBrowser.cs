@@ -4,7 +4,7 @@ using com.calnodex.AdvRtMonitor.common;
 namespace com.calnodex.AdvRtMonitor.views.toolbars
 {
     /// <summary>
-    /// Workspace tool window. Its menu item and tool button are hidden, and it holds nothing yet.
+    /// Workspace tool window. Its menu item and tool button are hidden, and it holds nothing.
     /// </summary>
     public class frmBrowser : WeifenLuo.WinFormsUI.Docking.DockContent
     {
