@@ -26,7 +26,7 @@ namespace com.calnodex.AdvRtMonitor.views
             config.ShowToolbar4 = show;
         }
 
-        private void setToolbarLocatoin(bool show)
+        private void setToolbarLocation(bool show)
         {
             this.miToolbarLocation.Checked = show;
             this.tsLocation.Visible = show;
@@ -70,9 +70,9 @@ namespace com.calnodex.AdvRtMonitor.views
             {
                 TIS.Imaging.ICImagingControl capture = new TIS.Imaging.ICImagingControl();
                 capture.Device = ((string)capture.Devices[0]);
-                TIS.Imaging.VCDHelpers.VCDSimpleProperty vCDSimpleProperty = new TIS.Imaging.VCDHelpers.VCDSimpleProperty(capture.VCDPropertyItems);
-                if (vCDSimpleProperty.Available(TIS.Imaging.VCDIDs.VCDID_WhiteBalance))
-                    vCDSimpleProperty.OnePush(TIS.Imaging.VCDIDs.VCDID_WhiteBalance);
+                TIS.Imaging.VCDHelpers.VCDSimpleProperty vcdProperty = new TIS.Imaging.VCDHelpers.VCDSimpleProperty(capture.VCDPropertyItems);
+                if (vcdProperty.Available(TIS.Imaging.VCDIDs.VCDID_WhiteBalance))
+                    vcdProperty.OnePush(TIS.Imaging.VCDIDs.VCDID_WhiteBalance);
                 capture.Dispose();
             }
         }
@@ -402,13 +402,13 @@ namespace com.calnodex.AdvRtMonitor.views
 
         private void refreshCameraTvMode(string name)
         {
-            System.Collections.Generic.List<DirectShowLib.AnalogVideoStandard> tvmodes = CameraController.GetSupportedTvFormat(name);
+            System.Collections.Generic.List<DirectShowLib.AnalogVideoStandard> tvModes = CameraController.GetSupportedTvFormat(name);
 
             this.tsTvMode.Items.Clear();
 
             // The label and the combo are enabled and disabled together so the TV mode row never
             // looks usable when it has no entries.
-            if (tvmodes == null || tvmodes.Count == 0)
+            if (tvModes == null || tvModes.Count == 0)
             {
                 this.tsTvModeLabel.Enabled = false;
                 this.tsTvMode.Enabled = false;
@@ -420,7 +420,7 @@ namespace com.calnodex.AdvRtMonitor.views
                 this.tsTvMode.Enabled = true;
             }
 
-            foreach (DirectShowLib.AnalogVideoStandard item in tvmodes)
+            foreach (DirectShowLib.AnalogVideoStandard item in tvModes)
             {
                 this.tsTvMode.Items.Add(item);
             }
@@ -530,8 +530,7 @@ namespace com.calnodex.AdvRtMonitor.views
             {
                 // Outside camera view the active document is cast to frmImageViewer. Any other
                 // kind of document type would throw here.
-                frmImageViewer view = (frmImageViewer)(this.dockPanel.ActiveDocument);
-                view.SetCalibration();
+                ((frmImageViewer)this.dockPanel.ActiveDocument).SetCalibration();
             }
         }
 
