@@ -89,7 +89,7 @@ namespace com.calnodex.AdvRtMonitor.ui
             set { slider1.Value = Math.Max(slider1.Minimum, Math.Min(slider1.Maximum, value)); }
         }
         public int Slider1Maximum { set { slider1.Maximum = value; } }
-        public int Slider1Mimimum { set { slider1.Minimum = value; } }
+        public int Slider1Minimum { set { slider1.Minimum = value; } }
         public int Slider1SmallChange { set { slider1.SmallChange = value; } }
         public int Slider1LargeChange { set { slider1.LargeChange = value; } }
         public int Slider1TickFrequency { set { slider1.TickFrequency = value; } }
@@ -102,7 +102,7 @@ namespace com.calnodex.AdvRtMonitor.ui
             set { slider2.Value = Math.Max(slider2.Minimum, Math.Min(slider2.Maximum, toSteps(value))); }
         }
         public decimal Slider2Maximum { set { slider2.Maximum = toSteps(value); } }
-        public decimal Slider2Mimimum { set { slider2.Minimum = toSteps(value); } }
+        public decimal Slider2Minimum { set { slider2.Minimum = toSteps(value); } }
         public decimal Slider2SmallChange { set { slider2.SmallChange = toSteps(value); } }
         public decimal Slider2LargeChange { set { slider2.LargeChange = toSteps(value); } }
         public decimal Slider2TickFrequency { set { slider2.TickFrequency = toSteps(value); } }

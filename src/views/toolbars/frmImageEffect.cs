@@ -97,7 +97,7 @@ namespace com.calnodex.AdvRtMonitor.views.toolbars
             }
             filterProperties = ((IDocument)doc).Filters;
             initializeFilters();
-            previewImgage();
+            previewImage();
         }
 
         /// <summary>
@@ -121,7 +121,7 @@ namespace com.calnodex.AdvRtMonitor.views.toolbars
             if (offset > 255)
                 offset = 255;
             filterProperties.LevelInputs[0].Min = filterProperties.LevelInputs[1].Min = filterProperties.LevelInputs[2].Min = offset;
-            previewImgage();
+            previewImage();
         }
         public void SetLevelWhiteInput(Int32 offset) {
             if (offset < 0)
@@ -129,7 +129,7 @@ namespace com.calnodex.AdvRtMonitor.views.toolbars
             if (offset > 255)
                 offset = 255;
             filterProperties.LevelInputs[0].Max = filterProperties.LevelInputs[1].Max = filterProperties.LevelInputs[2].Max = offset;
-            previewImgage();
+            previewImage();
         }
 
         /// <summary>
@@ -176,7 +176,7 @@ namespace com.calnodex.AdvRtMonitor.views.toolbars
             }
             // Resetting the mode makes any later completion with no new request do nothing.
             getPixelMode = GET_PIXELMODE_NONE;
-            previewImgage();
+            previewImage();
         }
 
         private void resetImage() {
@@ -189,7 +189,7 @@ namespace com.calnodex.AdvRtMonitor.views.toolbars
         /// unfiltered thumbnail is shown first, so it stays visible if no filtered image is
         /// produced.
         /// </summary>
-        private void previewImgage() {
+        private void previewImage() {
             if (Program.AppMain.ActiveDocument is frmLiveCamera)
                 return;
             resetImage();
@@ -532,26 +532,26 @@ namespace com.calnodex.AdvRtMonitor.views.toolbars
                 SetImage(img);
                 doc.Filters = filterTemp;
                 filterProperties = doc.Filters;
-                previewImgage();
+                previewImage();
             }
         }
         #region Image Effect Item's Method
         private void ieNegative_CheckStateChanged(object sender, EventArgs e) {
             if (filterProperties != null) {
                 filterProperties.Negative = ieNegative.Checked;
-                previewImgage();
+                previewImage();
             }
         }
         private void ieGrayscale_CheckStateChanged(object sender, EventArgs e) {
             if (filterProperties != null) {
                 filterProperties.Grayscale = ieGrayscale.Checked;
-                previewImgage();
+                previewImage();
             }
         }
         private void ieColorize_CheckStateChanged(object sender, EventArgs e) {
             if (filterProperties != null) {
                 filterProperties.Colorize = ieColorize.Checked;
-                previewImgage();
+                previewImage();
             }
         }
         /// <summary>
@@ -565,7 +565,7 @@ namespace com.calnodex.AdvRtMonitor.views.toolbars
                 Program.AppMain.SetDialogPosition(Control.MousePosition, dlgCol);
                 if (DialogResult.OK == dlgCol.ShowDialog()) {
                     filterProperties.ColorizeColor = ieColorize.BackColor = dlgCol.SelectedColor;
-                    previewImgage();
+                    previewImage();
                 }
             }
             else
@@ -576,57 +576,57 @@ namespace com.calnodex.AdvRtMonitor.views.toolbars
         private void ieGamma_CheckStateChanged(object sender, EventArgs e) {
             if (filterProperties != null) {
                 filterProperties.Gamma = ieGamma.Checked;
-                previewImgage();
+                previewImage();
             }
         }
         private void ieGamma_Slider2ValueChanged(object sender, EventArgs e) {
             if (filterProperties != null) {
                 filterProperties.GammaValue = (Double)(Double)ieGamma.Slider2Value;
-                previewImgage();
+                previewImage();
             }
         }
         private void ieBrightness_CheckStateChanged(object sender, EventArgs e) {
             if (filterProperties != null) {
                 filterProperties.Brightness = ieBrightness.Checked;
-                previewImgage();
+                previewImage();
             }
         }
         private void ieBrightness_Slider1ValueChanged(object sender, EventArgs e) {
             if (filterProperties != null) {
                 filterProperties.BrightnessValue = ieBrightness.Slider1Value;
-                previewImgage();
+                previewImage();
             }
         }
         private void ieContrast_CheckStateChanged(object sender, EventArgs e) {
             if (filterProperties != null) {
                 filterProperties.Contrast = ieContrast.Checked;
-                previewImgage();
+                previewImage();
             }
         }
         private void ieContrast_Slider1ValueChanged(object sender, EventArgs e) {
             if (filterProperties != null) {
                 filterProperties.ContrastValue = ieContrast.Slider1Value;
-                previewImgage();
+                previewImage();
             }
         }
 
         private void ieSaturation_CheckStateChanged(object sender, EventArgs e) {
             if (filterProperties != null) {
                 filterProperties.Saturation = ieSaturation.Checked;
-                previewImgage();
+                previewImage();
             }
         }
         private void ieSaturation_Slider2ValueChanged(object sender, EventArgs e) {
             if (filterProperties != null) {
                 filterProperties.SaturationValue = (float)(float)ieSaturation.Slider2Value;
-                previewImgage();
+                previewImage();
             }
         }
 
         private void ieLevel_CheckStateChanged(object sender, EventArgs e) {
             if (filterProperties != null) {
                 filterProperties.Level = ieLevel.Checked;
-                previewImgage();
+                previewImage();
             }
         }
         /// <summary>
@@ -650,7 +650,7 @@ namespace com.calnodex.AdvRtMonitor.views.toolbars
                         filterProperties.LevelInputs = dlgLevel.InputRanges;
                         filterProperties.LevelOutputs = dlgLevel.OutputRanges;
                         ieLevel.Checked = true;
-                        previewImgage();
+                        previewImage();
                     }
                 }
             }
@@ -731,7 +731,7 @@ namespace com.calnodex.AdvRtMonitor.views.toolbars
                         filterProperties.LevelBlack = new Point(-1, -1);
                         filterProperties.LevelWhite = new Point(-1, -1);
                     }
-                } previewImgage();
+                } previewImage();
             }
         }
         #endregion
@@ -933,7 +933,7 @@ namespace com.calnodex.AdvRtMonitor.views.toolbars
             this.ieLevel.Size = new System.Drawing.Size(286, 50);
             this.ieLevel.Slider1LargeChange = 5;
             this.ieLevel.Slider1Maximum = 10;
-            this.ieLevel.Slider1Mimimum = 0;
+            this.ieLevel.Slider1Minimum = 0;
             this.ieLevel.Slider1SmallChange = 1;
             this.ieLevel.Slider1TickFrequency = 1;
             this.ieLevel.Slider1Value = 0;
@@ -953,7 +953,7 @@ namespace com.calnodex.AdvRtMonitor.views.toolbars
             0,
             0,
             65536});
-            this.ieLevel.Slider2Mimimum = new decimal(new int[] {
+            this.ieLevel.Slider2Minimum = new decimal(new int[] {
             0,
             0,
             0,
@@ -1007,7 +1007,7 @@ namespace com.calnodex.AdvRtMonitor.views.toolbars
             this.ieSaturation.Size = new System.Drawing.Size(286, 50);
             this.ieSaturation.Slider1LargeChange = 5;
             this.ieSaturation.Slider1Maximum = 10;
-            this.ieSaturation.Slider1Mimimum = 0;
+            this.ieSaturation.Slider1Minimum = 0;
             this.ieSaturation.Slider1SmallChange = 1;
             this.ieSaturation.Slider1TickFrequency = 1;
             this.ieSaturation.Slider1Value = 0;
@@ -1027,7 +1027,7 @@ namespace com.calnodex.AdvRtMonitor.views.toolbars
             0,
             0,
             65536});
-            this.ieSaturation.Slider2Mimimum = new decimal(new int[] {
+            this.ieSaturation.Slider2Minimum = new decimal(new int[] {
             10,
             0,
             0,
@@ -1077,7 +1077,7 @@ namespace com.calnodex.AdvRtMonitor.views.toolbars
             this.ieContrast.Size = new System.Drawing.Size(286, 50);
             this.ieContrast.Slider1LargeChange = 5;
             this.ieContrast.Slider1Maximum = 255;
-            this.ieContrast.Slider1Mimimum = -255;
+            this.ieContrast.Slider1Minimum = -255;
             this.ieContrast.Slider1SmallChange = 1;
             this.ieContrast.Slider1TickFrequency = 64;
             this.ieContrast.Slider1Value = 0;
@@ -1097,7 +1097,7 @@ namespace com.calnodex.AdvRtMonitor.views.toolbars
             0,
             0,
             65536});
-            this.ieContrast.Slider2Mimimum = new decimal(new int[] {
+            this.ieContrast.Slider2Minimum = new decimal(new int[] {
             1,
             0,
             0,
@@ -1147,7 +1147,7 @@ namespace com.calnodex.AdvRtMonitor.views.toolbars
             this.ieBrightness.Size = new System.Drawing.Size(286, 50);
             this.ieBrightness.Slider1LargeChange = 5;
             this.ieBrightness.Slider1Maximum = 255;
-            this.ieBrightness.Slider1Mimimum = -255;
+            this.ieBrightness.Slider1Minimum = -255;
             this.ieBrightness.Slider1SmallChange = 1;
             this.ieBrightness.Slider1TickFrequency = 64;
             this.ieBrightness.Slider1Value = 0;
@@ -1167,7 +1167,7 @@ namespace com.calnodex.AdvRtMonitor.views.toolbars
             0,
             0,
             65536});
-            this.ieBrightness.Slider2Mimimum = new decimal(new int[] {
+            this.ieBrightness.Slider2Minimum = new decimal(new int[] {
             10,
             0,
             0,
@@ -1217,7 +1217,7 @@ namespace com.calnodex.AdvRtMonitor.views.toolbars
             this.ieNegative.Size = new System.Drawing.Size(286, 50);
             this.ieNegative.Slider1LargeChange = 5;
             this.ieNegative.Slider1Maximum = 10;
-            this.ieNegative.Slider1Mimimum = 0;
+            this.ieNegative.Slider1Minimum = 0;
             this.ieNegative.Slider1SmallChange = 1;
             this.ieNegative.Slider1TickFrequency = 1;
             this.ieNegative.Slider1Value = 0;
@@ -1237,7 +1237,7 @@ namespace com.calnodex.AdvRtMonitor.views.toolbars
             0,
             0,
             65536});
-            this.ieNegative.Slider2Mimimum = new decimal(new int[] {
+            this.ieNegative.Slider2Minimum = new decimal(new int[] {
             0,
             0,
             0,
@@ -1286,7 +1286,7 @@ namespace com.calnodex.AdvRtMonitor.views.toolbars
             this.ieGamma.Size = new System.Drawing.Size(286, 50);
             this.ieGamma.Slider1LargeChange = 5;
             this.ieGamma.Slider1Maximum = 10;
-            this.ieGamma.Slider1Mimimum = 0;
+            this.ieGamma.Slider1Minimum = 0;
             this.ieGamma.Slider1SmallChange = 1;
             this.ieGamma.Slider1TickFrequency = 1;
             this.ieGamma.Slider1Value = 0;
@@ -1306,7 +1306,7 @@ namespace com.calnodex.AdvRtMonitor.views.toolbars
             0,
             0,
             65536});
-            this.ieGamma.Slider2Mimimum = new decimal(new int[] {
+            this.ieGamma.Slider2Minimum = new decimal(new int[] {
             1,
             0,
             0,
@@ -1356,7 +1356,7 @@ namespace com.calnodex.AdvRtMonitor.views.toolbars
             this.ieColorize.Size = new System.Drawing.Size(286, 50);
             this.ieColorize.Slider1LargeChange = 5;
             this.ieColorize.Slider1Maximum = 10;
-            this.ieColorize.Slider1Mimimum = 0;
+            this.ieColorize.Slider1Minimum = 0;
             this.ieColorize.Slider1SmallChange = 1;
             this.ieColorize.Slider1TickFrequency = 1;
             this.ieColorize.Slider1Value = 0;
@@ -1376,7 +1376,7 @@ namespace com.calnodex.AdvRtMonitor.views.toolbars
             0,
             0,
             65536});
-            this.ieColorize.Slider2Mimimum = new decimal(new int[] {
+            this.ieColorize.Slider2Minimum = new decimal(new int[] {
             0,
             0,
             0,
@@ -1426,7 +1426,7 @@ namespace com.calnodex.AdvRtMonitor.views.toolbars
             this.ieGrayscale.Size = new System.Drawing.Size(286, 50);
             this.ieGrayscale.Slider1LargeChange = 5;
             this.ieGrayscale.Slider1Maximum = 10;
-            this.ieGrayscale.Slider1Mimimum = 0;
+            this.ieGrayscale.Slider1Minimum = 0;
             this.ieGrayscale.Slider1SmallChange = 1;
             this.ieGrayscale.Slider1TickFrequency = 1;
             this.ieGrayscale.Slider1Value = 0;
@@ -1446,7 +1446,7 @@ namespace com.calnodex.AdvRtMonitor.views.toolbars
             0,
             0,
             65536});
-            this.ieGrayscale.Slider2Mimimum = new decimal(new int[] {
+            this.ieGrayscale.Slider2Minimum = new decimal(new int[] {
             0,
             0,
             0,
@@ -1508,7 +1508,7 @@ namespace com.calnodex.AdvRtMonitor.views.toolbars
             this.ielLowPass.Size = new System.Drawing.Size(286, 50);
             this.ielLowPass.Slider1LargeChange = 5;
             this.ielLowPass.Slider1Maximum = 10;
-            this.ielLowPass.Slider1Mimimum = 0;
+            this.ielLowPass.Slider1Minimum = 0;
             this.ielLowPass.Slider1SmallChange = 1;
             this.ielLowPass.Slider1TickFrequency = 1;
             this.ielLowPass.Slider1Value = 0;
@@ -1528,7 +1528,7 @@ namespace com.calnodex.AdvRtMonitor.views.toolbars
             0,
             0,
             65536});
-            this.ielLowPass.Slider2Mimimum = new decimal(new int[] {
+            this.ielLowPass.Slider2Minimum = new decimal(new int[] {
             0,
             0,
             0,
@@ -1580,7 +1580,7 @@ namespace com.calnodex.AdvRtMonitor.views.toolbars
             this.ielNegative.Size = new System.Drawing.Size(286, 50);
             this.ielNegative.Slider1LargeChange = 5;
             this.ielNegative.Slider1Maximum = 10;
-            this.ielNegative.Slider1Mimimum = 0;
+            this.ielNegative.Slider1Minimum = 0;
             this.ielNegative.Slider1SmallChange = 1;
             this.ielNegative.Slider1TickFrequency = 1;
             this.ielNegative.Slider1Value = 0;
@@ -1600,7 +1600,7 @@ namespace com.calnodex.AdvRtMonitor.views.toolbars
             0,
             0,
             65536});
-            this.ielNegative.Slider2Mimimum = new decimal(new int[] {
+            this.ielNegative.Slider2Minimum = new decimal(new int[] {
             0,
             0,
             0,
@@ -1649,7 +1649,7 @@ namespace com.calnodex.AdvRtMonitor.views.toolbars
             this.ielGrayscale.Size = new System.Drawing.Size(286, 50);
             this.ielGrayscale.Slider1LargeChange = 5;
             this.ielGrayscale.Slider1Maximum = 10;
-            this.ielGrayscale.Slider1Mimimum = 0;
+            this.ielGrayscale.Slider1Minimum = 0;
             this.ielGrayscale.Slider1SmallChange = 1;
             this.ielGrayscale.Slider1TickFrequency = 1;
             this.ielGrayscale.Slider1Value = 0;
@@ -1669,7 +1669,7 @@ namespace com.calnodex.AdvRtMonitor.views.toolbars
             0,
             0,
             65536});
-            this.ielGrayscale.Slider2Mimimum = new decimal(new int[] {
+            this.ielGrayscale.Slider2Minimum = new decimal(new int[] {
             0,
             0,
             0,
@@ -1718,7 +1718,7 @@ namespace com.calnodex.AdvRtMonitor.views.toolbars
             this.ielHiPass.Size = new System.Drawing.Size(286, 50);
             this.ielHiPass.Slider1LargeChange = 5;
             this.ielHiPass.Slider1Maximum = 10;
-            this.ielHiPass.Slider1Mimimum = 0;
+            this.ielHiPass.Slider1Minimum = 0;
             this.ielHiPass.Slider1SmallChange = 1;
             this.ielHiPass.Slider1TickFrequency = 1;
             this.ielHiPass.Slider1Value = 0;
@@ -1738,7 +1738,7 @@ namespace com.calnodex.AdvRtMonitor.views.toolbars
             0,
             0,
             65536});
-            this.ielHiPass.Slider2Mimimum = new decimal(new int[] {
+            this.ielHiPass.Slider2Minimum = new decimal(new int[] {
             0,
             0,
             0,
@@ -1790,7 +1790,7 @@ namespace com.calnodex.AdvRtMonitor.views.toolbars
             this.ielColorize.Size = new System.Drawing.Size(286, 50);
             this.ielColorize.Slider1LargeChange = 5;
             this.ielColorize.Slider1Maximum = 10;
-            this.ielColorize.Slider1Mimimum = 0;
+            this.ielColorize.Slider1Minimum = 0;
             this.ielColorize.Slider1SmallChange = 1;
             this.ielColorize.Slider1TickFrequency = 1;
             this.ielColorize.Slider1Value = 0;
@@ -1810,7 +1810,7 @@ namespace com.calnodex.AdvRtMonitor.views.toolbars
             0,
             0,
             65536});
-            this.ielColorize.Slider2Mimimum = new decimal(new int[] {
+            this.ielColorize.Slider2Minimum = new decimal(new int[] {
             0,
             0,
             0,
