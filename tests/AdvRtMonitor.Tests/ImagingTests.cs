@@ -271,7 +271,7 @@ namespace AdvRtMonitor.Tests
             Control chart = info.Controls.Find("histogram1", true)[0];
             Image empty = chart.BackgroundImage;
             Configurations.GetInstance().InformationInterval = 1;
-            info.lastUpate = DateTime.Now;
+            info.lastUpdate = DateTime.Now;
             using (Bitmap frame = new Bitmap(64, 48, PixelFormat.Format32bppArgb))
             {
                 using (Graphics g = Graphics.FromImage(frame))
@@ -279,7 +279,7 @@ namespace AdvRtMonitor.Tests
                 info.UpdateImage(frame);
                 pump(100);
                 Assert.Same(empty, chart.BackgroundImage);
-                info.lastUpate = DateTime.Now.AddSeconds(-2);
+                info.lastUpdate = DateTime.Now.AddSeconds(-2);
                 info.UpdateImage(frame);
                 Assert.True(pumpUntil(() => chart.BackgroundImage != empty, 3000));
             }

@@ -18,7 +18,7 @@ namespace com.calnodex.AdvRtMonitor.views.toolbars
         public Thread threadUpdate;
 
         public bool ready = true;
-        public DateTime lastUpate = new DateTime(2000, 1, 1);
+        public DateTime lastUpdate = new DateTime(2000, 1, 1);
 
         private Image imgPreview;
 
@@ -116,7 +116,7 @@ namespace com.calnodex.AdvRtMonitor.views.toolbars
                 // A new update starts only after more than the interval has passed and no update
                 // is in flight. For example, with an interval of 10 and a last update 5 s ago, the
                 // frame is skipped.
-                if ((DateTime.Now - lastUpate).TotalSeconds > interval && ready)
+                if ((DateTime.Now - lastUpdate).TotalSeconds > interval && ready)
                 {
                     ready = false;
 
@@ -124,8 +124,7 @@ namespace com.calnodex.AdvRtMonitor.views.toolbars
                     Bitmap clone = (Bitmap)bmp.Clone();
 
                     //start thread
-                    ParameterizedThreadStart ts = new ParameterizedThreadStart(threadUpdateProc);
-                    threadUpdate = new Thread(ts);
+                    threadUpdate = new Thread(new ParameterizedThreadStart(threadUpdateProc));
                     threadUpdate.Priority = ThreadPriority.Lowest;
                     threadUpdate.Name = "Image Information Chart";
                     threadUpdate.Start(clone);
@@ -272,7 +271,7 @@ namespace com.calnodex.AdvRtMonitor.views.toolbars
 
                 // The interval is measured from the end of the previous computation, not from its
                 // start.
-                this.lastUpate = DateTime.Now;
+                this.lastUpdate = DateTime.Now;
                 ready = true;
             }
             catch (Exception)
