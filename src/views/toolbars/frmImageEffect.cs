@@ -238,7 +238,6 @@ namespace com.calnodex.AdvRtMonitor.views.toolbars
 
                 if (filterProperties.Level && filterProperties.LevelInputs != null && filterProperties.LevelOutputs != null) {
                     AForge.Imaging.Filters.LevelsLinear levels = new AForge.Imaging.Filters.LevelsLinear();
-                    frmImageViewer doc = (frmImageViewer)Program.AppMain.ActiveDocument;
 
                     if (useAutoLevel) {
                         // The preview works on a local 0..255 array, so auto level here never
@@ -371,7 +370,7 @@ namespace com.calnodex.AdvRtMonitor.views.toolbars
             // comparisons below.
             Int32 rMin = 255, gMin = 255, bMin = 255;
             Int32 rMax = 0, gMax = 0, bMax = 0;
-            Int32 leftoff = 0, rightoff = 0;
+            Int32 min = 0, max = 0;
             if (rFlag) {
                 AForge.IntRange rRange = iStat.Red.GetRange(0.99);
                 rMin = rRange.Min;
@@ -392,20 +391,20 @@ namespace com.calnodex.AdvRtMonitor.views.toolbars
             // Takes the lowest min and the highest max over the channels. Example: red 10..240 and
             // green 20..250 with blue skipped gives 10..250 for both red and green. When no
             // channel is usable the result is 255..0, but it is never written.
-            leftoff = rMin < gMin ? rMin < bMin ? rMin : bMin : gMin < bMin ? gMin : bMin;
-            rightoff = rMax > gMax ? rMax > bMax ? rMax : bMax : gMax > bMax ? gMax : bMax;
+            min = rMin < gMin ? rMin < bMin ? rMin : bMin : gMin < bMin ? gMin : bMin;
+            max = rMax > gMax ? rMax > bMax ? rMax : bMax : gMax > bMax ? gMax : bMax;
 
             if (rFlag) {
-                inputValues[0].Min = leftoff;
-                inputValues[0].Max = rightoff;
+                inputValues[0].Min = min;
+                inputValues[0].Max = max;
             }
             if (gFlag) {
-                inputValues[1].Min = leftoff;
-                inputValues[1].Max = rightoff;
+                inputValues[1].Min = min;
+                inputValues[1].Max = max;
             }
             if (bFlag) {
-                inputValues[2].Min = leftoff;
-                inputValues[2].Max = rightoff;
+                inputValues[2].Min = min;
+                inputValues[2].Max = max;
             }
         }
 
@@ -581,7 +580,7 @@ namespace com.calnodex.AdvRtMonitor.views.toolbars
         }
         private void ieGamma_Slider2ValueChanged(object sender, EventArgs e) {
             if (filterProperties != null) {
-                filterProperties.GammaValue = (Double)(Double)ieGamma.Slider2Value;
+                filterProperties.GammaValue = (Double)ieGamma.Slider2Value;
                 previewImage();
             }
         }
@@ -618,7 +617,7 @@ namespace com.calnodex.AdvRtMonitor.views.toolbars
         }
         private void ieSaturation_Slider2ValueChanged(object sender, EventArgs e) {
             if (filterProperties != null) {
-                filterProperties.SaturationValue = (float)(float)ieSaturation.Slider2Value;
+                filterProperties.SaturationValue = (float)ieSaturation.Slider2Value;
                 previewImage();
             }
         }
