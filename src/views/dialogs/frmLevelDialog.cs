@@ -642,19 +642,19 @@ namespace com.calnodex.AdvRtMonitor.views.dialogs
             {
                 // Takes the range that holds 99% of the channel's pixels. An absent channel keeps
                 // its current input range.
-                irInputRed = (imgStat.IsGrayscale ? imgStat.Gray : imgStat.Red).GetRange(0.99);
+                irInputRed = (imgStat.IsGrayscale ? imgStat.Gray : imgStat.Red).GetRange(Configurations.AUTOLEVEL_THRESHOLD);
                 autoInMinR = irInputRed.Min;
                 autoInMaxR = irInputRed.Max;
             }
             if (existGChannel)
             {
-                irInputGreen = (imgStat.IsGrayscale ? imgStat.Gray : imgStat.Green).GetRange(0.99);
+                irInputGreen = (imgStat.IsGrayscale ? imgStat.Gray : imgStat.Green).GetRange(Configurations.AUTOLEVEL_THRESHOLD);
                 autoInMinG = irInputGreen.Min;
                 autoInMaxG = irInputGreen.Max;
             }
             if (existBChannel)
             {
-                irInputBlue = (imgStat.IsGrayscale ? imgStat.Gray : imgStat.Blue).GetRange(0.99);
+                irInputBlue = (imgStat.IsGrayscale ? imgStat.Gray : imgStat.Blue).GetRange(Configurations.AUTOLEVEL_THRESHOLD);
                 autoInMinB = irInputBlue.Min;
                 autoInMaxB = irInputBlue.Max;
             }
@@ -697,15 +697,15 @@ namespace com.calnodex.AdvRtMonitor.views.dialogs
             // auto adjust
             if (cboChannel.SelectedIndex == 0)
             {
-                irInputRed = (imgStat.IsGrayscale ? imgStat.Gray : imgStat.Red).GetRange(0.99);
+                irInputRed = (imgStat.IsGrayscale ? imgStat.Gray : imgStat.Red).GetRange(Configurations.AUTOLEVEL_THRESHOLD);
             }
             else if (cboChannel.SelectedIndex == 1)
             {
-                irInputGreen = imgStat.Green.GetRange(0.99);
+                irInputGreen = imgStat.Green.GetRange(Configurations.AUTOLEVEL_THRESHOLD);
             }
             else if (cboChannel.SelectedIndex == 2)
             {
-                irInputBlue = imgStat.Blue.GetRange(0.99);
+                irInputBlue = imgStat.Blue.GetRange(Configurations.AUTOLEVEL_THRESHOLD);
             }
 
             // update setup control

@@ -372,19 +372,19 @@ namespace com.calnodex.AdvRtMonitor.views.toolbars
             Int32 rMax = 0, gMax = 0, bMax = 0;
             Int32 min = 0, max = 0;
             if (rFlag) {
-                AForge.IntRange rRange = iStat.Red.GetRange(0.99);
+                AForge.IntRange rRange = iStat.Red.GetRange(Configurations.AUTOLEVEL_THRESHOLD);
                 rMin = rRange.Min;
                 rMax = rRange.Max;
             }
 
             if (gFlag) {
-                AForge.IntRange gRange = iStat.Green.GetRange(0.99);
+                AForge.IntRange gRange = iStat.Green.GetRange(Configurations.AUTOLEVEL_THRESHOLD);
                 gMin = gRange.Min;
                 gMax = gRange.Max;
             }
 
             if (bFlag) {
-                AForge.IntRange bRange = iStat.Blue.GetRange(0.99);
+                AForge.IntRange bRange = iStat.Blue.GetRange(Configurations.AUTOLEVEL_THRESHOLD);
                 bMin = bRange.Min;
                 bMax = bRange.Max;
             }
