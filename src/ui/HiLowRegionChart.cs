@@ -64,7 +64,7 @@ namespace com.calnodex.AdvRtMonitor.ui
 
         private void drawChart(ImageStatisticsEx iStat)
         {
-            Rectangle rectPlatform = new Rectangle(1, 1, width, height);
+            Rectangle rectPlot = new Rectangle(1, 1, width, height);
 
             // In camera view the Y axis is flipped so image row 0 sits at the bottom of the plot.
             bool isCameraView = false;
@@ -92,11 +92,11 @@ namespace com.calnodex.AdvRtMonitor.ui
                     // 180.
                     for (int x = 1; x < 4; x++)
                     {
-                            g.DrawLine(pen, rectPlatform.Left, rectPlatform.Height / 4 * x,
-                                            rectPlatform.Right, rectPlatform.Height / 4 * x);
+                            g.DrawLine(pen, rectPlot.Left, rectPlot.Height / 4 * x,
+                                            rectPlot.Right, rectPlot.Height / 4 * x);
                             
-                            g.DrawLine(pen, rectPlatform.Width  / 4 * x, rectPlatform.Top,
-                                            rectPlatform.Width  / 4 * x, rectPlatform.Bottom);
+                            g.DrawLine(pen, rectPlot.Width  / 4 * x, rectPlot.Top,
+                                            rectPlot.Width  / 4 * x, rectPlot.Bottom);
                     }
                 }
             } 
@@ -110,25 +110,25 @@ namespace com.calnodex.AdvRtMonitor.ui
                     // Multiplying before dividing keeps integer precision. For example, X = 320 in
                     // a 640-wide image gives iX = 120, drawn at column 121. ImageWidth and
                     // ImageHeight must be non-zero.
-                    int iX = rectPlatform.Width * iStat.HiPoints[i].X / iStat.ImageWidth;
+                    int iX = rectPlot.Width * iStat.HiPoints[i].X / iStat.ImageWidth;
                     if( isCameraView )
-                        iY = rectPlatform.Height - rectPlatform.Height * iStat.HiPoints[i].Y / iStat.ImageHeight;
+                        iY = rectPlot.Height - rectPlot.Height * iStat.HiPoints[i].Y / iStat.ImageHeight;
                     else
-                        iY = rectPlatform.Height * iStat.HiPoints[i].Y / iStat.ImageHeight;
+                        iY = rectPlot.Height * iStat.HiPoints[i].Y / iStat.ImageHeight;
 
-                    bmpBuff.SetPixel(iX + rectPlatform.Left, iY + rectPlatform.Top, Color.Red);
+                    bmpBuff.SetPixel(iX + rectPlot.Left, iY + rectPlot.Top, Color.Red);
                 }
 
                 for( int i = 0; i < iStat.LowPoints.Count; i++ )
                 {
                     int iY = 0;
-                    int iX = rectPlatform.Width  * iStat.LowPoints[i].X / iStat.ImageWidth;
+                    int iX = rectPlot.Width  * iStat.LowPoints[i].X / iStat.ImageWidth;
                     if( isCameraView )
-                        iY = rectPlatform.Height - rectPlatform.Height * iStat.LowPoints[i].Y / iStat.ImageHeight;
+                        iY = rectPlot.Height - rectPlot.Height * iStat.LowPoints[i].Y / iStat.ImageHeight;
                     else
-                        iY = rectPlatform.Height * iStat.LowPoints[i].Y / iStat.ImageHeight;
+                        iY = rectPlot.Height * iStat.LowPoints[i].Y / iStat.ImageHeight;
 
-                    bmpBuff.SetPixel(iX + rectPlatform.Left, iY + rectPlatform.Top, Color.Blue);
+                    bmpBuff.SetPixel(iX + rectPlot.Left, iY + rectPlot.Top, Color.Blue);
                 }
             }
 

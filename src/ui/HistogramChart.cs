@@ -89,18 +89,18 @@ namespace com.calnodex.AdvRtMonitor.ui
             {
                 g.DrawRectangle(Pens.White, new Rectangle(0, 0, width + 1, height + 2));
 
-                Rectangle rectPlatform = new Rectangle(1, 1, width, height);
+                Rectangle rectPlot = new Rectangle(1, 1, width, height);
 
                 using (Pen pen = new Pen(Color.LightGray))
                 {
                     pen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dot;
 
                     // A single dotted cross through the middle of the plot, at y = 90 and x = 128.
-                    g.DrawLine(pen, rectPlatform.Left, rectPlatform.Height / 2,
-                                    rectPlatform.Right, rectPlatform.Height / 2);
+                    g.DrawLine(pen, rectPlot.Left, rectPlot.Height / 2,
+                                    rectPlot.Right, rectPlot.Height / 2);
 
-                    g.DrawLine(pen, rectPlatform.Width / 2, rectPlatform.Top,
-                                    rectPlatform.Width / 2, rectPlatform.Bottom);
+                    g.DrawLine(pen, rectPlot.Width / 2, rectPlot.Top,
+                                    rectPlot.Width / 2, rectPlot.Bottom);
                 }
 
                 if (iStat != null)
@@ -108,7 +108,7 @@ namespace com.calnodex.AdvRtMonitor.ui
                     if (iStat.IsGrayscale)
                     {
                         // Baseline of every bar, at y = 181.
-                        int iMaxHeight = rectPlatform.Top + rectPlatform.Height;
+                        int iBaseline = rectPlot.Top + rectPlot.Height;
 
                         // limit on the chart height
                         int iMaxPixel = 0;
@@ -126,21 +126,21 @@ namespace com.calnodex.AdvRtMonitor.ui
                         {
 
                             g.DrawLine(Pens.LightGray,
-                                        i + rectPlatform.Left,
-                                        iMaxHeight - rectPlatform.Height * iStat.Gray.Values[i] / iMaxPixel,
-                                        i + rectPlatform.Left,
-                                        iMaxHeight);
+                                        i + rectPlot.Left,
+                                        iBaseline - rectPlot.Height * iStat.Gray.Values[i] / iMaxPixel,
+                                        i + rectPlot.Left,
+                                        iBaseline);
                         }
                     }
                     else
                     {
-                        int iMaxHeight = rectPlatform.Top + rectPlatform.Height;
+                        int iBaseline = rectPlot.Top + rectPlot.Height;
 
                         // limit on the chart height
                         int iMaxPixelR = 0;
                         int iMaxPixelG = 0;
                         int iMaxPixelB = 0;
-                        int iMaxHeightHeight = height;
+                        int iMaxPixelTotal = height;
 
                         // Red is opaque, while green and blue are semi-transparent and drawn after
                         // it, so overlapping bars stay visible.
@@ -164,11 +164,11 @@ namespace com.calnodex.AdvRtMonitor.ui
                         // peaks, so bar heights compare across channels. In Each mode every
                         // channel is scaled to its own peak, which must be non-zero while that
                         // channel is shown.
-                        iMaxHeightHeight = (btnR.ImageKey == "red") ? iMaxPixelR : iMaxHeightHeight;
-                        iMaxHeightHeight = (btnG.ImageKey == "green" && iMaxHeightHeight < iMaxPixelG) ?
-                                                                      iMaxPixelG : iMaxHeightHeight;
-                        iMaxHeightHeight = (btnB.ImageKey == "blue" && iMaxHeightHeight < iMaxPixelB) ?
-                                                                      iMaxPixelB : iMaxHeightHeight;
+                        iMaxPixelTotal = (btnR.ImageKey == "red") ? iMaxPixelR : iMaxPixelTotal;
+                        iMaxPixelTotal = (btnG.ImageKey == "green" && iMaxPixelTotal < iMaxPixelG) ?
+                                                                      iMaxPixelG : iMaxPixelTotal;
+                        iMaxPixelTotal = (btnB.ImageKey == "blue" && iMaxPixelTotal < iMaxPixelB) ?
+                                                                      iMaxPixelB : iMaxPixelTotal;
 
                         bool bMax = false;
                         // The mode is read from the button text, so btnType_Click must keep Text
@@ -185,26 +185,26 @@ namespace com.calnodex.AdvRtMonitor.ui
                             // image list.
                             if (btnR.ImageKey == "red")
                             {
-                                g.DrawLine(penR, i + rectPlatform.Left,
-                                    iMaxHeight - rectPlatform.Height * iStat.Red.Values[i] / (bMax ? iMaxHeightHeight : iMaxPixelR),
-                                    i + rectPlatform.Left,
-                                    iMaxHeight);
+                                g.DrawLine(penR, i + rectPlot.Left,
+                                    iBaseline - rectPlot.Height * iStat.Red.Values[i] / (bMax ? iMaxPixelTotal : iMaxPixelR),
+                                    i + rectPlot.Left,
+                                    iBaseline);
                             }
 
                             if (btnG.ImageKey == "green")
                             {
-                                g.DrawLine(penG, i + rectPlatform.Left,
-                                    iMaxHeight - rectPlatform.Height * iStat.Green.Values[i] / (bMax ? iMaxHeightHeight : iMaxPixelG),
-                                    i + rectPlatform.Left,
-                                    iMaxHeight);
+                                g.DrawLine(penG, i + rectPlot.Left,
+                                    iBaseline - rectPlot.Height * iStat.Green.Values[i] / (bMax ? iMaxPixelTotal : iMaxPixelG),
+                                    i + rectPlot.Left,
+                                    iBaseline);
                             }
 
                             if (btnB.ImageKey == "blue")
                             {
-                                g.DrawLine(penB, i + rectPlatform.Left,
-                                    iMaxHeight - rectPlatform.Height * iStat.Blue.Values[i] / (bMax ? iMaxHeightHeight : iMaxPixelB),
-                                    i + rectPlatform.Left,
-                                    iMaxHeight);
+                                g.DrawLine(penB, i + rectPlot.Left,
+                                    iBaseline - rectPlot.Height * iStat.Blue.Values[i] / (bMax ? iMaxPixelTotal : iMaxPixelB),
+                                    i + rectPlot.Left,
+                                    iBaseline);
                             }
                         }
 
