@@ -31,15 +31,13 @@ namespace com.calnodex.AdvRtMonitor.ui
 
             // The paint event owns its Graphics, so it is used but not disposed here.
             Graphics g = e.Graphics;
-            {
-                g.Clear(BackColor);
+            g.Clear(BackColor);
 
-                using (Pen p = new Pen(Color.Green))
-                {
-                    p.Alignment = System.Drawing.Drawing2D.PenAlignment.Inset;
-                    g.DrawRectangles(p, new Rectangle[] { rectBig, rectSmallUp, rectSmallDown });
-                } // using
-            }
+            using (Pen p = new Pen(Color.Green))
+            {
+                p.Alignment = System.Drawing.Drawing2D.PenAlignment.Inset;
+                g.DrawRectangles(p, new Rectangle[] { rectBig, rectSmallUp, rectSmallDown });
+            } // using
         }
 
         private void initSize()
