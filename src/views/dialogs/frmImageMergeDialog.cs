@@ -24,7 +24,7 @@ namespace com.calnodex.AdvRtMonitor.views.dialogs
 		/// </summary>
 		private Configurations config = Configurations.GetInstance();
 		private ImageViewerItemAdaptor adaptor = new ImageViewerItemAdaptor();
-		private enum SourceTypeConstants{TAB, THUMBNAUL, BROWSE}
+		private enum SourceTypeConstants{TAB, THUMBNAIL, BROWSE}
 		#endregion Data Members
 
 		#region Constructors
@@ -125,19 +125,19 @@ namespace com.calnodex.AdvRtMonitor.views.dialogs
 
 		private void ilvTab_ItemClick(object sender, ItemClickEventArgs e)
 		{
-			getImageInformatoins(e.Item, SourceTypeConstants.TAB);
+			showImageInformation(e.Item, SourceTypeConstants.TAB);
 		}
 
 		private void ilvThumbnail_ItemClick(object sender, ItemClickEventArgs e)
 		{
-			getImageInformatoins(e.Item, SourceTypeConstants.THUMBNAUL);
+			showImageInformation(e.Item, SourceTypeConstants.THUMBNAIL);
 		}
 
 		/// <summary>
 		/// Fills the preview and details text. For tab items the resolution comes from the viewer's
 		/// full image, because the preview is only a thumbnail scaled to picImage.
 		/// </summary>
-		private void getImageInformatoins(ImageListViewItem item, SourceTypeConstants sourceType)
+		private void showImageInformation(ImageListViewItem item, SourceTypeConstants sourceType)
 		{
 			var sb = new StringBuilder();
 			if(picImage.Image != null)
@@ -193,7 +193,7 @@ namespace com.calnodex.AdvRtMonitor.views.dialogs
 			var type = "Tab";
 			var fullFilename = e.Item.Adaptor.GetSourceImage(e.Item.VirtualItemKey);
 
-			if(isExistedFile(fullFilename))
+			if(isFileListed(fullFilename))
 				return;
 
 			var item = new ListViewItem(type);
@@ -209,7 +209,7 @@ namespace com.calnodex.AdvRtMonitor.views.dialogs
 			var type = "Thumbnail";
 			var fullFilename = e.Item.Adaptor.GetSourceImage(e.Item.VirtualItemKey);
 
-			if(isExistedFile(fullFilename))
+			if(isFileListed(fullFilename))
 				return;
 
 			var item = new ListViewItem(type);
@@ -226,11 +226,11 @@ namespace com.calnodex.AdvRtMonitor.views.dialogs
 				var item = (ImageListViewItem)lvSelectedImages.FocusedItem.Tag;
 
 				if(item.VirtualItemKey is ImageViewerItem && item.Tag is frmImageViewer)
-					getImageInformatoins((ImageListViewItem)lvSelectedImages.FocusedItem.Tag, SourceTypeConstants.TAB);
+					showImageInformation((ImageListViewItem)lvSelectedImages.FocusedItem.Tag, SourceTypeConstants.TAB);
 				else if (((string)item.Tag).Equals("FileSystem"))
-					getImageInformatoins((ImageListViewItem)lvSelectedImages.FocusedItem.Tag, SourceTypeConstants.BROWSE);
+					showImageInformation((ImageListViewItem)lvSelectedImages.FocusedItem.Tag, SourceTypeConstants.BROWSE);
 				else
-					getImageInformatoins((ImageListViewItem)lvSelectedImages.FocusedItem.Tag, SourceTypeConstants.THUMBNAUL);
+					showImageInformation((ImageListViewItem)lvSelectedImages.FocusedItem.Tag, SourceTypeConstants.THUMBNAIL);
 			}
 		}
 
@@ -308,7 +308,7 @@ namespace com.calnodex.AdvRtMonitor.views.dialogs
 			{
 				foreach(var filename in ofd.FileNames)
 				{
-					if(isExistedFile(filename))
+					if(isFileListed(filename))
 						continue;
 
 					openImage(filename);
@@ -487,11 +487,11 @@ namespace com.calnodex.AdvRtMonitor.views.dialogs
 			{
 				var encoderParam = new System.Drawing.Imaging.EncoderParameter(System.Drawing.Imaging.Encoder.Quality, 100L);				
 				// The Quality parameter must be a long, which is why the literal is 100L.
-				var codeInfo = getEncoderInfo("image/jpeg");
+				var codecInfo = getEncoderInfo("image/jpeg");
 				var encoderParams = new System.Drawing.Imaging.EncoderParameters(1);
 
 				encoderParams.Param[0] = encoderParam;
-				image.Save(filename, codeInfo, encoderParams);
+				image.Save(filename, codecInfo, encoderParams);
 				return true;
 			}
 			catch(Exception ex)
@@ -522,7 +522,7 @@ namespace com.calnodex.AdvRtMonitor.views.dialogs
 			Program.AppMain.Cursor = Cursors.WaitCursor;
 			foreach(var filename in files)
 			{
-				if(isExistedFile(filename))
+				if(isFileListed(filename))
 					continue;
 
 				// Only these four extensions are accepted when dropping. Other files are ignored
@@ -550,7 +550,7 @@ namespace com.calnodex.AdvRtMonitor.views.dialogs
 		/// Rebuilds each row's full path as Path\Filename from sub-items 2 and 1, so the column
 		/// order must stay Source, Filename, Path. The comparison ignores case.
 		/// </summary>
-		private bool isExistedFile(string filename)
+		private bool isFileListed(string filename)
 		{
 			bool result = false;
 
