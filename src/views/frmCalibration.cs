@@ -106,21 +106,21 @@ namespace com.calnodex.AdvRtMonitor.views
             // Scale is real length per on-screen unit, e.g. 100 typed in txtBaseDistance over a
             // measured 400 gives 0.25, shown as 0.25 µm/P for µm. This is double division, so a
             // zero distance yields Infinity rather than an exception.
-            double dist = realDistance / distance;
+            double scale = realDistance / distance;
             if (radioCalibrationBoth.Checked)
             {
                 // Up to 17 decimals with trailing zeros dropped, so 0.25 prints as "0.25" and
                 // small scales keep their precision.
-                txtCalibrationX.Text = dist.ToString("0.#################");
-                txtCalibrationY.Text = dist.ToString("0.#################");
+                txtCalibrationX.Text = scale.ToString("0.#################");
+                txtCalibrationY.Text = scale.ToString("0.#################");
             }
             else if (radioCalibrationX.Checked)
             {
-                txtCalibrationX.Text = dist.ToString("0.#################");
+                txtCalibrationX.Text = scale.ToString("0.#################");
             }
             else if (radioCalibrationY.Checked)
             {
-                txtCalibrationY.Text = dist.ToString("0.#################");
+                txtCalibrationY.Text = scale.ToString("0.#################");
             }
             this.Visible = true;
         }
@@ -131,7 +131,7 @@ namespace com.calnodex.AdvRtMonitor.views
                 return;
             string name = lbPresets.Items[lbPresets.SelectedIndex].ToString();
 
-            ViewPersetInformation(name);
+            ViewPresetInformation(name);
 
             // PIXEL_MODE is built in, so it cannot be edited, removed or moved. Only New stays
             // available.
@@ -334,7 +334,7 @@ namespace com.calnodex.AdvRtMonitor.views
             ClearPresetInformation();
         }
 
-        private void ViewPersetInformation(string name)
+        private void ViewPresetInformation(string name)
         {
             model.Preset curPreset = null;
             foreach (model.Preset preset in config.Presets)
@@ -492,13 +492,13 @@ namespace com.calnodex.AdvRtMonitor.views
                     return false;
                 }
 
-                double tempCalibrationX;
-                double tempCalibrationY;
+                double calibrationX;
+                double calibrationY;
                 try
                 {
                     // Both values must parse even when only one axis was calibrated.
-                    tempCalibrationX = double.Parse(txtCalibrationX.Text);
-                    tempCalibrationY = double.Parse(txtCalibrationY.Text);
+                    calibrationX = double.Parse(txtCalibrationX.Text);
+                    calibrationY = double.Parse(txtCalibrationY.Text);
                 }
                 catch (Exception)
                 {
@@ -506,37 +506,37 @@ namespace com.calnodex.AdvRtMonitor.views
                     return false;
                 }
 
-                model.Preset preset1 = new model.Preset();
-                preset1.Name = txtPresetName.Text;
-                preset1.Magnification = txtMagnification.Text;
+                model.Preset newPreset = new model.Preset();
+                newPreset.Name = txtPresetName.Text;
+                newPreset.Magnification = txtMagnification.Text;
                 switch (cboUnit.SelectedIndex)
                 {
                     case 0:
-                        preset1.UnitType = UnitConstants.Pixel;
+                        newPreset.UnitType = UnitConstants.Pixel;
                         break;
                     case 1:
-                        preset1.UnitType = UnitConstants.MiliMeter;
+                        newPreset.UnitType = UnitConstants.MiliMeter;
                         break;
                     case 2:
-                        preset1.UnitType = UnitConstants.MicroMeter;
+                        newPreset.UnitType = UnitConstants.MicroMeter;
                         break;
                     case 3:
-                        preset1.UnitType = UnitConstants.NanoMeter;
+                        newPreset.UnitType = UnitConstants.NanoMeter;
                         break;
                 }
-                preset1.CalibrationX = tempCalibrationX;
-                preset1.CalibrationY = tempCalibrationY;
+                newPreset.CalibrationX = calibrationX;
+                newPreset.CalibrationY = calibrationY;
 
                 // The ruler, grid and circular units take the preset unit only when the preset is
                 // created. Edit does not change them.
-                preset1.RulerUnit = preset1.UnitType;
-                preset1.GridLineUnit = preset1.UnitType;
-                preset1.CircularLineUnit = preset1.UnitType;
+                newPreset.RulerUnit = newPreset.UnitType;
+                newPreset.GridLineUnit = newPreset.UnitType;
+                newPreset.CircularLineUnit = newPreset.UnitType;
 
                 // Appended to config.Presets and lbPresets in the same order so indexes stay
                 // aligned.
-                config.Presets.Add(preset1);
-                lbPresets.Items.Add(preset1.Name);
+                config.Presets.Add(newPreset);
+                lbPresets.Items.Add(newPreset.Name);
 
             }
             else if (mode == CommandMode.cmEdit)
@@ -571,12 +571,12 @@ namespace com.calnodex.AdvRtMonitor.views
                     return false;
                 }
 
-                double tempCalibrationX;
-                double tempCalibrationY;
+                double calibrationX;
+                double calibrationY;
                 try
                 {
-                    tempCalibrationX = double.Parse(txtCalibrationX.Text);
-                    tempCalibrationY = double.Parse(txtCalibrationY.Text);
+                    calibrationX = double.Parse(txtCalibrationX.Text);
+                    calibrationY = double.Parse(txtCalibrationY.Text);
                 }
                 catch (Exception)
                 {
@@ -620,8 +620,8 @@ namespace com.calnodex.AdvRtMonitor.views
                             curPreset.UnitType = UnitConstants.NanoMeter;
                             break;
                     }
-                    curPreset.CalibrationX = tempCalibrationX;
-                    curPreset.CalibrationY = tempCalibrationY;
+                    curPreset.CalibrationX = calibrationX;
+                    curPreset.CalibrationY = calibrationY;
                 }
             }
             return true;
