@@ -65,7 +65,7 @@ namespace com.calnodex.AdvRtMonitor.views
                 {
                     // Parsed only to validate. SetCalibratioin parses the text again when the
                     // measurement comes back.
-                    double temp = double.Parse(txtBaseDistance.Text);
+                    double.Parse(txtBaseDistance.Text);
                 }
                 catch (Exception)
                 {
