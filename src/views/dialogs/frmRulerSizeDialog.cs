@@ -303,11 +303,11 @@ namespace com.calnodex.AdvRtMonitor.views.dialogs
         /// </summary>
         private bool isValidRange()
         {
-            double tmpValue = 0;
+            double size = 0;
 
             try
             {
-                tmpValue = double.Parse(txtSize.Text);
+                size = double.Parse(txtSize.Text);
             }
             catch(Exception)
             {
@@ -317,14 +317,14 @@ namespace com.calnodex.AdvRtMonitor.views.dialogs
 
             if(cboUnit.SelectedIndex == 0)  // pixel
             {
-                if(tmpValue >= this.getMinRangePixel() && tmpValue <= this.getMaxRangePixel())
+                if(size >= this.getMinRangePixel() && size <= this.getMaxRangePixel())
                 {
                     return true;
                 }
             }
             else if(cboUnit.SelectedIndex > 0)
             {
-                if(tmpValue >= this.getMinRange() && tmpValue <= this.getMaxRange())
+                if(size >= this.getMinRange() && size <= this.getMaxRange())
                 {
                     return true;
                 }
@@ -341,11 +341,11 @@ namespace com.calnodex.AdvRtMonitor.views.dialogs
         /// </summary>
         private double getValidRange()
         {
-            double tmpValue = 0;
+            double size = 0;
 
             try
             {
-                tmpValue = double.Parse(txtSize.Text);
+                size = double.Parse(txtSize.Text);
             }
             catch(Exception)
             {
@@ -353,30 +353,30 @@ namespace com.calnodex.AdvRtMonitor.views.dialogs
 
             if(cboUnit.SelectedIndex == 0)  // pixel
             {
-                if(tmpValue < getMinRangePixel())
+                if(size < getMinRangePixel())
                 {
                     return getMinRangePixel();
                 }
                 
-                if(tmpValue > getMaxRangePixel())
+                if(size > getMaxRangePixel())
                 {
                     return getMaxRangePixel();
                 }
             }
             else
             {
-                if(tmpValue < getMinRange())
+                if(size < getMinRange())
                 {
                     return getMinRange();
                 }
                 
-                if(tmpValue > getMaxRange())
+                if(size > getMaxRange())
                 {
                     return getMaxRange();
                 }
             }
 
-            return tmpValue;
+            return size;
         }
 
         /// <summary>
