@@ -446,7 +446,7 @@ namespace com.calnodex.AdvRtMonitor.views.dialogs
             // 5% of the screen width times CalibrationX gives a length in preset.UnitType; the
             // switch converts it to the selected unit. E.g. width 1000, CalibrationX 2, unit type
             // µm: 100 µm, shown as 0.1 mm or 100000 nm. Matching units pass through unchanged.
-            double value = (double)(0.05 * screen.Width * preset.CalibrationX);
+            double value = 0.05 * screen.Width * preset.CalibrationX;
 
             switch(unit)
             {
@@ -509,7 +509,7 @@ namespace com.calnodex.AdvRtMonitor.views.dialogs
 
             // Same conversion as getMinRange but with 90% of the width; that example gives 1800
             // µm.
-            double value = (double)(0.9 * screen.Width * preset.CalibrationX);
+            double value = 0.9 * screen.Width * preset.CalibrationX;
 
             switch(unit)
             {
