@@ -58,9 +58,9 @@ namespace com.calnodex.AdvRtMonitor.views.dialogs
             // reads and clamps it.
             txtSize.Text = this.preset.RulerSize.ToString("0.###");
 
-            // When the preset's unit type is 0, the unit is fixed at pixel and the combo is
+            // When the preset's unit type is Pixel, the unit is fixed at pixel and the combo is
             // disabled.
-            if((int)preset.UnitType == 0)
+            if(preset.UnitType == UnitConstants.Pixel)
             {
                 cboUnit.SelectedIndex = 0;
                 cboUnit.Enabled = false;                
@@ -124,7 +124,7 @@ namespace com.calnodex.AdvRtMonitor.views.dialogs
 
             txtSize.Text = this.preset.RulerSize.ToString("0.###");
 
-            if((int)this.preset.UnitType == 0)
+            if(this.preset.UnitType == UnitConstants.Pixel)
             {
                 cboUnit.SelectedIndex = 0;
                 cboUnit.Enabled = false;                
