@@ -122,7 +122,7 @@ namespace com.calnodex.AdvRtMonitor.views.dialogs
         private Button btnColor;
         private Label label2;
         internal TextBox txtCircularLineSpace;
-        internal GroupBox grpRadical;
+        internal GroupBox grpGridline;
         internal RadioButton optGridCenter;
         internal RadioButton optGridTopLeft;
         internal GroupBox grpCircular;
@@ -400,7 +400,7 @@ namespace com.calnodex.AdvRtMonitor.views.dialogs
             this.btnColor = new System.Windows.Forms.Button();
             this.label2 = new System.Windows.Forms.Label();
             this.txtCircularLineSpace = new System.Windows.Forms.TextBox();
-            this.grpRadical = new System.Windows.Forms.GroupBox();
+            this.grpGridline = new System.Windows.Forms.GroupBox();
             this.lblGridUnit = new System.Windows.Forms.Label();
             this.label7 = new System.Windows.Forms.Label();
             this.txtGridLineSpace = new System.Windows.Forms.TextBox();
@@ -415,7 +415,7 @@ namespace com.calnodex.AdvRtMonitor.views.dialogs
             this.label3 = new System.Windows.Forms.Label();
             this.cboCircularLines = new System.Windows.Forms.ComboBox();
             this.lblDesc = new System.Windows.Forms.Label();
-            this.grpRadical.SuspendLayout();
+            this.grpGridline.SuspendLayout();
             this.grpCircular.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -524,20 +524,20 @@ namespace com.calnodex.AdvRtMonitor.views.dialogs
             this.txtCircularLineSpace.Validating += new System.ComponentModel.CancelEventHandler(this.txtCircularLineSpace_Validating);
             this.txtCircularLineSpace.Validated += new System.EventHandler(this.txtCircularLineSpace_Validated);
             // 
-            // grpRadical
+            // grpGridline
             // 
-            this.grpRadical.Controls.Add(this.lblGridUnit);
-            this.grpRadical.Controls.Add(this.label7);
-            this.grpRadical.Controls.Add(this.txtGridLineSpace);
-            this.grpRadical.Controls.Add(this.label6);
-            this.grpRadical.Controls.Add(this.optGridCenter);
-            this.grpRadical.Controls.Add(this.optGridTopLeft);
-            this.grpRadical.Location = new System.Drawing.Point(12, 44);
-            this.grpRadical.Name = "grpRadical";
-            this.grpRadical.Size = new System.Drawing.Size(250, 78);
-            this.grpRadical.TabIndex = 68;
-            this.grpRadical.TabStop = false;
-            this.grpRadical.Text = "Gridline Properties ";
+            this.grpGridline.Controls.Add(this.lblGridUnit);
+            this.grpGridline.Controls.Add(this.label7);
+            this.grpGridline.Controls.Add(this.txtGridLineSpace);
+            this.grpGridline.Controls.Add(this.label6);
+            this.grpGridline.Controls.Add(this.optGridCenter);
+            this.grpGridline.Controls.Add(this.optGridTopLeft);
+            this.grpGridline.Location = new System.Drawing.Point(12, 44);
+            this.grpGridline.Name = "grpGridline";
+            this.grpGridline.Size = new System.Drawing.Size(250, 78);
+            this.grpGridline.TabIndex = 68;
+            this.grpGridline.TabStop = false;
+            this.grpGridline.Text = "Gridline Properties ";
             // 
             // lblGridUnit
             // 
@@ -764,7 +764,7 @@ namespace com.calnodex.AdvRtMonitor.views.dialogs
             this.Controls.Add(this.btnColor);
             this.Controls.Add(this.label1);
             this.Controls.Add(this.txtGuideColor);
-            this.Controls.Add(this.grpRadical);
+            this.Controls.Add(this.grpGridline);
             this.Controls.Add(this.grpCircular);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
@@ -776,8 +776,8 @@ namespace com.calnodex.AdvRtMonitor.views.dialogs
             this.TopMost = true;
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmGuidelineDialog_FormClosing);
             this.Load += new System.EventHandler(this.frmGuidelineDialog_Load);
-            this.grpRadical.ResumeLayout(false);
-            this.grpRadical.PerformLayout();
+            this.grpGridline.ResumeLayout(false);
+            this.grpGridline.PerformLayout();
             this.grpCircular.ResumeLayout(false);
             this.grpCircular.PerformLayout();
             this.ResumeLayout(false);
