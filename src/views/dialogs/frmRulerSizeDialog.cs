@@ -58,9 +58,9 @@ namespace com.calnodex.AdvRtMonitor.views.dialogs
             // reads and clamps it.
             txtSize.Text = this.preset.RulerSize.ToString("0.###");
 
-            // When the preset's unit type is 0, the unit is fixed at pixel and the combo is
+            // When the preset's unit type is Pixel, the unit is fixed at pixel and the combo is
             // disabled.
-            if((int)preset.UnitType == 0)
+            if(preset.UnitType == UnitConstants.Pixel)
             {
                 cboUnit.SelectedIndex = 0;
                 cboUnit.Enabled = false;                
@@ -124,7 +124,7 @@ namespace com.calnodex.AdvRtMonitor.views.dialogs
 
             txtSize.Text = this.preset.RulerSize.ToString("0.###");
 
-            if((int)this.preset.UnitType == 0)
+            if(this.preset.UnitType == UnitConstants.Pixel)
             {
                 cboUnit.SelectedIndex = 0;
                 cboUnit.Enabled = false;                
@@ -303,11 +303,11 @@ namespace com.calnodex.AdvRtMonitor.views.dialogs
         /// </summary>
         private bool isValidRange()
         {
-            double tmpValue = 0;
+            double size = 0;
 
             try
             {
-                tmpValue = double.Parse(txtSize.Text);
+                size = double.Parse(txtSize.Text);
             }
             catch(Exception)
             {
@@ -317,14 +317,14 @@ namespace com.calnodex.AdvRtMonitor.views.dialogs
 
             if(cboUnit.SelectedIndex == 0)  // pixel
             {
-                if(tmpValue >= this.getMinRangePixel() && tmpValue <= this.getMaxRangePixel())
+                if(size >= this.getMinRangePixel() && size <= this.getMaxRangePixel())
                 {
                     return true;
                 }
             }
             else if(cboUnit.SelectedIndex > 0)
             {
-                if(tmpValue >= this.getMinRange() && tmpValue <= this.getMaxRange())
+                if(size >= this.getMinRange() && size <= this.getMaxRange())
                 {
                     return true;
                 }
@@ -341,11 +341,11 @@ namespace com.calnodex.AdvRtMonitor.views.dialogs
         /// </summary>
         private double getValidRange()
         {
-            double tmpValue = 0;
+            double size = 0;
 
             try
             {
-                tmpValue = double.Parse(txtSize.Text);
+                size = double.Parse(txtSize.Text);
             }
             catch(Exception)
             {
@@ -353,30 +353,30 @@ namespace com.calnodex.AdvRtMonitor.views.dialogs
 
             if(cboUnit.SelectedIndex == 0)  // pixel
             {
-                if(tmpValue < getMinRangePixel())
+                if(size < getMinRangePixel())
                 {
                     return getMinRangePixel();
                 }
                 
-                if(tmpValue > getMaxRangePixel())
+                if(size > getMaxRangePixel())
                 {
                     return getMaxRangePixel();
                 }
             }
             else
             {
-                if(tmpValue < getMinRange())
+                if(size < getMinRange())
                 {
                     return getMinRange();
                 }
                 
-                if(tmpValue > getMaxRange())
+                if(size > getMaxRange())
                 {
                     return getMaxRange();
                 }
             }
 
-            return tmpValue;
+            return size;
         }
 
         /// <summary>
@@ -446,7 +446,7 @@ namespace com.calnodex.AdvRtMonitor.views.dialogs
             // 5% of the screen width times CalibrationX gives a length in preset.UnitType; the
             // switch converts it to the selected unit. E.g. width 1000, CalibrationX 2, unit type
             // µm: 100 µm, shown as 0.1 mm or 100000 nm. Matching units pass through unchanged.
-            double value = (double)(0.05 * screen.Width * preset.CalibrationX);
+            double value = 0.05 * screen.Width * preset.CalibrationX;
 
             switch(unit)
             {
@@ -509,7 +509,7 @@ namespace com.calnodex.AdvRtMonitor.views.dialogs
 
             // Same conversion as getMinRange but with 90% of the width; that example gives 1800
             // µm.
-            double value = (double)(0.9 * screen.Width * preset.CalibrationX);
+            double value = 0.9 * screen.Width * preset.CalibrationX;
 
             switch(unit)
             {
