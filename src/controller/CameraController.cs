@@ -213,9 +213,9 @@ namespace com.calnodex.AdvRtMonitor.controller
         {
             return AddPointObject(MeasuringObjects, MeasuringObjectsSequence, points);
         }
-        public MObject AddDistnaceObject(List<APoint> points)
+        public MObject AddDistanceObject(List<APoint> points)
         {
-            return AddDistnaceObject(MeasuringObjects, MeasuringObjectsSequence, points);
+            return AddDistanceObject(MeasuringObjects, MeasuringObjectsSequence, points);
         }
         public MObject AddAngleObject(List<APoint> points)
         {
@@ -251,7 +251,7 @@ namespace com.calnodex.AdvRtMonitor.controller
             objects.Add(rd);
             return rd;
         }
-        public static MObject AddDistnaceObject(List<MObject> objects, Sequence seq, List<APoint> points)
+        public static MObject AddDistanceObject(List<MObject> objects, Sequence seq, List<APoint> points)
         {
             MObject rd = new MObject(string.Format("D.{0}", seq.GetSequenceAndIncrease()), points, MeasuringObjectTypes.Distance);
             objects.Add(rd);

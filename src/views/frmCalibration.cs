@@ -63,7 +63,7 @@ namespace com.calnodex.AdvRtMonitor.views
             {
                 try
                 {
-                    // Parsed only to validate. SetCalibratioin parses the text again when the
+                    // Parsed only to validate. SetCalibration parses the text again when the
                     // measurement comes back.
                     double.Parse(txtBaseDistance.Text);
                 }
@@ -76,7 +76,7 @@ namespace com.calnodex.AdvRtMonitor.views
 
             if (StartCalibration != null)
             {
-                // The dialog hides while the host measures. SetCalibratioin shows it again. With
+                // The dialog hides while the host measures. SetCalibration shows it again. With
                 // no subscriber, the click does nothing.
                 this.Visible = false;
                 // Mono leaves every other window disabled when a modal dialog hides itself.
@@ -89,7 +89,7 @@ namespace com.calnodex.AdvRtMonitor.views
         /// Called by the host with the measured on-screen distance. The result goes to X, Y or
         /// both, according to the radio buttons.
         /// </summary>
-        public void SetCalibratioin(double distance)
+        public void SetCalibration(double distance)
         {
            
             double realDistance = 0;

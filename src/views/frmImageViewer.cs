@@ -1180,7 +1180,7 @@ namespace com.calnodex.AdvRtMonitor.views
                                     CurrentMObject.Points[1].Y = CurrentMObject.Points[0].Y;
                                 if (CurrentMObject.ObjectType == MeasuringObjectTypes.DistanceVertical)
                                     CurrentMObject.Points[1].X = CurrentMObject.Points[0].X;
-                                MObject dist_mObject = CameraController.AddDistnaceObject(document.Objects, MeasuringObjectsSequence, CurrentMObject.Points);
+                                MObject dist_mObject = CameraController.AddDistanceObject(document.Objects, MeasuringObjectsSequence, CurrentMObject.Points);
                                 dist_mObject.LineColor = config.MObjectLineColor;
                                 dist_mObject.TextColor = config.MObjectTextColor;
                                 dist_mObject.TextFont = config.MObjectTextFont;
@@ -1603,7 +1603,7 @@ namespace com.calnodex.AdvRtMonitor.views
         private void UpdateCalibration(double distance)
         {
             if (fCalibration != null)
-                fCalibration.SetCalibratioin(distance);
+                fCalibration.SetCalibration(distance);
             SetViewMode(ViewModes.None);
         }
 

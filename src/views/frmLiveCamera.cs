@@ -794,7 +794,7 @@ namespace com.calnodex.AdvRtMonitor.views
                             {
                                 curObject.Points[1].X = curObject.Points[0].X;
                             }
-                            MObject mo = CameraController.AddDistnaceObject(curObject.Points);
+                            MObject mo = CameraController.AddDistanceObject(curObject.Points);
                             mo.LineColor = config.MObjectLineColor;
                             mo.TextColor = config.MObjectTextColor;
                             mo.TextFont = config.MObjectTextFont;
@@ -1215,7 +1215,7 @@ namespace com.calnodex.AdvRtMonitor.views
         {
             if (this.fCalibration != null)
             {
-                fCalibration.SetCalibratioin(distance);
+                fCalibration.SetCalibration(distance);
             }
         }
 
