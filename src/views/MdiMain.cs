@@ -611,7 +611,7 @@ namespace com.calnodex.AdvRtMonitor.views
                 frmImageViewer f = new frmImageViewer(shellOpen);
                 // An unreadable file given on the command line shows an error and exits the
                 // application.
-                if (f.isValidate == true)
+                if (f.isValid == true)
                 {
                     f.Show(dockPanel, DockState.Document);
                     DisplayStatusbar("Image opened");

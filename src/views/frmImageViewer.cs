@@ -218,7 +218,7 @@ namespace com.calnodex.AdvRtMonitor.views
         /// <summary>
         /// check validate
         /// </summary>
-        internal bool isValidate { get; set; }
+        internal bool isValid { get; set; }
 
         /// <summary>
         /// check edited document
@@ -254,7 +254,7 @@ namespace com.calnodex.AdvRtMonitor.views
             config = Configurations.GetInstance();
             scaleX = scaleY = 1f;
             isDirty = false;
-            isValidate = false;
+            isValid = false;
             MeasuringObjectsSequence = new Sequence(1);
 
             InitializeComponent();
@@ -313,7 +313,7 @@ namespace com.calnodex.AdvRtMonitor.views
                 }
                 catch (Exception ex)
                 {
-                    // Any load failure returns with isValidate still false. isValidate becomes
+                    // Any load failure returns with isValid still false. isValid becomes
                     // true only after the image is in place and a document exists.
                     Program.AppMain.DisplayStatusbar(ex.Message);
                     return;
@@ -369,7 +369,7 @@ namespace com.calnodex.AdvRtMonitor.views
 
             picImage.Image = bitmap;
             picImage.Location = new Point(0, 0);
-            isValidate = true;
+            isValid = true;
         }
         #endregion
         #region Form Event Handler

@@ -137,7 +137,7 @@ namespace com.calnodex.AdvRtMonitor.views
 
                     // Files that fail validation are skipped with a status message, and the
                     // remaining selected files still open.
-                    if (frmImageViewer.isValidate)
+                    if (frmImageViewer.isValid)
                     {
                         frmImageViewer.Show(this.dockPanel, WeifenLuo.WinFormsUI.Docking.DockState.Document);
                         this.DisplayStatusbar("Image opened");
@@ -771,7 +771,7 @@ namespace com.calnodex.AdvRtMonitor.views
 
             frmImageViewer frmImageViewer = new frmImageViewer(filename);
 
-            if (frmImageViewer.isValidate)
+            if (frmImageViewer.isValid)
             {
                 frmImageViewer.Show(this.dockPanel, WeifenLuo.WinFormsUI.Docking.DockState.Document);
                 this.DisplayStatusbar("Image opened");

@@ -750,11 +750,11 @@ namespace com.calnodex.AdvRtMonitor.views
         private void miAddTabs_Click(object sender, EventArgs e)
         {
             this.Cursor = Cursors.WaitCursor;
-            // The new viewer opens the pending shellOpen path; isValidate tells whether the image
+            // The new viewer opens the pending shellOpen path; isValid tells whether the image
             // could be loaded, and only a valid document is docked.
             frmImageViewer doc = new frmImageViewer(this.shellOpen);
 
-            if (doc.isValidate)
+            if (doc.isValid)
             {
                 doc.Show(dockPanel, DockState.Document);
                 DisplayStatusbar("Image opened");
