@@ -443,7 +443,7 @@ namespace com.calnodex.AdvRtMonitor.model
                 throw;
             }
         }
-        // Gets the GUID for the encoder info (jpg, png, etc.).
+        // Gets the encoder info for an image MIME type (jpg, png, etc.).
         public static ImageCodecInfo GetEncoderInfo(string mimeType)
         {
             // Returns the first encoder whose MIME type matches exactly, or null if none matches.
