@@ -68,6 +68,8 @@ namespace AdvRtMonitor.Tests
             string name = conf.CaptureDeviceName, guid = conf.CaptureDeviceGuid;
             Program.AppMain = new mdiMain(new string[0]);
             Program.AppMain.Show();
+            // The window is painted before the camera streams, as it is when a user starts monitoring.
+            for (DateTime shown = DateTime.Now.AddMilliseconds(300); DateTime.Now < shown; System.Windows.Forms.Application.DoEvents()) { }
             frmLiveCamera live = Program.AppMain.liveView;
             try
             {
